@@ -1,0 +1,119 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Menu button that closes the quit dialog and restores the menu buttons it had locked; Escape does
+/// the same.
+/// </summary>
+[Serializable]
+public class Cancel_Quit_Button : MonoBehaviour
+{
+	public Texture normal = (Texture)null;
+
+	public Texture hover = (Texture)null;
+
+	public Texture click = (Texture)null;
+
+	public Transform xBtn = (Transform)null;
+
+	public Transform chngPBtn = (Transform)null;
+
+	public Transform playBtn = (Transform)null;
+
+	public Transform survivalBtn = (Transform)null;
+
+	public Transform tournamentBtn = (Transform)null;
+
+	public Transform proBtn = (Transform)null;
+
+	public Transform optBtn = (Transform)null;
+
+	public Transform quitBtn = (Transform)null;
+
+	public Transform quitWindow = (Transform)null;
+
+	public Transform conQuitBtn = (Transform)null;
+
+	public Transform gm = (Transform)null;
+
+	public Transform playList = (Transform)null;
+
+	public void OnMouseEnter()
+	{
+		renderer.material.SetTexture("_MainTex", hover);
+	}
+
+	public void OnMouseExit()
+	{
+		renderer.material.SetTexture("_MainTex", normal);
+	}
+
+	public IEnumerator OnMouseDown()
+	{
+		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).MiscSFX(0);
+		renderer.material.SetTexture("_MainTex", click);
+		// Holds the click texture for a tenth of a second so the press is visible before the
+		// dialog closes.
+		yield return StartCoroutine(((Curr_Level)gm.GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
+		renderer.material.SetTexture("_MainTex", normal);
+		CancelQuitWindow();
+	}
+
+	public void Update()
+	{
+		bool flag = UnityEngine.Input.GetKeyDown("escape");
+		bool flag2 = flag;
+		if (flag2)
+		{
+			renderer.material.SetTexture("_MainTex", normal);
+			// The confirm button may still show its hover or click texture, so it is reset here
+			// because the window hides without an exit event.
+			conQuitBtn.renderer.material.SetTexture("_MainTex", ((Quit_Confirm_Button)conQuitBtn.GetComponent(typeof(Quit_Confirm_Button))).normal);
+			CancelQuitWindow();
+		}
+	}
+
+	public void CancelQuitWindow()
+	{
+		bool flag = true;
+		// Survival and tournament colliders come back only while the current player has them
+		// unlocked; otherwise they stay disabled.
+		bool flag2 = !((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).survivalLock;
+		if (flag2)
+		{
+			survivalBtn.collider.enabled = true;
+		}
+		bool flag3 = !((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).miniGameLock;
+		if (flag3)
+		{
+			tournamentBtn.collider.enabled = true;
+		}
+		// The pro button is re-enabled only when the player's shop message flag is set and the
+		// game is running at normal speed.
+		bool flag4 = ((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).pShopMessage == flag && Time.timeScale == 1f;
+		if (flag4)
+		{
+			proBtn.collider.enabled = true;
+		}
+		((Play_Button)playBtn.GetComponent(typeof(Play_Button))).enabled = true;
+		// A zero time scale means the game is paused, which is the only case where the close
+		// button should be clickable.
+		bool flag5 = Time.timeScale == 0f;
+		if (flag5)
+		{
+			xBtn.collider.enabled = true;
+		}
+		chngPBtn.collider.enabled = true;
+		playBtn.collider.enabled = true;
+		optBtn.collider.enabled = true;
+		quitBtn.collider.enabled = true;
+		// Colliders are restored before the window is hidden.
+		quitWindow.gameObject.SetActive(false);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Cancels the reset dialog, resuming play unless the victory window is showing.
+/// </summary>
+[Serializable]
+public class Cancel_Reset_Button : MonoBehaviour
+{
+	public Texture normal = (Texture)null;
+
+	public Texture hover = (Texture)null;
+
+	public Texture click = (Texture)null;
+
+	public Transform conRsetBtn = (Transform)null;
+
+	public Transform gm = (Transform)null;
+
+	public Transform vicWindow = (Transform)null;
+
+	public Transform fader = (Transform)null;
+
+	public Transform resetBtn = (Transform)null;
+
+	public Transform nextBtn = (Transform)null;
+
+	public void OnMouseEnter()
+	{
+		renderer.material.SetTexture("_MainTex", hover);
+	}
+
+	public void OnMouseExit()
+	{
+		renderer.material.SetTexture("_MainTex", normal);
+	}
+
+	public IEnumerator OnMouseDown()
+	{
+		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).MiscSFX(0);
+		renderer.material.SetTexture("_MainTex", click);
+		yield return StartCoroutine(((Curr_Level)gm.GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
+		renderer.material.SetTexture("_MainTex", normal);
+		CancelReset();
+	}
+
+	public void Update()
+	{
+		bool flag = Input.GetKeyDown("escape");
+		bool flag2 = flag;
+		if (flag2)
+		{
+			conRsetBtn.renderer.material.SetTexture("_MainTex", ((Reset_Confirm_Button)conRsetBtn.GetComponent(typeof(Reset_Confirm_Button))).normal);
+			renderer.material.SetTexture("_MainTex", normal);
+			CancelReset();
+		}
+	}
+
+	public void CancelReset()
+	{
+		// With the victory window up the level is over, so resuming would restart time behind it.
+		bool flag = !vicWindow.gameObject.activeInHierarchy;
+		bool flag2 = flag;
+		if (flag2)
+		{
+			((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Resume();
+		}
+		// Hides the dialog this button sits in and makes the level's reset and next buttons
+		// clickable again.
+		transform.parent.gameObject.SetActive(false);
+		resetBtn.collider.enabled = true;
+		nextBtn.collider.enabled = true;
+		// Puts the fader back at its resting depth of -0.83.
+		fader.position = new Vector3(fader.position.x, fader.position.y, -0.83f);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Opens the change-player window and places the create-player label at the first free player slot.
+/// </summary>
+[Serializable]
+public class Change_Player_Button : MonoBehaviour
+{
+	public Texture normal = (Texture)null;
+
+	public Texture hover = (Texture)null;
+
+	public Texture click = (Texture)null;
+
+	public Transform changeWindow = (Transform)null;
+
+	public int createSlot = 0;
+
+	public Transform createTxt = (Transform)null;
+
+	public Vector3 createPos = default(Vector3);
+
+	public Transform playList = (Transform)null;
+
+	public Transform gm = (Transform)null;
+
+	public void OnMouseEnter()
+	{
+		renderer.material.SetTexture("_MainTex", hover);
+	}
+
+	public void OnMouseExit()
+	{
+		renderer.material.SetTexture("_MainTex", normal);
+	}
+
+	public IEnumerator OnMouseDown()
+	{
+		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).MiscSFX(1);
+		renderer.material.SetTexture("_MainTex", click);
+		yield return StartCoroutine(((Curr_Level)gm.GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
+		renderer.material.SetTexture("_MainTex", normal);
+		ChangeWindow();
+	}
+
+	public void ChangeWindow()
+	{
+		transform.parent.gameObject.SetActive(false);
+		changeWindow.gameObject.SetActive(true);
+		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ChangePlayerColOn();
+		// A slot holding 0 counts as free; IndexOf gives -1 when none is, and then the label goes
+		// to the other position.
+		createSlot = Array.IndexOf(((Player_List)playList.GetComponent(typeof(Player_List))).playerList, 0);
+		bool flag = createSlot >= 0;
+		bool flag2 = flag;
+		if (flag2)
+		{
+			Vector3 position = createTxt.position;
+			// Rows are 0.28 apart starting at 5.63 for slot 1; slot 3 gives 5.63 - 0.56 = 5.07.
+			position.y = 5.63f - 0.28f * (float)(createSlot - 1);
+			createTxt.position = position;
+		}
+		else
+		{
+			Vector3 position2 = createTxt.position;
+			position2.y = 7.556386f;
+			createTxt.position = position2;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

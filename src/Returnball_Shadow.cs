@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Returnball_Shadow : MonoBehaviour {
+	
+	public GameObject targetObject;
+
+    virtual public void Start() {
+		targetObject = GameObject.FindWithTag("return_ball");
+	}
+	
+	 /// <summary>
+	 /// Follows the return ball with a fixed offset of +0.03 x, +0.55 y, -0.04 z; nothing moves if
+	 /// no "return_ball" was found at Start.
+	 /// </summary>
+	 virtual public void Update () {
+		if (targetObject != null) {
+			var posX = transform.position;
+			posX.x = targetObject.transform.position.x + 0.03f;
+			transform.position = posX;
+			var newY = targetObject.transform.position.y + 0.55f;
+			var posY = transform.position;
+			posY.y = newY;
+			transform.position = posY;
+			var newZ = targetObject.transform.position.z - 0.04f;
+			var posZ = transform.position;
+			posZ.z = newZ;
+			transform.position = posZ;
+		}
+	}
+
+    virtual public void Main() {}
+}
