@@ -12,10 +12,13 @@ public static class Host
 {
 	public static void Start(int? seed = null)
 	{
+		CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
 		Engine.Reset();
 		Build.windows.Clear();
 		if (seed.HasValue) UnityEngine.Random.seed = seed.Value;
-		// scenes come with the host builders
+		MenuScenes.Register();
+		LaneScenes.Register();
+		Application.LoadLevel("Splash");
 		Engine.Frame();
 	}
 
@@ -59,13 +62,20 @@ public static class Host
 		return "";
 	}
 
-	/// <summary>The screen as text: level, pause, open windows, texts, GUI, song.</summary>
+	/// <summary>The GUI camera's view: panels and texts parked outside it, or with their renderer off, are not seen.</summary>
+	static bool Seen(GameObject g)
+	{
+		Vector3 p = g.transform.position;
+		return g.activeInHierarchy && (g.renderer == null || g.renderer.enabled) && p.x > -1 && p.x < 3.5f && p.y > -1 && p.y < 7;
+	}
+
+	/// <summary>The screen as text: level, pause, open windows, texts (shadows aside), GUI, song.</summary>
 	public static string Screen()
 	{
 		StringBuilder s = new StringBuilder();
 		s.Append("level: " + Application.loadedLevelName + (Time.timeScale == 0 ? " (paused)" : "") + "\n");
-		s.Append("windows: " + string.Join(", ", Build.windows.Where(w => w && w.activeInHierarchy).Select(w => w.name)) + "\n");
-		foreach (GUIText t in UnityEngine.Object.FindObjectsOfType<GUIText>().Where(t => t.enabled && t.text != ""))
+		s.Append("windows: " + string.Join(", ", Build.windows.Where(w => w && Seen(w)).Select(w => w.name)) + "\n");
+		foreach (GUIText t in UnityEngine.Object.FindObjectsOfType<GUIText>().Where(t => t.enabled && t.text != "" && Seen(t.gameObject) && !t.name.Contains("shadow")))
 			s.Append("  " + t.name + ": " + t.text.Replace("\n", " / ") + "\n");
 		if (GUI.drawn.Count > 0) s.Append("gui: " + string.Join(" | ", GUI.drawn) + "\n");
 		AudioSource music = UnityEngine.Object.FindObjectsOfType<Music_Manager>().Select(m => m.audio).FirstOrDefault();

@@ -79,7 +79,7 @@ namespace UnityEngine
 
 		static void Wake(Behaviour b)
 		{
-			if (b.awoken || !b || !b.gameObject.activeInHierarchy) return;
+			if (b.awoken || !b || !b.gameObject.activeInHierarchy || !b.gameObject.InScene) return;
 			b.awoken = true;
 			Send(b, "Awake");
 		}
