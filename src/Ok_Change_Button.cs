@@ -56,9 +56,8 @@ public class Ok_Change_Button : MonoBehaviour
 
             ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).SavedScoreToScreen();                                     // Sets score GUIText to players max prev score
 
-            // The comparison uses object.Equals against the string "Lane 1", so a levelProgress of
-            // any other type never matches and the normal texture is used.
-            if (object.Equals(((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).levelProgress, "Lane 1")) playBtn.renderer.material.SetTexture("_MainTex", ((Play_Button)playBtn.GetComponent(typeof(Play_Button))).sNormal);    // Reset the Play Game button to the normal color
+            // A player on level 1 gets the Play button's sNormal texture, as Play_Button gives it.
+            if (((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).levelProgress == 1) playBtn.renderer.material.SetTexture("_MainTex", ((Play_Button)playBtn.GetComponent(typeof(Play_Button))).sNormal);    // Reset the Play Game button to the normal color
             else playBtn.renderer.material.SetTexture("_MainTex", ((Play_Button)playBtn.GetComponent(typeof(Play_Button))).normal);
 
             ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).GUIOff();                             // Makes Instructions and menus disapear for fresh start
