@@ -47,6 +47,7 @@ namespace UnityEngine
 			this.name = name;
 			id = Engine.NextId();
 			Engine.objects.Add(this);
+			Engine.Changed();
 			AddComponent<Transform>();
 		}
 
@@ -61,6 +62,7 @@ namespace UnityEngine
 			if (self == value) return;
 			bool was = activeInHierarchy;
 			self = value;
+			Engine.Changed();
 			if (!was && activeInHierarchy) Engine.Activated(this);
 		}
 
@@ -102,9 +104,9 @@ namespace UnityEngine
 				return Engine.Live().Where(g => g.transform.parent == null && g.name == path[0])
 					.Select(g => g.transform.Find(path[1])).FirstOrDefault(t => t != null && t.gameObject.activeInHierarchy)?.gameObject;
 			}
-			return Engine.Live().FirstOrDefault(g => g.name == name);
+			return Engine.Live().Find(g => g.name == name);
 		}
-		public static GameObject FindWithTag(string tag) { return Engine.Live().FirstOrDefault(g => g.tag == tag); }
+		public static GameObject FindWithTag(string tag) { return Engine.Live().Find(g => g.tag == tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Live().Where(g => g.tag == tag).ToArray(); }
 	}
 
@@ -170,6 +172,7 @@ namespace UnityEngine
 				parentT?.children.Remove(this);
 				parentT = value;
 				value?.children.Add(this);
+				Engine.Changed();
 				position = p;
 				rotation = r;
 			}

@@ -35,6 +35,7 @@ namespace UnityEngine
 		public static GameObject Prefab(GameObject go)
 		{
 			go.prefab = true;
+			Changed();
 			return go;
 		}
 
@@ -51,7 +52,10 @@ namespace UnityEngine
 		}
 
 		internal static int NextId() { return ++lastId; }
-		internal static IEnumerable<GameObject> Live() { return objects.Where(g => g.InScene && g.activeInHierarchy).ToList(); }
+		static List<GameObject> live;
+		/// <summary>Marks the scene changed: an object made, moved, activated or destroyed.</summary>
+		internal static void Changed() { live = null; }
+		internal static List<GameObject> Live() { return live ?? (live = objects.Where(g => g.InScene && g.activeInHierarchy).ToList()); }
 		internal static IEnumerable<T> LiveComponents<T>() where T : Component
 		{
 			return Live().SelectMany(g => g.components.OfType<T>()).Where(c => c).ToList();
@@ -195,6 +199,7 @@ namespace UnityEngine
 					t.gameObject.destroyed = true;
 					t.gameObject.components.ForEach(c => c.destroyed = true);
 					objects.Remove(t.gameObject);
+					Changed();
 				}
 				go.transform.parent?.children.Remove(go.transform);
 			}

@@ -138,11 +138,11 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1, pan;
 		public bool loop, ignoreListenerVolume;
-		float started = -1;
+		float playedAt = -1;
 
-		public bool isPlaying { get { return started >= 0 && clip != null && (loop || Time.realtimeSinceStartup < started + clip.length); } }
-		public void Play() { started = Time.realtimeSinceStartup; }
-		public void Stop() { started = -1; }
+		public bool isPlaying { get { return playedAt >= 0 && clip != null && (loop || Time.realtimeSinceStartup < playedAt + clip.length); } }
+		public void Play() { playedAt = Time.realtimeSinceStartup; }
+		public void Stop() { playedAt = -1; }
 		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
 

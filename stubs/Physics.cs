@@ -99,13 +99,13 @@ namespace UnityEngine
 			foreach (Rigidbody r in Engine.LiveComponents<Rigidbody>().Where(r => !r.isKinematic && r.constraints != RigidbodyConstraints.FreezeAll))
 				r.transform.position += Vector3.Scale(r.velocity, new Vector3(1, r.constraints == RigidbodyConstraints.FreezePositionY ? 0 : 1, 1)) * Time.deltaTime;
 			List<Collider> all = Colliders();
-			var boxes = all.Select(c => { c.Box(out Vector3 min, out Vector3 max); return (c, min, max); }).OrderBy(b => b.min.x).ToList();
+			var boxes = all.Select(c => { c.Box(out Vector3 min, out Vector3 max); return (c, min, max, moves: c.isTrigger || Free(c)); }).OrderBy(b => b.min.x).ToList();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count && boxes[j].min.x <= boxes[i].max.x; j++)
 				{
 					var a = boxes[i]; var b = boxes[j];
-					if (a.c.gameObject == b.c.gameObject) continue;
+					if (!a.moves && !b.moves || a.c.gameObject == b.c.gameObject) continue;
 					if (!Overlap(a.min, a.max, b.min, b.max)) continue;
 					var pair = a.c.gameObject.id < b.c.gameObject.id ? (a.c, b.c) : (b.c, a.c);
 					now.Add(pair);
