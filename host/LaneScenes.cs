@@ -84,8 +84,10 @@ public static class LaneScenes
 		foreach (var (x, z, w, d) in new[] { (-0.8f, -0.85f, 0.2f, 4.3f), (0.8f, -0.85f, 0.2f, 4.3f), (0f, -1.9f, 1.8f, 0.2f) })
 			Box<BoxCollider>(Build.Obj("Gutter", null, "gutter", new Vector3(x, 0.1f, z)), w, 0.4f, d, true);
 
-		GameObject plane = Build.Obj("Ball Click Plane", null, "throw_click", new Vector3(0, 0.5f, 0));
-		Box<BoxCollider>(plane, 4, 0.02f, 6).enabled = false;
+		// Over the pins, balls and zones, so a click on the lane throws; under the circles, which
+		// take their own clicks. Pin clicks (streak and paint colour) come while it is off.
+		GameObject plane = Build.Obj("Ball Click Plane", null, "throw_click", new Vector3(0, 0.5f, -0.55f));
+		Box<BoxCollider>(plane, 1.6f, 0.02f, 3.7f).enabled = false;
 		GameObject[] circles = new[] { ("R", "right", -0.4569431f), ("C", "center", 0f), ("L", "left", 0.4569431f) }.Select(c =>
 		{
 			GameObject go = Part("Ball_position_" + c.Item1, null, false, c.Item3, 0, 1.416f);
