@@ -9,12 +9,23 @@ using System.Collections;
 public class ConveyorMotion : MonoBehaviour {
 
 	public float speed;
+	Vector3 start;
+
+	void Awake () {
+		start = transform.localPosition;
+	}
 
 	void Update () {
-		foreach (Transform rider in transform) {
-			Vector3 pos = rider.position;
-			pos.z += speed * Time.deltaTime;
-			rider.position = pos;
-		}
+		transform.position += new Vector3(0, 0, speed * Time.deltaTime);
+	}
+
+	/// <summary>
+	/// Waits until the conveyor has carried its grid on by length, then steps back under its riders,
+	/// which keep their places, so that PinSetter can fill the grid again behind them.
+	/// </summary>
+	public IEnumerator NextGrid (float length) {
+		while (transform.localPosition.z < start.z + length) yield return null;
+		transform.localPosition -= new Vector3(0, 0, length);
+		foreach (Transform rider in transform) rider.localPosition += new Vector3(0, 0, length);
 	}
 }

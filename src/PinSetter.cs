@@ -247,6 +247,10 @@ public class PinSetter : MonoBehaviour
 			if (conveyorReps == 41) ((SpeedZone)speedZone.GetComponent(typeof(SpeedZone))).spdDiv = 11;
 			if (conveyorReps == 46) ((SpeedZone)speedZone.GetComponent(typeof(SpeedZone))).spdDiv = 10;
 		}
+		// The grid repeats while pins are still to be set: the next pass fills it once the back
+		// conveyor has carried this one on by its 14 rows.
+		yield return StartCoroutine(((ConveyorMotion)GameObject.FindWithTag("back_conveyor").GetComponent(typeof(ConveyorMotion))).NextGrid(14 * .204f));
+		if (setting) StartCoroutine(FillConveyor());
 	}
 	
 	IEnumerator FillSub ()

@@ -46,6 +46,8 @@ namespace UnityEngine
 			routines.Clear(); invokes.Clear(); builders.Clear(); doomed.Clear();
 			nextLevel = null; waking = null; frame = 0; errors = 0;
 			Time.Reset();
+			AudioListener.volume = 1;
+			Screen.fullScreen = false;
 			Input.Reset();
 			Physics.Reset();
 			Application.loadedLevelName = "";
@@ -232,7 +234,8 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Copies an object and its children with their components and field values,
+		/// <summary>Copies an object and its children with their components and field values (all but
+		/// [NonSerialized] ones),
 		/// pointing references into the copied hierarchy at the copies.</summary>
 		internal static Object Copy(Object original, Vector3? position, Quaternion? rotation)
 		{
@@ -272,9 +275,9 @@ namespace UnityEngine
 			for (Type type = from.GetType(); type != typeof(Component) && type != null; type = type.BaseType)
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.Name.Contains("k__BackingField") && f.FieldType == typeof(GameObject)) continue;
+					if (f.IsNotSerialized || f.Name.Contains("k__BackingField") && f.FieldType == typeof(GameObject)) continue;
 					object v = f.GetValue(from);
-					if (v is Object o && map.TryGetValue(o, out Object mapped)) v = mapped;
+					if (v is Object o) v = map.TryGetValue(o, out Object mapped) ? mapped : o;
 					else if (v is Array a && !(f.FieldType.GetElementType().IsValueType))
 					{
 						Array b = (Array)a.Clone();

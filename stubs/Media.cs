@@ -36,7 +36,15 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material material;
+		Material assigned;
+		[NonSerialized] bool own;
+
+		/// <summary>The renderer's own copy of its material, made on first use as the engine does.</summary>
+		public Material material
+		{
+			get { if (!own && assigned != null) { assigned = (Material)assigned.Clone(); own = true; } return assigned; }
+			set { assigned = value; own = false; }
+		}
 	}
 
 	public class GUIText : Behaviour

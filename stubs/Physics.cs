@@ -170,7 +170,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			float x = topView.x + position.x / Screen.width * topView.width, z = topView.y + position.y / Screen.height * topView.height;
-			return new Ray(new Vector3(x, 100, z), new Vector3(0, -1, 0));
+			return new Ray(new Vector3(x, transform.position.y, z), new Vector3(0, -1, 0));
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position)
