@@ -71,15 +71,17 @@ public static class MenuScenes
 		Player_List pl = S<Player_List>(list.gameObject);
 		pl.musicLvl = pl.fxLvl = 1;
 
-		// The lane GUI: side panels (on screen at x 2.15, where their slide-in ends), texts, popups.
+		// The lane GUI: side panels (parked at x 3.5 as GUIOff leaves them; their slide-in ends at
+		// x 2.15), texts, popups.
+		Action<Transform> slideIn = t => t.position = new Vector3(2.15f, t.position.y, t.position.z);
 		cl.leftGUI = new[] { "GUI_Score_panel", "GUI_Bank_panel", "GUI_Objective_button", "GUI_Level_panel", "GUI_Reset_button", "GUI_Menu_button" }
-			.Select(n => Anim(n.EndsWith("button") ? Build.Button(n, gui).transform : Vis(n, gui))).ToArray();
+			.Select(n => Anim(n.EndsWith("button") ? Build.Button(n, gui).transform : Vis(n, gui), "default", slideIn)).ToArray();
 		Key(S<Objective_Button>(cl.leftGUI[2].gameObject).gameObject, "objBtn");
 		S<Reset_Button>(cl.leftGUI[4].gameObject);
 		Key(S<Menu_Button>(cl.leftGUI[5].gameObject).gameObject, "menuBtn");
 		foreach (Transform t in cl.leftGUI)
 		{
-			t.position = new Vector3(2.15f, 0, 0);
+			t.position = new Vector3(3.5f, 0, 0);
 			if (t.collider) t.collider.enabled = false;
 		}
 		foreach (string side in new[] { "leftBg", "rightBg" }) Anim(Vis("GUI_" + side, gui, side)).renderer.material.color = new Color(1, 1, 1, 0);
@@ -290,9 +292,9 @@ public static class MenuScenes
 	}
 
 	/// <summary>Adds an Animation whose first (default) clip is named clip.</summary>
-	static Transform Anim(Transform t, string clip = "default")
+	static Transform Anim(Transform t, string clip = "default", Action<Transform> lastFrame = null)
 	{
-		t.gameObject.AddComponent<Animation>().AddClip(clip, 1);
+		t.gameObject.AddComponent<Animation>().AddClip(clip, 1, lastFrame);
 		return t;
 	}
 

@@ -75,6 +75,7 @@ namespace UnityEngine
 		public string name;
 		public float time, speed = 1, length = 1;
 		internal bool playing;
+		internal Action done;
 	}
 
 	/// <summary>Named states whose time runs at their speed while they play, for their length.</summary>
@@ -87,7 +88,7 @@ namespace UnityEngine
 			public object Clone()
 			{
 				States copy = new States();
-				copy.AddRange(this.Select(s => new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, playing = s.playing }));
+				copy.AddRange(this.Select(s => new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, playing = s.playing, done = s.done }));
 				return copy;
 			}
 		}
@@ -102,8 +103,13 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Gives a clip its length (the host's art data); clips are 1 s long otherwise.</summary>
-		public void AddClip(string name, float length) { this[name].length = length; }
+		/// <summary>Gives a clip its length (the host's art data; clips are 1 s long otherwise) and,
+		/// where the clip's last frame leaves the object somewhere else, what that last frame sets.</summary>
+		public void AddClip(string name, float length, Action<Transform> lastFrame = null)
+		{
+			this[name].length = length;
+			if (lastFrame != null) this[name].done = () => lastFrame(transform);
+		}
 
 		/// <summary>The default clip: the first state.</summary>
 		public AnimationClip clip { get { return new AnimationClip { name = Default, length = this[Default].length }; } }
@@ -130,7 +136,7 @@ namespace UnityEngine
 			foreach (AnimationState s in states.Where(s => s.playing))
 			{
 				s.time += dt * s.speed;
-				if (s.time > s.length || s.time < 0) { s.playing = false; s.time = Math.Max(0, Math.Min(s.time, s.length)); }
+				if (s.time > s.length || s.time < 0) { s.playing = false; s.time = Math.Max(0, Math.Min(s.time, s.length)); if (s.speed > 0) s.done?.Invoke(); }
 			}
 		}
 	}
