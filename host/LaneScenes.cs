@@ -105,9 +105,12 @@ public static class LaneScenes
 		GameObject paint = Part("Paint Ball collider", null, true, -0.8f, 0.1f, 2);
 		Box<SphereCollider>(paint, 0.3f, 0, 0, true);
 		paint.AddComponent<Paint_Collider>().splatColors = Texs("Splat");
+		// PaintBall shrinks the paint collider and PowerBall/NukeBall the power collider: their grow clips end full size.
+		foreach (string c in new[] { "Paint", "Splatter" }) paint.animation.AddClip(c + "_collider_grow", 1, t => ((SphereCollider)t.collider).radius = 0.3f);
 		GameObject power = Part("Power Ball collider", null, true, 0.8f, 0.1f, 2.5f);
 		Box<SphereCollider>(power, 0.3f, 0, 0, true);
 		power.AddComponent<Power_Collider>();
+		power.animation.AddClip("Power_collider_grow", 1, t => t.localScale = Vector3.one);
 		Part("GUI_Splat", null, true, -0.8f, 0.01f, 2);
 		Part("Floor_ice", null, true, shown: false);
 		Build.Obj("Fog Machine_light").AddComponent<ParticleSystem>().enableEmission = false;
@@ -204,6 +207,15 @@ public static class LaneScenes
 	static Transform BallPrefab()
 	{
 		GameObject ball = Part("Bowling Ball", null, true);
+		// The slide clips end with the ball on the circle the player picked (x of Ball_position_L or
+		// _R) and start from the centre, or for "…2" from the other circle.
+		foreach (string c in new[] { "left", "left2", "right", "right2" })
+			foreach (string s in new[] { "", "_S" })
+			{
+				float x = (c[0] == 'l' ? 1 : -1) * 0.4569431f;
+				ball.animation.AddClip("Ball_Slide " + c + s, 1, t => t.position = new Vector3(x, t.position.y, t.position.z),
+					t => t.position = new Vector3(c.EndsWith("2") ? -x : 0, t.position.y, t.position.z));
+			}
 		ball.tag = "queue_ball";
 		Box<SphereCollider>(ball, 0.1f, 0, 0);
 		ball.AddComponent<ParticleEmitter>().emit = false;
@@ -265,6 +277,8 @@ public static class LaneScenes
 			Meteor m = b.AddComponent<Meteor>();
 			m.enabled = false;
 			m.sound = Build.Clip("Meteor");
+			// The drop clip ends with the rock shown on the lane, in its grid slot.
+			root.animation.AddClip("Meteor_drop", 1, t => { Transform r = t.Find(body); r.localPosition = new Vector3(0, 0.1f, 0); r.renderer.enabled = true; });
 			Build.Obj(trail, root.transform, null, new Vector3(-0.86f, 1.7f, 0)).AddComponent<ParticleSystem>();
 		}
 		else

@@ -37,9 +37,10 @@ public class Meteor : MonoBehaviour
 				Invoke("AnimateDrop", Random.Range(5, 20));
 			}
 		}
+		// An armed meteor restocks once the conveyor has carried it to the lane's end (z 1.16).
 		// Because && binds tighter than ||, the z >= 1.5 test restocks on its own, even when
 		// endCheck is false.
-		if (endCheck == true && transform.position.z <= 1.16f || transform.position.z >= 1.5f) {
+		if (endCheck == true && transform.position.z >= 1.16f || transform.position.z >= 1.5f) {
 			endCheck = false;
 			Restock ();
 		}

@@ -88,13 +88,16 @@ public class Switch_2 : MonoBehaviour
 			this.wingR.collider.enabled = false;
 			this.engine.collider.enabled = false;
 			yield return new WaitForSeconds(1f);
-			// Only parts whose renderer is still on get their collider back; the fuselage collider
-			// is always re-enabled.
+			// Only parts whose renderer is still on get their collider back: a destroyed part takes
+			// no more hits off the boss's total.
 			if (this.cockpit.renderer.enabled == shown)
 			{
 				this.cockpit.collider.enabled = true;
 			}
-			this.fuselage.collider.enabled = true;
+			if (this.fuselage.renderer.enabled == shown)
+			{
+				this.fuselage.collider.enabled = true;
+			}
 			if (this.wingL.renderer.enabled == shown)
 			{
 				this.wingL.collider.enabled = true;

@@ -75,7 +75,7 @@ namespace UnityEngine
 		public string name;
 		public float time, speed = 1, length = 1;
 		internal bool playing;
-		internal Action done;
+		internal Action<Transform> first, last;	// the poses of the clip's first and last frames, set on the object that plays it
 	}
 
 	/// <summary>Named states whose time runs at their speed while they play, for their length.</summary>
@@ -88,7 +88,7 @@ namespace UnityEngine
 			public object Clone()
 			{
 				States copy = new States();
-				copy.AddRange(this.Select(s => new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, playing = s.playing, done = s.done }));
+				copy.AddRange(this.Select(s => new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, playing = s.playing, first = s.first, last = s.last }));
 				return copy;
 			}
 		}
@@ -104,11 +104,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>Gives a clip its length (the host's art data; clips are 1 s long otherwise) and,
-		/// where the clip's last frame leaves the object somewhere else, what that last frame sets.</summary>
-		public void AddClip(string name, float length, Action<Transform> lastFrame = null)
+		/// where its frames leave the object somewhere else, what its last frame sets (played
+		/// forward) and its first frame sets (played backward).</summary>
+		public void AddClip(string name, float length, Action<Transform> lastFrame = null, Action<Transform> firstFrame = null)
 		{
 			this[name].length = length;
-			if (lastFrame != null) this[name].done = () => lastFrame(transform);
+			this[name].last = lastFrame;
+			this[name].first = firstFrame;
 		}
 
 		/// <summary>The default clip: the first state.</summary>
@@ -136,7 +138,7 @@ namespace UnityEngine
 			foreach (AnimationState s in states.Where(s => s.playing))
 			{
 				s.time += dt * s.speed;
-				if (s.time > s.length || s.time < 0) { s.playing = false; s.time = Math.Max(0, Math.Min(s.time, s.length)); if (s.speed > 0) s.done?.Invoke(); }
+				if (s.time > s.length || s.time < 0) { s.playing = false; s.time = Math.Max(0, Math.Min(s.time, s.length)); (s.speed > 0 ? s.last : s.first)?.Invoke(transform); }
 			}
 		}
 	}

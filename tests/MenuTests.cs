@@ -10,13 +10,15 @@ using Xunit;
 public abstract class MenuTest : HostTest
 {
 	protected const string SaveFile = "C:/Alley/Save.txt";
+	/// <summary>The random seed of each run this test starts.</summary>
+	protected int Seed = 1;
 	/// <summary>From the first scene through the title screen to the menu scene.</summary>
 	protected static readonly string[] ToMenu = { "wait 5", "key space", "wait 2" };
 
 	/// <summary>A first run that creates the player name with Return; returns the screen.</summary>
 	protected string NewPlayer(string name = "Bob")
 	{
-		Start();
+		Start(Seed);
 		return Run(ToMenu.Concat(new[] { "type " + name, "key return", "wait 0.5", "show" }).ToArray());
 	}
 
@@ -29,7 +31,7 @@ public abstract class MenuTest : HostTest
 		Dictionary<string, string> save = Saved();
 		foreach (string[] p in keys.Select(k => k.Split('=', 2))) save[p[0]] = p[1];
 		File.WriteAllLines(SaveFile, save.Select(p => p.Key + "=" + p.Value));
-		Start();
+		Start(Seed);
 		return Run(ToMenu.Append("show").ToArray());
 	}
 
