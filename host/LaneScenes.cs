@@ -171,7 +171,14 @@ public static class LaneScenes
 			}
 			tips.puzzle.gameObject.SetActive(false);
 			Transform[] intro = new[] { "warning", "1", "2" }.Select(n => Build.Text("GUI Text_Intro " + n, null, n == "warning" ? "Warning: pins ahead!" : n == "1" ? "Knock down the pins before they reach you." : "Match the ball's colour to the pins.").transform).ToArray();
-			foreach (Transform t in intro) t.gameObject.SetActive(false);
+			foreach (Transform t in intro)
+			{
+				// Each intro text's clip plays by itself when the text comes on, and its last frame hides it.
+				Animation fade = t.gameObject.AddComponent<Animation>();
+				fade.AddClip("Intro fade", 7, x => x.gameObject.SetActive(false));
+				fade.playAutomatically = true;
+				t.gameObject.SetActive(false);
+			}
 			rules.introWarning = intro[0];
 			rules.introTxt1 = intro[1];
 			rules.introTxt2 = intro[2];

@@ -87,6 +87,7 @@ namespace UnityEngine
 		{
 			if (b.awoken || !b || !b.gameObject.activeInHierarchy || !b.gameObject.InScene) return;
 			b.awoken = true;
+			if (b is Animation a && a.playAutomatically) a.Play();
 			Send(b, "Awake");
 		}
 

@@ -93,6 +93,10 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Plays the default clip when the object is first switched on; off unless the host's
+		/// scene says the clip plays by itself.</summary>
+		public bool playAutomatically;
+
 		public AnimationState this[string name]
 		{
 			get

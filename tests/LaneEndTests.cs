@@ -194,7 +194,7 @@ public class LaneEndTests : LaneTest
 	}
 
 	[Fact]
-	public void Pause_MenuButtonPauses_XPlayAndNukeOkResume_PlayFromSurvivalRestartsStory()
+	public void Pause_MenuButtonPauses_XPlayAndNukeOkResume()
 	{
 		PlayLane(10, true, Items8);
 		Assert.StartsWith("level: Lane_puzzle1 (paused)\nwindows: GUI_Main Menu\n", Run("click GUI_Menu_button", "show"));
@@ -222,7 +222,9 @@ public class LaneEndTests : LaneTest
 		NewPlayer();
 		string intro = Run("click GUI_Play_button", "wait 1", "show");
 		Assert.Contains("GUI Text_Intro warning: Warning: pins ahead!\n", intro);
-		Assert.Contains("GUI Text_Tip: This is your ball.\n", Run("wait 8", "show"));
+		string ball = Run("wait 8", "show");
+		Assert.Contains("GUI Text_Tip: This is your ball.\n", ball);
+		Assert.DoesNotContain("Intro", ball);
 		Assert.Contains("GUI Text_Tip: Click on the lane to throw / a couple practice balls.\n", Run("click", "show"));
 		Run("throw 0 -1", "wait 1");
 		Run("throw 0 -1", "wait 3");
