@@ -66,11 +66,17 @@ public static class LaneScenes
 		GameObject foul = Zone("Foul Line", "foul_line", 1.15f, 1.3f), red = Zone("Red Zone Collider", null, 0.75f, 1.15f);
 		foul.AddComponent<Renderer>().material = Mat("Foul Line");
 		foul.AddComponent<FoulLine>();
-		foreach (GameObject g in new[] { foul, red }) g.AddComponent<Animation>();
+		// The foul arrow's clips carry the foul line and red zone up the lane by a row pair (played backward, back).
+		foreach (var (g, n) in new[] { (foul, "Foul Line Move"), (red, "Red Zone Move") })
+		{
+			float z = g.transform.position.z;
+			g.AddComponent<Animation>().AddClip(n, 1, t => t.position = new Vector3(0, 0.15f, z - 0.408f), t => t.position = new Vector3(0, 0.15f, z));
+		}
 		RedZone rz = red.AddComponent<RedZone>();
 		rz.redZone = Part("Red Zone", red.transform, true, shown: false).transform;
 		rz.foulPinCount = foul.transform;
-		Zone("Color Zone", null, -0.8f, 1.3f).AddComponent<ColorZone>();
+		// Tagged as a throw target: with the click plane off during a streak, a click on the lane throws the streak ball.
+		Zone("Color Zone", "throw_click", -0.8f, 1.3f).AddComponent<ColorZone>();
 		Transform[] conv = new[] { "back", "front" }.Select((n, i) =>
 		{
 			GameObject c = Build.Visual("Conveyor_" + n, null, n + "_conveyor", new Vector3(0, -2, -2.3f + i * GridLength));

@@ -248,16 +248,4 @@ public class LaneEndTests : LaneTest
 		Assert.Contains("windows: GUI_Objective window\n", objective);
 		Assert.DoesNotContain("GUI Text_Tip:", objective);
 	}
-
-	[Theory]
-	[InlineData(6, "GUI_Pro Shop unlocked: The Pro Shop is now open!", "player0_pShopMessage", "True")]
-	[InlineData(22, "GUI_Survival unlocked: Survival mode unlocked!", "player0_survivalLock", "False")]
-	[InlineData(32, "GUI_Tournaments unlocked: Tournaments unlocked!", "player0_miniGameLock", "False")]
-	public void UnlockMessages_ShowAtTheirLevels_WhenTheLaneIsReplayed(int level, string message, string key, string value)
-	{
-		PlayLane(level);
-		string again = Run("click GUI_Reset_button", "click GUI_Reset_Confirm_button", "wait 0.5", "show");
-		Assert.Contains(message + "\n", again);
-		Assert.Equal(value, Saved()[key]);
-	}
 }

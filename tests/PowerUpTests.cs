@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -20,6 +22,9 @@ public class PowerUpTests : LaneTest
 		Assert.Equal(0.4569431f, Ball.transform.position.x);
 		Run("click Ball_position_R", "wait 1.2");	// from the left circle straight to the right one
 		Assert.Equal(-0.4569431f, Ball.transform.position.x);
+		Run("click Ball_position_C", "wait 1.2");
+		Assert.Equal(0f, Ball.transform.position.x);
+		Run("click Ball_position_R", "wait 1.2");
 		Run("throw 0 0", "wait 2");
 		Assert.Equal(0f, Ball.transform.position.x);	// the next ball waits in the centre
 	}
@@ -110,6 +115,161 @@ public class PowerUpTests : LaneTest
 		Run("throw 0 -0.6", "wait 3.5");
 		Assert.Equal(47, boss.currHp);	// the cockpit, a wing and the engine are colour 1
 		Assert.True(GameObject.Find("GUI_Progress_bar").animation["Progress Bar"].time > 0);
+	}
+
+	static Transform[] Zone => GameObject.Find("Color Zone").GetComponent<ColorZone>().colorArray.Where(t => t != null && t.parent.tag == "active_pin" && !t.GetComponent<Pin_Properties>().falling).ToArray();
+	static Pin_Properties[] Pins => GameObject.FindGameObjectsWithTag("active_pin").Select(g => g.transform.Find("Bowling Pin").GetComponent<Pin_Properties>()).Where(p => !p.falling).ToArray();
+
+	/// <summary>Where a player aims from the ball to knock most pins of its colour: the ball runs on about
+	/// 1.8 past the first pin it touches, toppling the free ones it passes.</summary>
+	static (int pins, float x) Aim()
+	{
+		Vector3 s = Ball.transform.position;
+		Pin_Properties[] all = Pins, mine = Zone.Select(t => t.GetComponent<Pin_Properties>()).Where(p => p.flavor == Ball.flavor && !p.shield).ToArray();
+		(int, float) best = (0, 0);
+		for (float x = -0.6f; x <= 0.6f; x += 0.02f)
+		{
+			Vector3 step = (new Vector3(x, s.y, -0.5f) - s).normalized / 12, p = s;
+			Func<Pin_Properties, bool> near = q => Math.Abs(q.transform.position.x - p.x) <= 0.16f && Math.Abs(q.transform.position.z - p.z) <= 0.16f;
+			HashSet<Pin_Properties> hit = new HashSet<Pin_Properties>();
+			for (int i = 0, left = -1; i < 200 && left != 0; i++, p += step)
+				if (left > 0 || all.Any(near)) { left = left < 0 ? 22 : left - 1; hit.UnionWith(mine.Where(near)); }
+			if (hit.Count > best.Item1) best = (hit.Count, x);
+		}
+		return best;
+	}
+
+	[Fact]
+	public void StreakBall_AfterAFullMeter_KnocksEveryPinOfThePickedColour()
+	{
+		Seed = 11;
+		PlayLane(61);
+		Assert.Equal(4, Ball.charges);	// lanes 61-90 start the meter at 4
+		for (int t = 0; t < 80 && !Ball.streak; t++)
+			if (Aim() is var (n, x) && n >= 3) Run("throw " + x + " -0.5", "wait 1");
+			else Run("wait 0.5");
+		Assert.True(Ball.streak);
+		Run("wait 1.5");
+		Assert.Equal(8, Ball.flavor);
+		Run("click Bowling Pin_parent(Clone)/Bowling Pin");	// picks that pin's colour
+		int colour = Ball.flavor;
+		Transform pin = Zone.First(p => p.GetComponent<Pin_Properties>().flavor == colour);
+		Assert.True(Zone.Count(p => p.GetComponent<Pin_Properties>().flavor == colour) > 3);
+		Run("throw " + pin.position.x + " " + pin.position.z, "wait 0.6");
+		Assert.DoesNotContain(Zone, p => p.GetComponent<Pin_Properties>().flavor == colour);
+		Assert.Equal((false, 4), (Ball.streak, Ball.charges));
+	}
+
+	[Fact]
+	public void IceBall_SlowsTheLaneThenItRecovers()
+	{
+		PlayLane(50, true, "player0_items=false,true,false,false,false,false,false,false,false,false,false,false");
+		Run("wait 20", "click GUI_Usable_Ice Ball", "throw 0 0", "wait 0.4");
+		Assert.Equal((0.1f, true), (Speed.lnSpeed, Speed.iced));	// down to 0.05, then 0.05 a second back up to 0.7
+		Assert.True(GameObject.Find("Floor_ice").renderer.enabled);
+		Run("wait 2");
+		Assert.InRange(Speed.lnSpeed, 0.19f, 0.21f);
+	}
+
+	[Fact]
+	public void EmpBall_StripsBothShieldLayersInItsBlast()
+	{
+		PlayLane(35, true, "player0_items=false,false,false,false,true,false,false,false,false,true,false,false");
+		Run("wait 20", "click GUI_Usable_Power Ball");
+		Assert.Equal(17, Ball.flavor);
+		Pin_Properties pin = Zone.Select(t => t.GetComponent<Pin_Properties>()).First(p => p.shield2);
+		Run("throw " + pin.transform.position.x + " " + pin.transform.position.z, "wait 0.5");
+		Assert.False(pin.shield || pin.shield2);
+	}
+
+	/// <summary>Plays the lane and seed where the bonus comes by chance; throws at it once it is on the lane.</summary>
+	GameObject Collect(int level, int seed, string bonus, string items = "false,false,false,false,false,false,false,false,true,false,false,false")
+	{
+		Seed = seed;
+		PlayLane(level, true, "player0_items=" + items);
+		GameObject b = GameObject.Find(bonus + "(Clone)");
+		Assert.Equal("active_bonus", b.tag);
+		while (b.transform.position.z < -0.75f) Run("wait 0.5");
+		Run("throw " + b.transform.position.x + " " + b.transform.position.z, "wait 1.3");
+		return b;
+	}
+
+	[Fact]
+	public void MoneyBonus_AddsToTheBank()
+	{
+		GameObject b = Collect(66, 4, "Dollar_bonus");
+		Assert.Contains("GUI Text_Bank: $5\n", Run("show"));
+		Assert.Equal(("queue_dollar", new Vector3(0, -2, 3)), (b.tag, b.transform.position));
+	}
+
+	[Fact]
+	public void NukeCellBonus_FillsACell()
+	{
+		Collect(62, 4, "Nuke Cell");
+		Assert.True(GameObject.Find("GUI_Usable_Nuke Ball").GetComponent<Usable_button>().cellSlot1);
+	}
+
+	[Fact]
+	public void ShrinkerBonus_ShrinksTheBallsForItsBuff()
+	{
+		Collect(57, 2, "Ball_Shrinker");
+		Run("wait 1");
+		Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), Ball.transform.localScale);
+		Assert.True(Ball.shrunken);
+		Run("wait 9", "throw 0 -0.5", "wait 2");
+		Assert.Equal(Vector3.one, Ball.transform.localScale);
+	}
+
+	[Fact]
+	public void CirclesOffBonus_HidesTheSideCircles_ThenGivesTheBonus()
+	{
+		Collect(66, 5, "Circles_Off_parent");
+		Assert.Null(GameObject.Find("Ball_position_L"));
+		Run("wait 10");
+		string after = Run("show");
+		Assert.NotNull(GameObject.Find("Ball_position_L"));
+		Assert.Contains("2500 pts + $40", after);	// $40 on lanes 61-90
+		Assert.Contains("GUI Text_Bank: $45\n", after);
+	}
+
+	[Fact]
+	public void FoulArrowBonus_MovesTheFoulLineUp_ThenBack()
+	{
+		Collect(57, 5, "Foul_Arrow_parent");
+		Run("wait 1");
+		Assert.Equal(1.225f - 0.408f, GameObject.Find("Foul Line").transform.position.z, 3);
+		Run("wait 10");
+		Assert.Equal(1.225f, GameObject.Find("Foul Line").transform.position.z, 3);
+	}
+
+	[Fact]
+	public void Spike_PopsUpOnTheLane()
+	{
+		Seed = 6;
+		PlayLane(50);
+		Spike spike = GameObject.FindWithTag("active_spike").GetComponent<Spike>();
+		for (int t = 0; t < 90 && !spike.animation.IsPlaying("Spike"); t++) Run("wait 0.5");
+		Assert.True(spike.animation.IsPlaying("Spike"));
+		Assert.True(spike.transform.position.z >= -0.786f);
+	}
+
+	[Fact]
+	public void PuzzleBlocks_Bob_AndSwitchesRaiseAndLowerThem()
+	{
+		PlayLane(10);
+		Puzzle_Block block = GameObject.Find("Puzzle_Block").GetComponent<Puzzle_Block>();
+		for (int t = 0; t < 40 && !block.up; t++) Run("wait 0.25");
+		Assert.True(block.up && block.animation.IsPlaying("Puzzle_Block_u-d"));
+		PlayLane(15);
+		Switch_1 one = GameObject.Find("Switch_1").GetComponent<Switch_1>();
+		Run("throw 0 0.5", "wait 0.3");
+		Assert.Equal((false, true), (one.blockLeft, one.blockRight));
+		Assert.True(one.leftObj.animation.IsPlaying("Puzzle_Block_Up") && one.rightObj.animation["Puzzle_Block_Up"].speed == -1);
+		PlayLane(24);
+		Switch_3 three = GameObject.Find("Switch_3 0").GetComponent<Switch_3>();
+		Run("throw 0.3 0.5", "wait 0.3");
+		Assert.True(three.parent.animation.IsPlaying("Puzzle_Block_short_u-d"));
+		Assert.Equal((false, true), (three.flashing, three.otherSwitch.GetComponent<Switch_3>().flashing));
 	}
 
 	[Fact]
