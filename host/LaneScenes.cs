@@ -49,6 +49,7 @@ public static class LaneScenes
 	static GameObject Zone(string name, string tag, float z0, float z1)
 	{
 		GameObject go = Build.Obj(name, null, tag, new Vector3(0, 0.15f, (z0 + z1) / 2));
+		go.layer = 2;	// Ignore Raycast: clicks pass through the zones to what lies under them
 		Box<BoxCollider>(go, 1.4f, 0.5f, z1 - z0, true);
 		return go;
 	}
@@ -75,8 +76,7 @@ public static class LaneScenes
 		RedZone rz = red.AddComponent<RedZone>();
 		rz.redZone = Part("Red Zone", red.transform, true, shown: false).transform;
 		rz.foulPinCount = foul.transform;
-		// Tagged as a throw target: with the click plane off during a streak, a click on the lane throws the streak ball.
-		Zone("Color Zone", "throw_click", -0.8f, 1.3f).AddComponent<ColorZone>();
+		Zone("Color Zone", null, -0.8f, 1.3f).AddComponent<ColorZone>();
 		Transform[] conv = new[] { "back", "front" }.Select((n, i) =>
 		{
 			GameObject c = Build.Visual("Conveyor_" + n, null, n + "_conveyor", new Vector3(0, -2, -2.3f + i * GridLength));
@@ -94,6 +94,8 @@ public static class LaneScenes
 		// take their own clicks. Pin clicks (streak and paint colour) come while it is off.
 		GameObject plane = Build.Obj("Ball Click Plane", null, "throw_click", new Vector3(0, 0.5f, -0.55f));
 		Box<BoxCollider>(plane, 1.6f, 0.02f, 3.7f).enabled = false;
+		// The lane's floor under the pins takes the throws while the click plane is off (a streak).
+		Box<BoxCollider>(Build.Obj("Lane Floor", null, "throw_click", new Vector3(0, -0.02f, -0.55f)), 1.6f, 0.02f, 3.7f);
 		GameObject[] circles = new[] { ("R", "right", -0.4569431f), ("C", "center", 0f), ("L", "left", 0.4569431f) }.Select(c =>
 		{
 			GameObject go = Part("Ball_position_" + c.Item1, null, false, c.Item3, 0, 1.416f);

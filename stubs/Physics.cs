@@ -133,11 +133,11 @@ namespace UnityEngine
 			if (c && c.gameObject.activeInHierarchy) Engine.SendAll(c.gameObject, message, arg);
 		}
 
-		/// <summary>The nearest box along the ray.</summary>
+		/// <summary>The nearest box along the ray, past those on layer 2 (Ignore Raycast).</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			hit = new RaycastHit { distance = float.MaxValue };
-			foreach (Collider c in Colliders())
+			foreach (Collider c in Colliders().Where(c => c.gameObject.layer != 2))
 			{
 				c.Box(out Vector3 min, out Vector3 max);
 				float near = 0, far = float.MaxValue;

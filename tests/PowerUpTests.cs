@@ -155,7 +155,7 @@ public class PowerUpTests : LaneTest
 		int colour = Ball.flavor;
 		Transform pin = Zone.First(p => p.GetComponent<Pin_Properties>().flavor == colour);
 		Assert.True(Zone.Count(p => p.GetComponent<Pin_Properties>().flavor == colour) > 3);
-		Run("throw " + pin.position.x + " " + pin.position.z, "wait 0.6");
+		Run("throw " + pin.position.x + " " + (pin.position.z + 0.1f), "wait 0.6");	// on the floor just short of the pin
 		Assert.DoesNotContain(Zone, p => p.GetComponent<Pin_Properties>().flavor == colour);
 		Assert.Equal((false, 4), (Ball.streak, Ball.charges));
 	}
