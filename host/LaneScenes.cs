@@ -200,8 +200,12 @@ public static class LaneScenes
 	static Transform PinPrefab(PinSetter ps)
 	{
 		GameObject root = Build.Obj("Bowling Pin_parent", null, "queue_pin");
-		root.AddComponent<Animation>();
+		// The parent's clip ends with the pin shown on the lane: it brings in the miss pin (or the
+		// parachute pin recoloured for one) that PinSetter.GetMissPin leaves hidden up high.
+		root.AddComponent<Animation>().AddClip("Pin_drop", 1, t => { Transform p = t.Find("Bowling Pin"); p.localPosition = Vector3.zero; p.renderer.enabled = true; });
 		GameObject pin = Part("Bowling Pin", root.transform, true);
+		// The parachute pin's own drop clip ends with it on the lane.
+		pin.animation.AddClip("Pin Drop", 1, t => { t.localPosition = Vector3.zero; t.renderer.enabled = true; });
 		pin.renderer.material = ps.pinMats[0];
 		Box<BoxCollider>(pin, 0.12f, 0.35f, 0.12f, false, 0.175f);
 		Rigidbody rb = pin.AddComponent<Rigidbody>();
@@ -292,8 +296,10 @@ public static class LaneScenes
 			Meteor m = b.AddComponent<Meteor>();
 			m.enabled = false;
 			m.sound = Build.Clip("Meteor");
-			// The drop clip ends with the rock shown on the lane, in its grid slot.
+			// The drop clip ends with the rock shown on the lane, in its grid slot; knocked back, it rolls
+			// two rows up the lane, where its trigger marks the pin it meets, before Meteor restocks it.
 			root.animation.AddClip("Meteor_drop", 1, t => { Transform r = t.Find(body); r.localPosition = new Vector3(0, 0.1f, 0); r.renderer.enabled = true; });
+			root.animation.AddClip("Meteor_backward", 0.25f, t => t.Find(body).localPosition = new Vector3(0, 0.1f, -0.408f));
 			Build.Obj(trail, root.transform, null, new Vector3(-0.86f, 1.7f, 0)).AddComponent<ParticleSystem>();
 		}
 		else

@@ -149,15 +149,18 @@ public class LaneEndTests : LaneTest
 		Assert.Equal(("6", "0", "1", "False,False,True,True,True,True"), (save["player0_normTournProg"], save["player0_normTournScore"], save["player0_normTrophy"], save["player0_tournLocks"]));
 	}
 
-	[Fact]
-	public void EndOfTier_AfterBossLane30_CongratsThenLane31_Saved()
+	[Theory]
+	[InlineData(30, "40", "31", "Lane_left wall_gold", "31")]
+	[InlineData(90, "120", "91", "Lane_left wall_red", "61")]	// the game beaten: back to lane 61
+	public void EndOfTier_AfterABossLane_CongratsThenTheNextTier_Saved(int level, string end, string next, string lane, string saved)
 	{
-		PlayLane(30);
+		PlayLane(level);
 		Play(200);
-		Assert.StartsWith("level: Lane_right wall_40_end\nwindows: GUI_Victory window\n", Run("show"));
+		Assert.StartsWith("level: Lane_right wall_" + end + "_end\nwindows: GUI_Victory window\n", Run("show"));
 		Assert.StartsWith("level: Restart_trans\nwindows: GUI_Congrats window\n", Run("click GUI_Next_button", "wait 1.5", "show"));
-		Assert.Equal("31", Saved()["player0_levelProgress"]);
-		Assert.StartsWith("level: Lane_left wall_gold\n", Run("click GUI_Ok_Congrats_button", "wait 1", "show"));
+		Assert.Equal(next, Saved()["player0_levelProgress"]);
+		Assert.StartsWith("level: " + lane + "\n", Run("click GUI_Ok_Congrats_button", "wait 1", "show"));
+		Assert.Equal(saved, Saved()["player0_levelProgress"]);
 	}
 
 	[Fact]
@@ -168,6 +171,20 @@ public class LaneEndTests : LaneTest
 		Assert.StartsWith("level: Lane_puzzle1 (paused)\nwindows: GUI_Defeat window\n", lost);
 		Assert.Same(Game().defeat1Tex, Game().defeatWin.renderer.material.GetTexture("_MainTex"));
 		Assert.StartsWith("level: Lane_puzzle1 (paused)\nwindows: GUI_Objective window\n", Run("click GUI_Defeat_Reset_button", "wait 3", "show"));
+	}
+
+	[Fact]
+	public void Defeat_TimeRunsOut_ShowsDefeatType2()
+	{
+		PlayLane(24, true, "player0_items=false,true,false,false,false,false,false,false,false,false,false,false");	// a 1:15 puzzle lane
+		Run("click GUI_Usable_Ice Ball");	// on a puzzle lane the ice keeps the lane slow: no pin reaches the foul line
+		float start = Time.time;
+		Throw(Pins().OrderByDescending(p => p.transform.position.z).First());	// the first throw starts the clock
+		Assert.Contains("gui: Time remaining - 1:1", Run("show"));
+		Assert.StartsWith("level: Lane_puzzle3 (paused)\nwindows: GUI_Defeat window\n", Until0());
+		Assert.Equal(2, Game().defeatType);
+		Assert.InRange(Time.time - start, 74, 76);
+		Assert.Same(Game().defeat2Tex, Game().defeatWin.renderer.material.GetTexture("_MainTex"));
 	}
 
 	[Fact]
