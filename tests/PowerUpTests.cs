@@ -7,10 +7,9 @@ using Xunit;
 
 /// <summary>Jobs 17 and 24–27 (ball position, special balls, bonuses, hazards and bosses, moving
 /// objects), played on a lane through the host.</summary>
-public class PowerUpTests : LaneTest
+public class PowerUpTests : PlayTest
 {
 	const string NoItems = "false,false,false,false,false,false,false,false,false,false,false";
-	static ballThrow Ball => GameObject.FindWithTag("curr_ball").GetComponent<ballThrow>();
 	static SpeedZone Speed => GameObject.Find("Speed Zone").GetComponent<SpeedZone>();
 	static Collider Button(string ball) => GameObject.Find("GUI_Usable_" + ball + " Ball").collider;
 
@@ -118,7 +117,7 @@ public class PowerUpTests : LaneTest
 	}
 
 	static Transform[] Zone => GameObject.Find("Color Zone").GetComponent<ColorZone>().colorArray.Where(t => t != null && t.parent.tag == "active_pin" && !t.GetComponent<Pin_Properties>().falling).ToArray();
-	static Pin_Properties[] Pins => GameObject.FindGameObjectsWithTag("active_pin").Select(g => g.transform.Find("Bowling Pin").GetComponent<Pin_Properties>()).Where(p => !p.falling).ToArray();
+	static new Pin_Properties[] Pins => GameObject.FindGameObjectsWithTag("active_pin").Select(g => g.transform.Find("Bowling Pin").GetComponent<Pin_Properties>()).Where(p => !p.falling).ToArray();
 
 	/// <summary>Where a player aims from the ball to knock most pins of its colour: the ball runs on about
 	/// 1.8 past the first pin it touches, toppling the free ones it passes.</summary>
@@ -187,6 +186,12 @@ public class PowerUpTests : LaneTest
 	{
 		Seed = seed;
 		PlayLane(level, true, "player0_items=" + items);
+		return Grab(bonus);
+	}
+
+	/// <summary>Throws at the bonus on the lane once it has come far enough.</summary>
+	GameObject Grab(string bonus)
+	{
 		GameObject b = GameObject.Find(bonus + "(Clone)");
 		Assert.Equal("active_bonus", b.tag);
 		while (b.transform.position.z < -0.75f) Run("wait 0.5");
@@ -207,6 +212,39 @@ public class PowerUpTests : LaneTest
 	{
 		Collect(62, 4, "Nuke Cell");
 		Assert.True(GameObject.Find("GUI_Usable_Nuke Ball").GetComponent<Usable_button>().cellSlot1);
+	}
+
+	[Fact]
+	public void NukeBall_WithThreeCells_KnocksDownEveryPin_AndUsesUpTheCells()
+	{
+		Collect(52, 4, "Nuke Cell", "false,false,false,false,false,false,false,false,true,false,true,false");
+		Usable_button nuke = Button("Nuke").GetComponent<Usable_button>();
+		Assert.True(nuke.cellSlot1 && nuke.cellSlot2 && !nuke.cellSlot3);	// the Fusion Cell's free cell and a pickup
+		Run("click GUI_Reset_button", "click GUI_Reset_Confirm_button", "wait 3", "click GUI_Ok_Objectives_button", "wait 4");
+		Assert.True(nuke.cellSlot2);	// a replay keeps the cells
+		Grab("Nuke Cell");
+		Assert.True(nuke.cellSlot3);
+		Run("click GUI_Usable_Nuke Ball");
+		Assert.Equal((13, true), (Ball.flavor, Ball.special));
+		Transform[] standing = Zone.Where(t => !t.GetComponent<Pin_Properties>().shield).ToArray();
+		Assert.NotEmpty(standing);
+		Run("throw 0 0", "wait 2.5");
+		Assert.DoesNotContain(Zone, standing.Contains);
+		Assert.Equal((true, false, false), (nuke.cellSlot1, nuke.cellSlot2, nuke.cellSlot3));	// the Fusion Cell keeps the first
+	}
+
+	[Fact]
+	public void AlarmClock_ComesOnTheSecondGridPass_AndChangesTheConveyorDivisorForItsBuff()
+	{
+		Seed = 2;
+		PlayLane(63);
+		GameObject clock = GameObject.Find("Alarm Clock_parent(Clone)");
+		Bot(() => clock.tag == "active_bonus" && ((BoxCollider)clock.collider).center.y < 0.5f && !Ball.clicked, () => At(Front()), 90);	// it has dropped onto the lane
+		Assert.InRange(Game<PinSetter>("PinSetter").objectSetTotal, 109, 182);
+		Run("throw " + clock.transform.position.x + " " + clock.transform.position.z, "wait 1");
+		Assert.Equal((18, "buff_bonus"), (Speed.spdDiv, clock.tag));	// a slower conveyor for the buff
+		Run("wait 15");	// its buff lasts 15 s
+		Assert.Equal((14, "alarm_clock"), (Speed.spdDiv, clock.tag));
 	}
 
 	[Fact]
@@ -243,7 +281,7 @@ public class PowerUpTests : LaneTest
 	}
 
 	[Fact]
-	public void Spike_PopsUpOnTheLane()
+	public void Spike_PopsUpOnTheLane_AndGoesBackToThePoolAtItsEnd()
 	{
 		Seed = 6;
 		PlayLane(50);
@@ -251,6 +289,27 @@ public class PowerUpTests : LaneTest
 		for (int t = 0; t < 90 && !spike.animation.IsPlaying("Spike"); t++) Run("wait 0.5");
 		Assert.True(spike.animation.IsPlaying("Spike"));
 		Assert.True(spike.transform.position.z >= -0.786f);
+		float z = 0;
+		Bot(() => { if (spike.tag == "active_spike") z = spike.transform.position.z; return spike.tag == "queue_spike"; }, () => At(Front()), 90);
+		Assert.InRange(z, 1.14f, 1.16f);	// it rode to the lane's end
+		Assert.Equal(("queue_spike", new Vector3(0, -2, 3), false), (spike.tag, spike.transform.position, spike.enabled));
+	}
+
+	[Fact]
+	public void Meteor_Drops_ABallKnocksItBackOverAPin_ThenItRestocks()
+	{
+		Seed = 4;
+		PlayLane(50);
+		Transform rock = GameObject.FindWithTag("active_meteor").transform.Find("Meteorite_glowing");
+		while (!rock.renderer.enabled) Run("wait 0.5");
+		Assert.Equal(0.1f, rock.position.y, 3);	// dropped into its grid slot
+		Pin_Properties behind = Pins.Single(p => Vector3.Distance(p.transform.position, rock.position - new Vector3(0, 0.1f, 0.408f)) < 0.02f);
+		Run("throw " + rock.position.x + " " + rock.position.z);
+		while (!rock.collider.isTrigger) Run("wait 0.05");	// the ball's hit makes it a trigger
+		Assert.True(rock.parent.animation.IsPlaying("Meteor_backward") && !behind.falling);
+		Run("wait 0.35");
+		Assert.True(behind.falling);	// the rock rolled over it
+		Assert.Equal(("queue_meteor", new Vector3(0, -2, 3), false), (rock.parent.tag, rock.parent.position, rock.collider.isTrigger));
 	}
 
 	[Fact]
