@@ -276,7 +276,7 @@ namespace UnityEngine
 			for (Type type = from.GetType(); type != typeof(Component) && type != null; type = type.BaseType)
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.Name.Contains("k__BackingField") && f.FieldType == typeof(GameObject)) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute)) || f.Name.Contains("k__BackingField") && f.FieldType == typeof(GameObject)) continue;
 					object v = f.GetValue(from);
 					if (v is Object o) v = map.TryGetValue(o, out Object mapped) ? mapped : o;
 					else if (v is Array a && !(f.FieldType.GetElementType().IsValueType))

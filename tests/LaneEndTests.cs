@@ -141,7 +141,7 @@ public class LaneEndTests : LaneTest
 		Rerun("player0_miniGameLock=False", "player0_normTournProg=30", "player0_normTournScore=120000", "player0_tournLocks=False,True,True,True,True,True");
 		Run("click GUI_Tournament_button", "click GUI_Normal_Tourney_button", "click GUI_Tourn_Resume_button", "wait 3", "click GUI_Ok_Objectives_button", "wait 4");
 		Play(200);
-		Assert.Equal(0, Object.FindObjectsOfType<Boss_Object>().Length);
+		Assert.Empty(Object.FindObjectsOfType<Boss_Object>());
 		Assert.StartsWith("level: Lane_right wall_40_end\nwindows: GUI_Victory window\n", Run("show"));
 		Assert.True(Game().trophy.renderer.enabled);
 		Assert.StartsWith("level: Title-Menu\nwindows: GUI_Main Menu\n", Run("click GUI_Next_button", "wait 1", "show"));
