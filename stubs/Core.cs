@@ -136,14 +136,9 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool on = true;
-		internal bool awoken, started;
+		[NonSerialized] internal bool awoken, started;
 
-		public bool enabled
-		{
-			get { return on; }
-			set { on = value; }
-		}
+		public bool enabled { get; set; } = true;
 	}
 
 	public class MonoBehaviour : Behaviour

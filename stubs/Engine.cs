@@ -225,13 +225,20 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 			Builder b = builders.FirstOrDefault(x => x.matches(name));
 			if (b == null) throw new InvalidOperationException("no scene named " + name);
+			Deferred(() => b.build(name));
+		}
+
+		/// <summary>Makes objects as a scene load or a copy does: Inspector values first, then Awake.</summary>
+		static void Deferred(Action make)
+		{
+			if (waking != null) { make(); return; }
 			waking = new List<Behaviour>();
-			try { b.build(name); }
+			try { make(); }
 			finally
 			{
 				List<Behaviour> woken = waking;
 				waking = null;
-				foreach (Behaviour w in woken) Wake(w);
+				woken.ForEach(Wake);
 			}
 		}
 
@@ -242,18 +249,15 @@ namespace UnityEngine
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-			List<Behaviour> woken = waking ?? new List<Behaviour>();
-			List<Behaviour> outer = waking;
-			waking = woken;
-			GameObject copy = Clone(source, null, map);
-			copy.name = source.name + "(Clone)";
-			foreach (KeyValuePair<Object, Object> pair in map.ToList())
-				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
-			foreach (Behaviour b in map.Values.OfType<Behaviour>()) b.awoken = b.started = false;
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
-			waking = outer;
-			if (outer == null) foreach (Behaviour w in woken) Wake(w);
+			Deferred(() =>
+			{
+				GameObject copy = Clone(source, null, map);
+				copy.name = source.name + "(Clone)";
+				foreach (KeyValuePair<Object, Object> pair in map.ToList())
+					if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
+				if (position.HasValue) copy.transform.position = position.Value;
+				if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			});
 			return map[original];
 		}
 
