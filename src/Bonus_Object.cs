@@ -143,9 +143,9 @@ public class Bonus_Object : MonoBehaviour {
 			gm.GetComponent<Curr_Level>().MiscSFX(7);
 			clockHit = true;
 			GameObject speedZone		= GameObject.Find("Speed Zone");
-			// spdDiv is raised by 4 here, slowing the conveyor, and lowered by 4 in BuffSlot when the
-			// buff ends. The two changes must stay paired.
-			speedZone.GetComponent<SpeedZone>().spdDiv	= speedZone.GetComponent<SpeedZone>().spdDiv + 4;
+			// spdDiv is lowered by 4 here and raised by 4 in BuffSlot when the buff ends. The two
+			// changes must stay paired.
+			speedZone.GetComponent<SpeedZone>().spdDiv	= speedZone.GetComponent<SpeedZone>().spdDiv - 4;
 			bonusObj.renderer.material.SetTexture("_MainTex", clockFlash);
 			yield return new WaitForSeconds(0.1f);
 			bonusObj.renderer.material.SetTexture("_MainTex", normalTex);
@@ -264,7 +264,7 @@ public class Bonus_Object : MonoBehaviour {
 
 		if(alarmClock==true4) {
 			GameObject speedZone		= GameObject.Find("Speed Zone");
-			speedZone.GetComponent<SpeedZone>().spdDiv	= speedZone.GetComponent<SpeedZone>().spdDiv - 4;
+			speedZone.GetComponent<SpeedZone>().spdDiv	= speedZone.GetComponent<SpeedZone>().spdDiv + 4;
 			}
 		if(bonusObj.name =="Shrinker") {
 			GameObject ballSetter		= GameObject.FindWithTag("ball_setter");

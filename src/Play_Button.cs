@@ -81,6 +81,7 @@ public class Play_Button : MonoBehaviour {
 			StartCoroutine(StartGame());
 			((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ResetUsableItems();
 			((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ClearNukeCells();
+			((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ClearBonusText();	// Stops the last lane's counters
 			// Clears the pause so the loaded level runs.
 			Time.timeScale = 1;
 			((Curr_Level)gm.GetComponent(typeof(Curr_Level))).FaderOff();

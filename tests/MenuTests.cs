@@ -278,4 +278,15 @@ public class ModeTests : MenuTest
 		Assert.StartsWith("level: Lane_puzzle4\n", lane);
 		Assert.Contains("GUI Text_Lane Title: Lane 10 - Intermediate / Campaign\n", lane);
 	}
+
+	[Fact]
+	public void Play_WhilePausedInATimedTournament_OpensTheStoryLaneWithNoClockBeforeTheFirstThrow()
+	{
+		NewPlayer();
+		Rerun("player0_levelProgress=10", "player0_miniGameLock=False");
+		Assert.Contains("gui: Time remaining - ", Run("click GUI_Tournament_button", "click GUI_Normal_Tourney_button", "wait 3", "click GUI_Ok_Objectives_button", "wait 4", "throw 0 0.5", "wait 1", "show"));
+		string lane = Run("click GUI_Menu_button", "click GUI_Play_button", "wait 3", "show");
+		Assert.StartsWith("level: Lane_puzzle1 (paused)\nwindows: GUI_Objective window\n", lane);
+		Assert.DoesNotContain("Time remaining", lane);
+	}
 }

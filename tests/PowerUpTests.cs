@@ -242,7 +242,7 @@ public class PowerUpTests : PlayTest
 		Bot(() => clock.tag == "active_bonus" && ((BoxCollider)clock.collider).center.y < 0.5f && !Ball.clicked, () => At(Front()), 90);	// it has dropped onto the lane
 		Assert.InRange(Game<PinSetter>("PinSetter").objectSetTotal, 109, 182);
 		Run("throw " + clock.transform.position.x + " " + clock.transform.position.z, "wait 1");
-		Assert.Equal((18, "buff_bonus"), (Speed.spdDiv, clock.tag));	// a slower conveyor for the buff
+		Assert.Equal((10, "buff_bonus"), (Speed.spdDiv, clock.tag));	// spdDiv 4 lower for the buff
 		Run("wait 15");	// its buff lasts 15 s
 		Assert.Equal((14, "alarm_clock"), (Speed.spdDiv, clock.tag));
 	}
