@@ -69,7 +69,35 @@ public static class Host
 		return g.activeInHierarchy && (g.renderer == null || g.renderer.enabled) && p.x > -1 && p.x < 3.5f && p.y > -1 && p.y < 7;
 	}
 
-	/// <summary>The screen as text: level, pause, open windows, texts (shadows aside), GUI, song.</summary>
+	/// <summary>An art name less its owner's name, which the scene builders put before it.</summary>
+	static string Without(string art, string owner) { return art.StartsWith(owner + " ") ? art.Substring(owner.Length + 1) : art; }
+
+	/// <summary>What a renderer shows: the name of its texture.</summary>
+	static string Look(GameObject g)
+	{
+		Texture t = g.renderer == null ? null : g.renderer.material?.mainTexture;
+		return t == null ? null : Without(t.name, g.name);
+	}
+
+	static string Name(GameObject g) { return g.name.Replace("(Clone)", ""); }
+
+	/// <summary>A thing on the lane that a throw can hit or a click pick: name, colour, what it shows, and the
+	/// renderer that shows it; null for anything else.</summary>
+	static (string name, string colour, string state, Renderer shown)? Thing(GameObject g)
+	{
+		if (g.GetComponent<Pin_Properties>() is Pin_Properties p)
+			return ("Bowling Pin", " " + p.flavor, (p.shield ? " shield" : "") + (p.jump ? " jump" : "") + (p.frozen ? " frozen" : "") + (p.falling ? " falling" : ""), g.renderer);
+		if (g.GetComponent<Shuttle_Object>() is Shuttle_Object so) return (g.name, " " + so.flavor, "", g.renderer);
+		if (g.GetComponent<Bonus_Object>() is Bonus_Object b) return (Name(g), "", "", b.bonusObj.renderer);
+		if (g.GetComponent<Meteor>() is Meteor m) return ("Meteor", "", m.glowing ? " glowing" : "", g.renderer);
+		if (g.transform.parent != null && g.transform.parent.GetComponent<Spike>()) return ("Spike", "", "", g.renderer);
+		if (g.tag == "block") return ("Puzzle_Block", "", "", g.renderer);
+		if (g.GetComponent<Switch_1>() || g.GetComponent<Switch_2>() || g.GetComponent<Switch_3>()) return (g.name, "", Look(g) == null ? "" : " " + Look(g), g.renderer);
+		return null;
+	}
+
+	/// <summary>The screen as text: level, pause, open windows, texts (shadows aside), GUI, the GUI's pictures,
+	/// on a lane what lies on it front first, the balls, the bar and the buffs; then song, sound and volumes.</summary>
 	public static string Screen()
 	{
 		StringBuilder s = new StringBuilder();
@@ -78,8 +106,30 @@ public static class Host
 		foreach (GUIText t in UnityEngine.Object.FindObjectsOfType<GUIText>().Where(t => t.enabled && t.text != "" && Seen(t.gameObject) && !t.name.Contains("shadow")))
 			s.Append("  " + t.name + ": " + t.text.Replace("\n", " / ") + "\n");
 		if (GUI.drawn.Count > 0) s.Append("gui: " + string.Join(" | ", GUI.drawn) + "\n");
+		string[] pictures = UnityEngine.Object.FindObjectsOfType<Renderer>().Select(r => r.gameObject)
+			.Where(g => g.transform.root.name.StartsWith("GUI") && Seen(g) && Look(g) != null).Select(g => "  " + g.name + ": " + Look(g) + "\n").ToArray();
+		if (pictures.Length > 0) s.Append("pictures:\n" + string.Concat(pictures));
+		if (GameObject.Find("Ln_Rules"))
+		{
+			var things = UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled).Select(c => (c.gameObject, thing: Thing(c.gameObject)))
+				.Where(x => x.thing.HasValue && x.thing.Value.shown.enabled && x.gameObject.transform.position.z > -0.8f && x.gameObject.transform.position.z < 1.3f)
+				.OrderByDescending(x => x.gameObject.transform.position.z).ThenBy(x => x.gameObject.transform.position.x);
+			s.Append("lane:\n");
+			foreach (var (g, thing) in things)
+				s.Append($"  {thing.Value.name}{thing.Value.colour}{thing.Value.state} x {g.transform.position.x:F2} z {g.transform.position.z:F2}\n");
+			ballThrow Ball(string tag) { GameObject b = GameObject.FindWithTag(tag); return b ? b.GetComponent<ballThrow>() : null; }
+			ballThrow curr = Ball("curr_ball"), next = Ball("next_ball"), back = Ball("return_ball");
+			string circle = curr ? new[] { "left", "center", "right" }.OrderBy(c => Math.Abs(GameObject.Find("Ball_position_" + char.ToUpper(c[0])).transform.position.x - curr.transform.position.x)).First() : "";
+			s.Append("balls: current " + (curr ? curr.flavor + " (" + circle + ")" : "-") + ", next " + (next ? next.flavor.ToString() : "-") + ", return " + (back ? back.flavor.ToString() : "-") + "\n");
+			AnimationState bar = GameObject.Find("GUI_Progress_bar").animation["Progress Bar"];
+			s.Append("progress: " + (bar.time / bar.length).ToString("P0") + "\n");
+			s.Append("buffs: " + string.Join(", ", GameObject.FindGameObjectsWithTag("buff_bonus").OrderBy(b => b.GetComponent<Bonus_Object>().freeSlot).Select(Name)) + "\n");
+		}
 		AudioSource music = UnityEngine.Object.FindObjectsOfType<Music_Manager>().Select(m => m.audio).FirstOrDefault();
 		if (music != null && music.isPlaying) s.Append("song: " + music.clip.name + "\n");
+		AudioSource sfx = UnityEngine.Object.FindObjectsOfType<SFX_Manager>().Select(m => m.audio).FirstOrDefault();
+		if (music != null && sfx != null)
+			s.Append("sound: " + (sfx.lastOneShot != null ? Without(sfx.lastOneShot.name, sfx.name) : "-") + "; music volume " + music.volume.ToString("F2") + ", effects volume " + AudioListener.volume.ToString("F2") + "\n");
 		return s.ToString();
 	}
 

@@ -141,7 +141,9 @@ public static class MenuScenes
 		Transform vic = Win("GUI_Victory window", gui, "victoryWin vicWindow");
 		Btn<Next_Button>("GUI_Next_button", vic, "nextBtn");
 		Btn<Reset_Button>("GUI_Victory_Reset_button", vic, "resetVicBtn resetBtn");
-		foreach (string k in new[] { "objCheck", "objCheckWhite", "bonusCheck", "bonusCheckWhite", "bonusX", "bonusXWhite", "trophy" }) Vis("GUI_" + k, vic, k, false);
+		foreach (string k in new[] { "objCheck", "objCheckWhite", "bonusCheck", "bonusCheckWhite", "bonusX", "bonusXWhite", "trophy" })
+			Vis("GUI_" + k, vic, k, false).renderer.material.mainTexture = Build.Tex("GUI_" + k + " shown");
+		(cl.vicWinTex, cl.vicTWinTex, cl.defeat1Tex, cl.defeat2Tex, cl.defeat3Tex) = (Build.Tex("victory"), Build.Tex("victory, trophy"), Build.Tex("pins past the foul line"), Build.Tex("time out"), Build.Tex("balls used up"));
 		Btn<Reset_Confirm_Button>("GUI_Defeat_Reset_button", Win("GUI_Defeat window", gui, "defeatWin"));
 		Transform reset = Win("GUI_Reset window", gui, "resetWindow");
 		Btn<Reset_Confirm_Button>("GUI_Reset_Confirm_button", reset, "conRsetBtn");
@@ -209,6 +211,11 @@ public static class MenuScenes
 		cl.itemTxt = Many(12, i => Txt("GUI Text_Shop_" + items[i][0], pro, null, items[i][0]));
 		cl.itemPriceObj = Many(12, i => Vis("GUI_Shop_price " + i, pro));
 		cl.pShopRankTxt = Many(4, i => Txt("GUI Text_Shop_rank " + (15 * i + 15), pro, null, "Unlocks at rank " + (15 * i + 15)));
+		// The shop's and the tournaments' pictures, named for what they show.
+		cl.lockTex = Many(4, i => (Texture)Build.Tex("locked until rank " + (15 * i + 15)));
+		cl.shopItemTex = Many(15, i => (Texture)Build.Tex(i < 12 ? items[i][0] : "Nuke Ball, cells " + (i - 11)));
+		cl.itemPriceTex = Many(13, i => (Texture)Build.Tex(i < 12 ? "$" + items[i][1] : "SOLD"));
+		(cl.tournLockTex, cl.tournNormTex) = (Many(6, i => (Texture)Build.Tex("locked")), Many(6, i => (Texture)Build.Tex("open")));
 		Transform buy = Win("GUI_Purchase window", pro, "purchaseWin");
 		foreach (var (name, key) in new[] { ("name", "iNameTxt"), ("price", "iPriceTxt"), ("description", "iDescriptTxt"), ("note 1", "iParen1Txt"), ("note 2", "iParen2Txt") })
 			Txt("GUI Text_Item " + name, buy, key, "", key == "iPriceTxt");

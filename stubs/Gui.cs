@@ -1,5 +1,5 @@
 // Stand-in for the engine's input and immediate-mode GUI (Input, GUI, Event, KeyCode): the host
-// sets a frame's mouse, keys and typed text; OnGUI passes record labels and fields as text.
+// sets a frame's mouse, keys and typed text; OnGUI passes record labels, fields, toggles and sliders as text.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -82,7 +82,7 @@ namespace UnityEngine
 		static Vector2? togglePoint, sliderPoint;
 		static float sliderValue;
 
-		/// <summary>What the last OnGUI pass drew: labels and text fields, for the screen print.</summary>
+		/// <summary>What the last OnGUI pass drew: labels, text fields, toggles and sliders, for the screen print.</summary>
 		public static readonly List<string> drawn = new List<string>();
 
 		/// <summary>Flips the toggle whose rect holds the point, in the next GUI pass.</summary>
@@ -122,13 +122,15 @@ namespace UnityEngine
 
 		public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
 		{
-			if (togglePoint.HasValue && position.Contains(togglePoint.Value)) { togglePoint = null; return !value; }
+			if (togglePoint.HasValue && position.Contains(togglePoint.Value)) { togglePoint = null; value = !value; }
+			drawn.Add("toggle " + (value ? "on" : "off"));
 			return value;
 		}
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
 		{
-			if (sliderPoint.HasValue && position.Contains(sliderPoint.Value)) { sliderPoint = null; return Mathf.Clamp01((sliderValue - leftValue) / (rightValue - leftValue)) * (rightValue - leftValue) + leftValue; }
+			if (sliderPoint.HasValue && position.Contains(sliderPoint.Value)) { sliderPoint = null; value = Mathf.Clamp01((sliderValue - leftValue) / (rightValue - leftValue)) * (rightValue - leftValue) + leftValue; }
+			drawn.Add("slider " + value.ToString("F2"));
 			return value;
 		}
 	}

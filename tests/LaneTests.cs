@@ -203,6 +203,18 @@ public class LaneTests : PlayTest
 	}
 
 	[Fact]
+	public void Show_AfterAThrow_ListsTheStandingPinsAndTheBallsWithTheirColours()
+	{
+		PlayLane(6);
+		string screen = Run(At(Front()), "wait 2", "show");
+		Assert.NotEmpty(Pins());
+		foreach (Pin_Properties p in Pins())
+			Assert.Matches($"\n  Bowling Pin {p.flavor}( \\w+)* x {p.transform.position.x:F2} z {p.transform.position.z:F2}\n", screen);
+		Func<string, int> colour = tag => GameObject.FindWithTag(tag).GetComponent<ballThrow>().flavor;
+		Assert.Contains($"balls: current {colour("curr_ball")} (center), next {colour("next_ball")}, return {colour("return_ball")}\n", screen);
+	}
+
+	[Fact]
 	public void ProgressBar_FollowsThePinsCleared()
 	{
 		PlayLane(5);

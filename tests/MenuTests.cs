@@ -197,7 +197,8 @@ public class MenuWindowTests : MenuTest
 		string shop = Run("click GUI_Pro Shop_button", "click GUI_Shop_Splatter Ball", "show");
 		Assert.Contains("windows: GUI_Pro Shop window\n", shop);
 		Assert.Contains("GUI Text_Shop_rank 45: Unlocks at rank 45\n", shop);
-		Assert.DoesNotContain("Splatter", shop);
+		Assert.DoesNotContain(": Splatter", shop);	// neither its name nor its purchase window
+		Assert.Contains("  GUI_Shop_Splatter Ball: locked until rank 45\n", shop);
 		string noBase = Run("click GUI_Shop_Heavy Lead Ball", "click GUI_Buy_button", "show");
 		Assert.Contains("windows: GUI_Pro Shop window, GUI_Purchase window\n", noBase);
 		Assert.Contains("GUI Text_Bank_Pro Shop: $220\n", noBase);
