@@ -41,10 +41,12 @@ public static class Host
 			case "click":
 				GameObject target = rest == "" ? null : GameObject.Find(rest);
 				if (rest != "" && target == null) return "nothing named " + rest + "\n";
+				if (target != null && !Seen(target)) return rest + " is not on the screen\n";
 				Input.Click(target != null ? Camera.main?.WorldToScreenPoint(target.transform.position) ?? Vector3.zero : Vector3.zero, target);
 				Wait(0.2f);
 				break;
 			case "throw":
+				if (Camera.main == null) return "no lane to throw on\n";
 				Vector3 point = new Vector3(Number(args[0]), 0, Number(args[1]));
 				Vector3 screen = Camera.main.WorldToScreenPoint(point);
 				RaycastHit hit;
@@ -52,7 +54,7 @@ public static class Host
 				Wait(0.2f);
 				break;
 			case "key": Input.Press(rest); Engine.Frame(); break;
-			case "type": Input.typed = rest; Engine.Frame(); break;
+			case "type": foreach (char c in rest) { Input.typed = c.ToString(); Engine.Frame(); } break;
 			case "slider": GUI.SetSlider(Number(args[0]), Number(args[1]), Number(args[2])); Engine.Frame(); break;
 			case "toggle": GUI.SetToggle(Number(args[0]), Number(args[1])); Engine.Frame(); break;
 			case "show": return Screen();

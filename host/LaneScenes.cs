@@ -23,7 +23,9 @@ public static class LaneScenes
 	static void Look(string level)
 	{
 		Camera.topView = new Rect(-1.5f, -2.4f, 3, 4.4f);
-		GameObject cam = Build.Obj("Main Camera", null, "MainCamera", new Vector3(0, 6.5f, 0.3f));
+		// Low over the lane: over all that shows there (the alarm clock's top at y 1.15), under the
+		// parachute pins and meteors that wait hidden up high (y 1.6 and over), so its rays miss them.
+		GameObject cam = Build.Obj("Main Camera", null, "MainCamera", new Vector3(0, 1.4f, 0.3f));
 		cam.transform.eulerAngles = new Vector3(90, 0, 0);
 		foreach (Type t in new[] { typeof(Camera), typeof(AudioListener), typeof(Animation), typeof(cm), typeof(MoveObject) }) cam.AddComponent(t);
 		Part("Lane Gate", Build.Visual("LaneStructurePrefab_1").transform, true);

@@ -63,7 +63,10 @@ public static class MenuScenes
 		Key(gmObj, "gm");
 		Curr_Level cl = S<Curr_Level>(gmObj);
 		S<Stopwatch>(gmObj);
-		Transform list = Key(Build.Obj("GUI_Player List"), "playList playerList"), gui = Build.Obj("GUI").transform,
+		// The GUI sits at z 10, away from the lane (z -2.4 to 2), so that no ray from the lane camera
+		// meets its buttons; the scripts move them in x and y only.
+		Vector3 away = new Vector3(0, 0, 10);
+		Transform list = Key(Build.Obj("GUI_Player List", null, null, away), "playList playerList"), gui = Build.Obj("GUI", null, null, away).transform,
 			progress = Build.Obj("GUI_Progress").transform, title = Txt("GUI Text_Lane Title", null, null, "", true),
 			music = Key(Build.Obj("Music Manager"), "musicManager"), sfx = Key(Build.Obj("SFX Manager"), "sfxManager");
 		Txt("GUI Text_Title_shadow", title);
@@ -81,7 +84,7 @@ public static class MenuScenes
 		Key(S<Menu_Button>(cl.leftGUI[5].gameObject).gameObject, "menuBtn");
 		foreach (Transform t in cl.leftGUI)
 		{
-			t.position = new Vector3(3.5f, 0, 0);
+			t.localPosition = new Vector3(3.5f, 0, 0);
 			if (t.collider) t.collider.enabled = false;
 		}
 		foreach (string side in new[] { "leftBg", "rightBg" }) Anim(Vis("GUI_" + side, gui, side)).renderer.material.color = new Color(1, 1, 1, 0);
@@ -107,7 +110,8 @@ public static class MenuScenes
 			("GUI_Survival unlocked", "survivalUnlock", "Survival mode unlocked!"), ("GUI_Tournaments unlocked", "miniGameUnlock", "Tournaments unlocked!") })
 			Anim(Txt(name, gui, key, text)).gameObject.SetActive(false);
 
-		// The usable item buttons, parked at their hidden x of -1.2, and their cooldown bars.
+		// The usable item buttons, parked at their hidden x of -1.2 (their slide-in ends at x -0.8), and
+		// their cooldown bars.
 		string[] balls = { "Lead", "Ice", "Paint", "Power", "Nuke" };
 		cl.cooldownBars = new Transform[4];
 		cl.usableItems = Many(5, i =>
@@ -123,13 +127,13 @@ public static class MenuScenes
 				u.upWaitTime = u.waitTime - 5;
 				u.coolDownBar = cl.cooldownBars[i] = Anim(Vis("GUI_Cooldown_bar " + i, u.transform, null, false), "Cooldown_animation");
 			}
-			return Anim(u.transform);
+			return Anim(u.transform, "default", t => t.localPosition = new Vector3(-0.8f, t.localPosition.y, 0));
 		});
 		Btn<Ok_Pause_Button>("GUI_Ok_Nuke_button", Win("GUI_Nuke window", gui, "nukeWindow"));
 
 		// The objective window shows at y 4.866 and hides at y 9; its texts show at x 0 and hide at x 4.
 		Transform obj = Key(Build.Window(Build.Visual("GUI_Objective window", gui)), "objWin");
-		obj.position = new Vector3(0, 9, 0);
+		obj.localPosition = new Vector3(0, 9, 0);
 		Btn<Ok_Objectives_Button>("GUI_Ok_Objectives_button", obj, "okObjBtn");
 		Options_Button_Main objShop = Btn<Options_Button_Main>("GUI_Objective_Pro Shop_button", obj, "pShopObjBtn");
 		objShop.renderer.enabled = objShop.collider.enabled = false;
@@ -164,9 +168,9 @@ public static class MenuScenes
 		// Players: the eight slots (rows 0.28 apart, as Change_Player_Button places the create label)
 		// and the windows that pick, create and delete them.
 		Transform change = Win("GUI_Change Player window", gui, "changeWin changeWindow");
-		Vis("GUI_Hilight bar", change, "hilightBar").position = new Vector3(0, 0.06082366f, 0);
+		Vis("GUI_Hilight bar", change, "hilightBar").localPosition = new Vector3(0, 0.06082366f, 0);
 		Transform create = Btn<Create_Player>("GUI_Create New Player", gui, "createBtn createTxt").transform;
-		create.position = new Vector3(0, 7.556386f, 0);
+		create.localPosition = new Vector3(0, 7.556386f, 0);
 		pl.playerList = new int[8];
 		pl.players = Many(8, i =>
 		{
@@ -197,7 +201,7 @@ public static class MenuScenes
 
 		// The pro shop: twelve items locked by rank tier, and the purchase window.
 		Transform pro = Win("GUI_Pro Shop window", gui, "proShopWin");
-		Txt("GUI Text_Bank_Pro Shop", pro, "bankTxtProShop bankTxt", "", true).position = new Vector3(-1, 0, 0);
+		Txt("GUI Text_Bank_Pro Shop", pro, "bankTxtProShop bankTxt", "", true).localPosition = new Vector3(-1, 0, 0);
 		Btn<Ok_Quit_Button>("GUI_Ok_Pro Shop_button", pro, "okProShopBtn");
 		string[][] items = shop.Select(s => s.Split('|')).ToArray();
 		cl.shopItems = Many(12, i =>

@@ -94,6 +94,14 @@ public class LaneTests : PlayTest
 	}
 
 	[Fact]
+	public void Throw_WhileTheObjectiveWindowIsOpen_LeavesItOpenAndThrowsNothing()
+	{
+		PlayLane(6, false);
+		Assert.StartsWith("level: Lane_center (paused)\nwindows: GUI_Objective window\n", Run("throw 0 0.5", "wait 4", "show"));
+		Assert.DoesNotContain(LastSound, Game<SFX_Manager>("SFX Manager").ballSFX);
+	}
+
+	[Fact]
 	public void Conveyor_RefillsTheGridWhilePinsAreToBeSet_PastTheFirst91()
 	{
 		PlayLane(5);

@@ -99,6 +99,16 @@ public class ProfileTests : MenuTest
 	}
 
 	[Fact]
+	public void CreateNewPlayer_WithAllEightSlotsFull_IsNotOnTheScreen()
+	{
+		NewPlayer();
+		Rerun("playerList=1,1,1,1,1,1,1,1");
+		Assert.Equal("GUI_Create New Player is not on the screen\n", Run("click GUI_Change Player_button", "click GUI_Create New Player"));
+		Assert.StartsWith("level: Title-Menu\nwindows: GUI_Change Player window\n", Run("type Zed", "key return", "show"));
+		Assert.DoesNotContain("Zed", File.ReadAllText(SaveFile));
+	}
+
+	[Fact]
 	public void DeletePlayer_CancelAndEscapeClose_ConfirmErasesTheSlot()
 	{
 		NewPlayer();

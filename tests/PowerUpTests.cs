@@ -57,7 +57,7 @@ public class PowerUpTests : PlayTest
 	public void PaintBall_RecoloursThePinsInItsSplash_ThenItsColliderRegrows()
 	{
 		PlayLane(50, true, "player0_items=false,false,true,false,false,false,false,false,false,false,false,false");
-		Run("wait 20", "click GUI_Usable_Paint Ball", "click Bowling Pin_parent(Clone)/Bowling Pin");
+		Run("wait 20", "click GUI_Usable_Paint Ball", At(Zone[0].GetComponent<Pin_Properties>()));	// a click on a pin picks the paint's colour
 		SphereCollider splash = (SphereCollider)GameObject.Find("Paint Ball collider").collider;
 		int colour = splash.GetComponent<Paint_Collider>().flavor, before = Painted(colour);
 		Run("throw 0 0", "wait 0.5");
@@ -150,12 +150,13 @@ public class PowerUpTests : PlayTest
 		Assert.True(Ball.streak);
 		Run("wait 1.5");
 		Assert.Equal(8, Ball.flavor);
-		Run("click Bowling Pin_parent(Clone)/Bowling Pin");	// picks that pin's colour
+		Transform pin = Zone.GroupBy(p => p.GetComponent<Pin_Properties>().flavor).OrderByDescending(g => g.Count()).First().First();
+		Run(At(pin.GetComponent<Pin_Properties>()));	// a click on a pin picks its colour
 		int colour = Ball.flavor;
-		Transform pin = Zone.First(p => p.GetComponent<Pin_Properties>().flavor == colour);
-		Assert.True(Zone.Count(p => p.GetComponent<Pin_Properties>().flavor == colour) > 3);
-		Run("throw " + pin.position.x + " " + (pin.position.z + 0.1f), "wait 0.6");	// on the floor just short of the pin
-		Assert.DoesNotContain(Zone, p => p.GetComponent<Pin_Properties>().flavor == colour);
+		Transform[] picked = Zone.Where(p => p.GetComponent<Pin_Properties>().flavor == colour).ToArray();
+		Assert.True(picked.Length > 3);
+		Run("throw " + pin.position.x + " " + (pin.position.z + 0.1f), "wait 1");	// on the floor just short of the pin
+		Assert.DoesNotContain(Zone, p => picked.Contains(p));	// rows come on behind
 		Assert.Equal((false, 4), (Ball.streak, Ball.charges));
 	}
 
