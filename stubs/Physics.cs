@@ -1,6 +1,7 @@
 // Stand-in for the engine's physics and camera, kept plain: rigidbodies move by their velocity
-// (no gravity), colliders are world-space boxes, overlaps send the trigger and collision messages,
-// rays hit the nearest box, and the main camera is a fixed orthographic top view.
+// (no gravity), a moving one sends on a free one at rest that it strikes, colliders are world-space
+// boxes, overlaps send the trigger and collision messages, rays hit the nearest box, and the main
+// camera is a fixed orthographic top view.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,8 +14,11 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public bool isKinematic;
 		public RigidbodyConstraints constraints;
+		bool kinematic;
+
+		/// <summary>A body made kinematic stops: it is at rest when freed again.</summary>
+		public bool isKinematic { get { return kinematic; } set { kinematic = value; if (value) velocity = angularVelocity = Vector3.zero; } }
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
@@ -92,11 +96,11 @@ namespace UnityEngine
 			return amin.x <= bmax.x && bmin.x <= amax.x && amin.y <= bmax.y && bmin.y <= amax.y && amin.z <= bmax.z && bmin.z <= amax.z;
 		}
 
-		/// <summary>Moves the free bodies, then sends enter messages for new overlaps and exit
-		/// messages for trigger pairs that parted.</summary>
+		/// <summary>Moves the free bodies, then sends enter messages for new overlaps (a body at rest
+		/// struck by a moving one takes its velocity) and exit messages for trigger pairs that parted.</summary>
 		internal static void Step()
 		{
-			foreach (Rigidbody r in Engine.LiveComponents<Rigidbody>().Where(r => !r.isKinematic && r.constraints != RigidbodyConstraints.FreezeAll))
+			foreach (Rigidbody r in Engine.LiveComponents<Rigidbody>().Where(Moves))
 				r.transform.position += Vector3.Scale(r.velocity, new Vector3(1, r.constraints == RigidbodyConstraints.FreezePositionY ? 0 : 1, 1)) * Time.deltaTime;
 			List<Collider> all = Colliders();
 			var boxes = all.Select(c => { c.Box(out Vector3 min, out Vector3 max); return (c, min, max, moves: c.isTrigger || Free(c)); }).OrderBy(b => b.min.x).ToList();
@@ -118,6 +122,9 @@ namespace UnityEngine
 				if (a.isTrigger || b.isTrigger) { Tell(a, "OnTriggerEnter", b); Tell(b, "OnTriggerEnter", a); }
 				else if (Free(a) || Free(b))
 				{
+					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					if (Moves(ra) && Moves(rb) && (ra.velocity == Vector3.zero) != (rb.velocity == Vector3.zero))
+						if (ra.velocity == Vector3.zero) ra.velocity = rb.velocity; else rb.velocity = ra.velocity;
 					Tell(a, "OnCollisionEnter", new Collision { collider = b });
 					Tell(b, "OnCollisionEnter", new Collision { collider = a });
 				}
@@ -125,6 +132,9 @@ namespace UnityEngine
 			foreach (var (a, b) in left)
 				if ((a.isTrigger || b.isTrigger) && a && b) { Tell(a, "OnTriggerExit", b); Tell(b, "OnTriggerExit", a); }
 		}
+
+		/// <summary>Moved by physics: neither kinematic nor frozen whole.</summary>
+		static bool Moves(Rigidbody r) { return r != null && !r.isKinematic && r.constraints != RigidbodyConstraints.FreezeAll; }
 
 		static bool Free(Collider c) { Rigidbody r = c.attachedRigidbody; return r != null && !r.isKinematic; }
 

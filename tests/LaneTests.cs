@@ -174,6 +174,40 @@ public class LaneTests : PlayTest
 	}
 
 	[Fact]
+	public void Throw_IntoAClumpOfTheBallsColour_TopplesTheClumpAndNoOtherPin()
+	{
+		PlayLane(5);
+		Run("wait 20");
+		var before = Pins();
+		int flavor = Ball.flavor;
+		// A clump: pins of the ball's colour, each a row behind another and at most half a column aside.
+		Func<Pin_Properties, List<Pin_Properties>> clumpAt = head =>
+		{
+			var c = new List<Pin_Properties> { head };
+			for (int i = 0; i < c.Count; i++)
+				c.AddRange(before.Where(p => p.flavor == flavor && !c.Contains(p) && Math.Abs(p.transform.position.x - c[i].transform.position.x) < 0.15f
+					&& p.transform.position.z < c[i].transform.position.z && p.transform.position.z > c[i].transform.position.z - 0.25f).ToList());
+			return c;
+		};
+		var clump = before.Where(p => p.flavor == flavor).Select(clumpAt).OrderByDescending(c => c.Count).First();
+		Run(At(clump[0]), "wait 2");
+		Assert.Equal(7, clump.Count);	// wider than the ball's path: its pins knock on those behind them
+		Assert.Equal(clump.OrderBy(before.IndexOf), before.Where(p => p.transform.parent.tag == "queue_pin"));
+		Assert.Equal(7, Game<Curr_Level>("Game Manager").laneTotal);
+	}
+
+	[Fact]
+	public void Strike_TenOrMorePinsInOneThrow_CountsOnTheStrikesCounter()
+	{
+		Seed = 5;
+		Assert.DoesNotContain("gui:", PlayLane(5));	// lane 5's bonus asks for strikes
+		string screen = Run("wait 30", "throw -0.102 -0.033", "wait 1.5", "show");	// into a clump of eleven pins of the ball's colour
+		Assert.Contains("GUI Text_Score: 1,210\n", screen);
+		Assert.Contains("GUI_Strike: STRIKE!\n", screen);
+		Assert.Contains("gui: Strikes: 1", screen);
+	}
+
+	[Fact]
 	public void Miss_AddsAPinOfTheBallsColourBesideThePinHit_AGutterBallCountsAMiss()
 	{
 		PlayLane(5);
