@@ -94,7 +94,7 @@ public static class Host
 		if (g.GetComponent<Meteor>() is Meteor m) return ("Meteor", "", m.glowing ? " glowing" : "", g.renderer);
 		if (g.transform.parent != null && g.transform.parent.GetComponent<Spike>()) return ("Spike", "", "", g.renderer);
 		if (g.tag == "block") return ("Puzzle_Block", "", "", g.renderer);
-		if (g.GetComponent<Switch_1>() || g.GetComponent<Switch_2>() || g.GetComponent<Switch_3>()) return (g.name, "", Look(g) == null ? "" : " " + Look(g), g.renderer);
+		if (g.GetComponent<Switch_1>() || g.GetComponent<Switch_2>() || g.GetComponent<Switch_3>()) return (g.name, "", Look(g) is string look ? " " + look : "", g.renderer);
 		return null;
 	}
 
@@ -109,7 +109,7 @@ public static class Host
 			s.Append("  " + t.name + ": " + t.text.Replace("\n", " / ") + "\n");
 		if (GUI.drawn.Count > 0) s.Append("gui: " + string.Join(" | ", GUI.drawn) + "\n");
 		string[] pictures = UnityEngine.Object.FindObjectsOfType<Renderer>().Select(r => r.gameObject)
-			.Where(g => g.transform.root.name.StartsWith("GUI") && Seen(g) && Look(g) != null).Select(g => "  " + g.name + ": " + Look(g) + "\n").ToArray();
+			.Where(g => g.transform.root.name.StartsWith("GUI") && Seen(g)).Select(g => (g.name, look: Look(g))).Where(x => x.look != null).Select(x => "  " + x.name + ": " + x.look + "\n").ToArray();
 		if (pictures.Length > 0) s.Append("pictures:\n" + string.Concat(pictures));
 		if (GameObject.Find("Ln_Rules"))
 		{
