@@ -92,8 +92,8 @@ public static class Host
 		if (g.GetComponent<Shuttle_Object>() is Shuttle_Object so) return (g.name, " " + so.flavor, "", g.renderer);
 		if (g.GetComponent<Bonus_Object>() is Bonus_Object b) return (Name(g), "", "", b.bonusObj.renderer);
 		if (g.GetComponent<Meteor>() is Meteor m) return ("Meteor", "", m.glowing ? " glowing" : "", g.renderer);
-		if (g.transform.parent != null && g.transform.parent.GetComponent<Spike>()) return ("Spike", "", "", g.renderer);
-		if (g.tag == "block") return ("Puzzle_Block", "", "", g.renderer);
+		if (g.transform.parent != null && g.transform.parent.GetComponent<Spike>()) return ("Spike", "", g.transform.localPosition.y < 0 ? "" : " up", g.renderer);
+		if (g.tag == "block") return ("Puzzle_Block", "", g.transform.localPosition.y < 0 ? " down" : " up", g.renderer);
 		if (g.GetComponent<Switch_1>() || g.GetComponent<Switch_2>() || g.GetComponent<Switch_3>()) return (g.name, "", Look(g) is string look ? " " + look : "", g.renderer);
 		return null;
 	}

@@ -306,8 +306,16 @@ public static class LaneScenes
 		}
 		else
 		{
-			Box<BoxCollider>(b, 0.12f, 0.3f, 0.12f, false, 0.15f);
+			// The raised spike is the laser that a plain ball is lost to. Its clip raises it onto the
+			// lane, its shadow grown, and has it down again under the lane by its end, 3 s on.
+			b.tag = "laser";
+			Box<BoxCollider>(b, 0.12f, 0.3f, 0.12f, true, 0.15f);
 			root.AddComponent<Spike>().enabled = false;
+			root.animation.AddClip("Spike", 3, (t, time) =>
+			{
+				t.Find(body).localPosition = new Vector3(0, time < 3 ? 0 : -0.4f, 0);
+				t.Find(shadow).localScale = time < 3 ? Vector3.one : new Vector3(0, 0, 1);
+			});
 		}
 		return Engine.Prefab(root).transform;
 	}
@@ -349,21 +357,33 @@ public static class LaneScenes
 	}
 
 	/// <summary>The puzzle lanes' blocks: bobbing blocks (1, 4, 7), a pair one switch swaps (2, 5, 8), or
-	/// two short blocks each raised by its own switch (3, 6, 9).</summary>
+	/// two short blocks each raised by its own switch (3, 6, 9). A block's clip raises it onto the lane, in
+	/// the ball's way; played backward it lowers it under the lane, where the ball passes over it. Bobbing
+	/// blocks start down; of a switched pair the first starts down and the other up.</summary>
 	static void Blocks(int n)
 	{
 		Transform[] parents = new Transform[2];
 		Switch_3[] s3 = new Switch_3[2];
+		Vector3 down = new Vector3(0, -0.4f, 0);
 		for (int i = 0; i < 2; i++)
 		{
 			float x = i == 0 ? 0.3f : -0.3f;
 			GameObject parent = Build.Obj("Block_parent " + i, null, null, new Vector3(x, 0, 0.2f));
 			parent.AddComponent<Animation>();
 			parents[i] = parent.transform;
-			GameObject block = Part("Puzzle_Block", parent.transform, true);
+			GameObject block = Part("Puzzle_Block", parent.transform, true, 0, n % 3 == 1 || i == 0 ? down.y : 0);
 			block.tag = "block";
 			Box<BoxCollider>(block, 0.2f, 0.3f, 0.2f, false, 0.15f);
-			if (n % 3 == 1) block.AddComponent<Puzzle_Block>().shadow = Part("Puzzle_Block_Shadow", parent.transform, true).transform;
+			if (n % 3 != 1)
+				parent.animation.AddClip(n % 3 == 0 ? "Puzzle_Block_short_u-d" : "Puzzle_Block_Up", 1, t => t.Find("Puzzle_Block").localPosition = Vector3.zero, t => t.Find("Puzzle_Block").localPosition = down);
+			else
+			{
+				block.animation.AddClip("Puzzle_Block_u-d", 1, t => t.localPosition = Vector3.zero, t => t.localPosition = down);
+				GameObject shadow = Part("Puzzle_Block_Shadow", parent.transform, true);
+				shadow.transform.localScale = new Vector3(0, 0, 1);
+				shadow.animation.AddClip("Puzzle_Block_shad_u-d", 1, t => t.localScale = Vector3.one, t => t.localScale = new Vector3(0, 0, 1));
+				block.AddComponent<Puzzle_Block>().shadow = shadow.transform;
+			}
 			if (n % 3 == 0)
 			{
 				GameObject sw = Part("Switch_3 " + i, null, false, x, 0, 0.7f);

@@ -76,6 +76,7 @@ namespace UnityEngine
 		public float time, speed = 1, length = 1;
 		internal bool playing;
 		internal Action<Transform> first, last;	// the poses of the clip's first and last frames, set on the object that plays it
+		internal Action<Transform, float> frames;	// the pose at a time, for a clip whose frames in between move it
 	}
 
 	/// <summary>Named states whose time runs at their speed while they play, for their length.</summary>
@@ -88,7 +89,7 @@ namespace UnityEngine
 			public object Clone()
 			{
 				States copy = new States();
-				copy.AddRange(this.Select(s => new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, playing = s.playing, first = s.first, last = s.last }));
+				copy.AddRange(this.Select(s => new AnimationState { name = s.name, time = s.time, speed = s.speed, length = s.length, playing = s.playing, first = s.first, last = s.last, frames = s.frames }));
 				return copy;
 			}
 		}
@@ -117,6 +118,14 @@ namespace UnityEngine
 			this[name].first = firstFrame;
 		}
 
+		/// <summary>Gives a clip its length and the pose its frame at each time sets, where the object
+		/// moves in between (up, and down again by the end).</summary>
+		public void AddClip(string name, float length, Action<Transform, float> frames)
+		{
+			this[name].length = length;
+			this[name].frames = frames;
+		}
+
 		/// <summary>The default clip: the first state.</summary>
 		public AnimationClip clip { get { return new AnimationClip { name = Default, length = this[Default].length }; } }
 		string Default { get { return states.Count > 0 ? states[0].name : "default"; } }
@@ -143,6 +152,7 @@ namespace UnityEngine
 			{
 				s.time += dt * s.speed;
 				if (s.time > s.length || s.time < 0) { s.playing = false; s.time = Math.Max(0, Math.Min(s.time, s.length)); (s.speed > 0 ? s.last : s.first)?.Invoke(transform); }
+				s.frames?.Invoke(transform, s.time);
 			}
 		}
 	}

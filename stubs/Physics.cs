@@ -1,7 +1,7 @@
 // Stand-in for the engine's physics and camera, kept plain: rigidbodies move by their velocity
-// (no gravity), a moving one sends on a free one at rest that it strikes, colliders are world-space
-// boxes, overlaps send the trigger and collision messages, rays hit the nearest box, and the main
-// camera is a fixed orthographic top view.
+// (no gravity), a moving one sends on a free one at rest that it strikes and stops going down onto a
+// solid under it, colliders are world-space boxes, overlaps send the trigger and collision messages,
+// rays hit the nearest box, and the main camera is a fixed orthographic top view.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,9 +100,9 @@ namespace UnityEngine
 		/// struck by a moving one takes its velocity) and exit messages for trigger pairs that parted.</summary>
 		internal static void Step()
 		{
-			foreach (Rigidbody r in Engine.LiveComponents<Rigidbody>().Where(Moves))
-				r.transform.position += Vector3.Scale(r.velocity, new Vector3(1, r.constraints == RigidbodyConstraints.FreezePositionY ? 0 : 1, 1)) * Time.deltaTime;
 			List<Collider> all = Colliders();
+			foreach (Rigidbody r in Engine.LiveComponents<Rigidbody>().Where(Moves))
+				r.transform.position += Land(r, Vector3.Scale(r.velocity, new Vector3(1, r.constraints == RigidbodyConstraints.FreezePositionY ? 0 : 1, 1)) * Time.deltaTime, all);
 			var boxes = all.Select(c => { c.Box(out Vector3 min, out Vector3 max); return (c, min, max, moves: c.isTrigger || Free(c)); }).OrderBy(b => b.min.x).ToList();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
@@ -131,6 +131,24 @@ namespace UnityEngine
 			}
 			foreach (var (a, b) in left)
 				if ((a.isTrigger || b.isTrigger) && a && b) { Tell(a, "OnTriggerExit", b); Tell(b, "OnTriggerExit", a); }
+		}
+
+		/// <summary>A body's step, cut short where it moves down onto a solid under it, which then
+		/// carries it: it stops going down and keeps its x and z.</summary>
+		static Vector3 Land(Rigidbody r, Vector3 step, List<Collider> all)
+		{
+			Collider c = r.collider;
+			if (step.y >= 0 || c == null || !c.enabled || c.isTrigger) return step;
+			c.Box(out Vector3 min, out Vector3 max);
+			float top = float.MinValue;
+			foreach (Collider s in all.Where(s => !s.isTrigger && !Free(s) && s.gameObject != r.gameObject))
+			{
+				s.Box(out Vector3 smin, out Vector3 smax);
+				if (smax.y <= min.y && smax.y > min.y + step.y && smin.x <= max.x && min.x <= smax.x && smin.z <= max.z && min.z <= smax.z) top = Math.Max(top, smax.y);
+			}
+			if (top == float.MinValue) return step;
+			r.velocity.y = 0;
+			return new Vector3(step.x, top - min.y, step.z);
 		}
 
 		/// <summary>Moved by physics: neither kinematic nor frozen whole.</summary>

@@ -146,7 +146,7 @@ public class LaneTests : PlayTest
 		Bot(() => !chute.parachute, () => At(Front()));
 		Assert.True(chute.animation.IsPlaying("Pin Drop") && chute.transform.position.z >= chute.dropPos);
 		Assert.Equal(RigidbodyConstraints.FreezePositionY, chute.rigidbody.constraints);
-		Bot(() => all.Any(p => p.jump && p.animation.IsPlaying("Pin Bounce")), () => At(Front()));
+		Bot(() => all.Any(p => p.jump && p.animation.IsPlaying("Pin Bounce")), () => Hold);
 		Assert.Contains(Game<SFX_Manager>("SFX Manager").pinJumpSFX, c => c == LastSound);
 	}
 
@@ -213,6 +213,13 @@ public class LaneTests : PlayTest
 		Assert.Contains("GUI Text_Score: 1,210\n", screen);
 		Assert.Contains("GUI_Strike: STRIKE!\n", screen);
 		Assert.Contains("gui: Strikes: 1", screen);
+	}
+
+	[Fact]
+	public void Throw_AtANearPoint_RollsOnAlongTheLanesFloor_AndTheNextBallComes()
+	{
+		Assert.Contains("balls: current 2 (center), next 2, return 0\n", PlayLane(5));
+		Assert.Contains("balls: current 0 (center), next 0, return 2\n", Run("throw 0 0.9", "wait 3", "show"));
 	}
 
 	[Fact]

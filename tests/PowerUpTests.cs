@@ -297,6 +297,27 @@ public class PowerUpTests : PlayTest
 	}
 
 	[Fact]
+	public void Spike_Raised_TakesAPlainBallThatMeetsIt_AndTheNextBallComes()
+	{
+		Seed = 3;
+		PlayLane(50);
+		Vector3 from = new Vector3(0, 0, 1.416f);
+		Func<Transform> raised = () => GameObject.FindGameObjectsWithTag("laser").Select(g => g.transform).FirstOrDefault(s => s.localPosition.y >= 0 && s.position.z > -0.8f
+			&& !Pins().Any(p => { Vector3 d = (s.position - from).normalized, v = p.transform.position - from; return p.transform.position.z > s.position.z && Math.Abs(d.x * v.z - d.z * v.x) < 0.2f; }));
+		Bot(() => raised() != null, () => At(Front()));	// until a raised spike stands clear in the ball's way
+		string before = Run("show");
+		Assert.Contains("\n  Spike up x -0.41 z -0.21\n", before);
+		Vector3 aim = Vector3.Lerp(from, raised().position, 0.9f);
+		string after = Run($"throw {aim.x} {aim.z}", "wait 0.3", "show");
+		Assert.Contains("balls: current 1 (center), next 1, return 5\n", after);
+		foreach (string screen in new[] { before, after })	// no score, and no sound since the spike's: it met no pin and no gutter
+		{
+			Assert.Contains("GUI Text_Score: 640\n", screen);
+			Assert.Contains("sound: miscSFX 26;", screen);
+		}
+	}
+
+	[Fact]
 	public void Meteor_Drops_ABallKnocksItBackOverAPin_ThenItRestocks()
 	{
 		Seed = 4;
@@ -318,13 +339,19 @@ public class PowerUpTests : PlayTest
 	{
 		PlayLane(10);
 		Puzzle_Block block = GameObject.Find("Puzzle_Block").GetComponent<Puzzle_Block>();
+		Assert.Contains("Puzzle_Block down x 0.30", Run("show"));
 		for (int t = 0; t < 40 && !block.up; t++) Run("wait 0.25");
 		Assert.True(block.up && block.animation.IsPlaying("Puzzle_Block_u-d"));
-		PlayLane(15);
+		Assert.Contains("Puzzle_Block up x 0.30", Run("wait 1", "show"));
+		Seed = 3;
+		Assert.Contains("Puzzle_Block up x -0.30 z 0.20\n  Puzzle_Block down x 0.30", PlayLane(15));
 		Switch_1 one = GameObject.Find("Switch_1").GetComponent<Switch_1>();
-		Run("throw 0 0.5", "wait 0.3");
+		Run("throw 0 0.7", "wait 0.3");
 		Assert.Equal((false, true), (one.blockLeft, one.blockRight));
 		Assert.True(one.leftObj.animation.IsPlaying("Puzzle_Block_Up") && one.rightObj.animation["Puzzle_Block_Up"].speed == -1);
+		Assert.Contains("Puzzle_Block down x -0.30 z 0.20\n  Puzzle_Block up x 0.30", Run("wait 1.2", "show"));
+		Run("throw 0.35 0.1", "wait 0.1");	// past the switch, into the raised block
+		Assert.Same(Sfx(17), LastSound);
 		PlayLane(24);
 		Switch_3 three = GameObject.Find("Switch_3 0").GetComponent<Switch_3>();
 		Run("throw 0.3 0.5", "wait 0.3");
