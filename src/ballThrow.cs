@@ -464,7 +464,7 @@ public class ballThrow : MonoBehaviour {
 					}
 					
 					else {
-						if (charges > 0 && special == false) {
+						if (streak == false && charges > 0 && special == false) {
 							charges--;		
 							if (charges < ballSetter.GetComponent<BallSetter>().streakMod) { charges = ballSetter.GetComponent<BallSetter>().streakMod; }
 							streakProgress.renderer.material.SetTexture("_MainTex", streakTex[charges]);
@@ -599,7 +599,7 @@ public class ballThrow : MonoBehaviour {
 				}
 				
 				
-				if (charges > 0 && special == false) {
+				if (streak == false && charges > 0 && special == false) {
 					charges--;
 					if (charges < ballSetter.GetComponent<BallSetter>().streakMod) { charges = ballSetter.GetComponent<BallSetter>().streakMod; }
 					streakProgress.renderer.material.SetTexture("_MainTex", streakTex[charges]);

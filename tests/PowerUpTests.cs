@@ -161,6 +161,20 @@ public class PowerUpTests : PlayTest
 	}
 
 	[Fact]
+	public void StreakBall_LostToTheGutter_TheNextScoringStreakBallEndsTheStreak()
+	{
+		Seed = 5;
+		PlayLane(5);
+		for (int t = 0; t < 80 && !Ball.streak; t++)
+			if (Aim() is var (n, x) && n >= 3) Run("throw " + x + " -0.5", "wait 1");
+			else Run("wait 0.5");
+		Run("wait 1.5", At(Zone[0].GetComponent<Pin_Properties>()), "throw 0.65 1.2", "wait 3.5");	// a click on a pin picks the colour; the ball rolls into the side gutter
+		Pin_Properties pin = Front();
+		Run("throw " + pin.transform.position.x + " " + (pin.transform.position.z + 0.1f), "wait 1");
+		Assert.Contains("GUI_Streak_progress: Streak meter 0\n", Run("show"));	// back to lane 5's floor
+	}
+
+	[Fact]
 	public void IceBall_SlowsTheLaneThenItRecovers()
 	{
 		PlayLane(50, true, "player0_items=false,true,false,false,false,false,false,false,false,false,false,false");
