@@ -55,8 +55,8 @@ public static class Host
 				break;
 			case "key": Input.Press(rest); Engine.Frame(); break;
 			case "type": foreach (char c in rest) { Input.typed = c.ToString(); Engine.Frame(); } break;
-			case "slider": GUI.SetSlider(Number(args[0]), Number(args[1]), Number(args[2])); Engine.Frame(); break;
-			case "toggle": GUI.SetToggle(Number(args[0]), Number(args[1])); Engine.Frame(); break;
+			case "slider": GUI.SetSlider(Number(args[0]), Number(args[1]), Number(args[2])); Wait(0.2f); break;
+			case "toggle": GUI.SetToggle(Number(args[0]), Number(args[1])); Wait(0.2f); break;
 			case "show": return Screen();
 			case "": break;
 			default: return "unknown command " + words[0] + "\n";
@@ -88,7 +88,7 @@ public static class Host
 	static (string name, string colour, string state, Renderer shown)? Thing(GameObject g)
 	{
 		if (g.GetComponent<Pin_Properties>() is Pin_Properties p)
-			return ("Bowling Pin", " " + p.flavor, (p.shield ? " shield" : "") + (p.jump ? " jump" : "") + (p.frozen ? " frozen" : "") + (p.falling ? " falling" : ""), g.renderer);
+			return ("Bowling Pin", " " + p.flavor, (p.shield2 ? " shield2" : p.shield ? " shield" : "") + (p.jump ? " jump" : "") + (p.frozen ? " frozen" : "") + (p.falling ? " falling" : ""), g.renderer);
 		if (g.GetComponent<Shuttle_Object>() is Shuttle_Object so) return (g.name, " " + so.flavor, "", g.renderer);
 		if (g.GetComponent<Bonus_Object>() is Bonus_Object b) return (Name(g), "", "", b.bonusObj.renderer);
 		if (g.GetComponent<Meteor>() is Meteor m) return ("Meteor", "", m.glowing ? " glowing" : "", g.renderer);
@@ -99,7 +99,8 @@ public static class Host
 	}
 
 	/// <summary>The screen as text: level, pause, open windows, texts (shadows aside), GUI, the GUI's pictures,
-	/// on a lane what lies on it front first, the balls, the bar and the buffs; then song, sound and volumes.</summary>
+	/// on a lane what lies on it front first, the foul line and red zone, the balls, the bar and the buffs; then
+	/// song, sound and volumes.</summary>
 	public static string Screen()
 	{
 		StringBuilder s = new StringBuilder();
@@ -119,12 +120,19 @@ public static class Host
 			s.Append("lane:\n");
 			foreach (var (g, thing) in things)
 				s.Append($"  {thing.Value.name}{thing.Value.colour}{thing.Value.state} x {g.transform.position.x:F2} z {g.transform.position.z:F2}\n");
+			GameObject foul = GameObject.Find("Foul Line");
+			Renderer zone = UnityEngine.Object.FindObjectsOfType<RedZone>().First().redZone.renderer;
+			s.Append("foul line: z " + (foul.transform.position.z - ((BoxCollider)foul.collider).size.z / 2).ToString("F2")
+				+ (zone.enabled ? ", red zone " + (zone.material.color == Color.red ? "red" : "yellow") : "") + "\n");
 			ballThrow Ball(string tag) { GameObject b = GameObject.FindWithTag(tag); return b ? b.GetComponent<ballThrow>() : null; }
 			ballThrow curr = Ball("curr_ball"), next = Ball("next_ball"), back = Ball("return_ball");
-			string circle = curr ? new[] { "left", "center", "right" }.OrderBy(c => Math.Abs(GameObject.Find("Ball_position_" + char.ToUpper(c[0])).transform.position.x - curr.transform.position.x)).First() : "";
+			// A thrown ball rolls until it is set back in place; one in place sits on the circle nearest it.
+			string circle = !curr ? "" : !curr.rigidbody.isKinematic ? "rolling"
+				: new[] { ("left", LaneScenes.CircleX), ("center", 0f), ("right", -LaneScenes.CircleX) }.OrderBy(c => Math.Abs(c.Item2 - curr.transform.position.x)).First().Item1;
 			s.Append("balls: current " + (curr ? curr.flavor + " (" + circle + ")" : "-") + ", next " + (next ? next.flavor.ToString() : "-") + ", return " + (back ? back.flavor.ToString() : "-") + "\n");
-			AnimationState bar = GameObject.Find("GUI_Progress_bar").animation["Progress Bar"];
-			s.Append("progress: " + (bar.time / bar.length).ToString("P0") + "\n");
+			GameObject bar = GameObject.Find("GUI_Progress_bar");
+			AnimationState share = bar.animation["Progress Bar"];
+			if (Seen(bar)) s.Append("progress: " + (share.time / share.length).ToString("P0") + "\n");
 			s.Append("buffs: " + string.Join(", ", GameObject.FindGameObjectsWithTag("buff_bonus").OrderBy(b => b.GetComponent<Bonus_Object>().freeSlot).Select(Name)) + "\n");
 		}
 		AudioSource music = UnityEngine.Object.FindObjectsOfType<Music_Manager>().Select(m => m.audio).FirstOrDefault();

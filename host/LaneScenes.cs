@@ -11,6 +11,7 @@ using UnityEngine;
 public static class LaneScenes
 {
 	const float GridLength = 2.856f;	// 14 rows of .204: the grid PinSetter.FillConveyor lays out
+	public const float CircleX = 0.4569431f;	// the left circle's x; the right one's is -CircleX
 
 	public static void Register()
 	{
@@ -98,7 +99,7 @@ public static class LaneScenes
 		Box<BoxCollider>(plane, 1.6f, 0.02f, 3.7f).enabled = false;
 		// The lane's floor under the pins takes the throws while the click plane is off (a streak).
 		Box<BoxCollider>(Build.Obj("Lane Floor", null, "throw_click", new Vector3(0, -0.02f, -0.55f)), 1.6f, 0.02f, 3.7f);
-		GameObject[] circles = new[] { ("R", "right", -0.4569431f), ("C", "center", 0f), ("L", "left", 0.4569431f) }.Select(c =>
+		GameObject[] circles = new[] { ("R", "right", -CircleX), ("C", "center", 0f), ("L", "left", CircleX) }.Select(c =>
 		{
 			GameObject go = Part("Ball_position_" + c.Item1, null, false, c.Item3, 0, 1.416f);
 			Box<BoxCollider>(go, 0.3f, 0.01f, 0.3f, false, 0.6f);
@@ -233,7 +234,7 @@ public static class LaneScenes
 		foreach (string c in new[] { "left", "left2", "right", "right2" })
 			foreach (string s in new[] { "", "_S" })
 			{
-				float x = (c[0] == 'l' ? 1 : -1) * 0.4569431f;
+				float x = (c[0] == 'l' ? 1 : -1) * CircleX;
 				ball.animation.AddClip("Ball_Slide " + c + s, 1, t => t.position = new Vector3(x, t.position.y, t.position.z),
 					t => t.position = new Vector3(c.EndsWith("2") ? -x : 0, t.position.y, t.position.z));
 			}

@@ -129,10 +129,10 @@ public class LaneTests : PlayTest
 		PlayLane(5);
 		RedZone red = Game<RedZone>("Red Zone Collider");
 		while (red.redZonePinCount == 0) Run("wait 0.5");
-		Assert.Equal((true, Color.yellow), (red.redZone.renderer.enabled, red.redZone.renderer.material.color));
+		Assert.Contains("\nfoul line: z 1.15, red zone yellow\n", Run("show"));
 		Assert.Same(Sfx(16), LastSound);
 		while (Game<FoulLine>("Foul Line").foulPinCount == 0) Run("wait 0.5");
-		Assert.Equal(Color.red, red.redZone.renderer.material.color);
+		Assert.Contains("\nfoul line: z 1.15, red zone red\n", Run("show"));
 	}
 
 	[Fact]
@@ -219,7 +219,8 @@ public class LaneTests : PlayTest
 	public void Throw_AtANearPoint_RollsOnAlongTheLanesFloor_AndTheNextBallComes()
 	{
 		Assert.Contains("balls: current 2 (center), next 2, return 0\n", PlayLane(5));
-		Assert.Contains("balls: current 0 (center), next 0, return 2\n", Run("throw 0 0.9", "wait 3", "show"));
+		Assert.Contains("balls: current 2 (rolling), next 2, return 0\n", Run("throw 0 0.9", "show"));
+		Assert.Contains("balls: current 0 (center), next 0, return 2\n", Run("wait 3", "show"));
 	}
 
 	[Fact]

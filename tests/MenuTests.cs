@@ -144,8 +144,9 @@ public class MenuWindowTests : MenuTest
 	public void Options_ApplyVolumesAtOnce_OkSavesThemAndTheFullScreenFlag()
 	{
 		NewPlayer();
-		Run("click GUI_Options_button", "slider 400 220 0.3", "slider 400 272 0.6", "wait 0.1");
-		Assert.Equal((0.3, 0.6), (Math.Round(GameObject.Find("Music Manager").audio.volume, 3), Math.Round(AudioListener.volume, 3)));
+		string screen = Run("click GUI_Options_button", "slider 400 220 0.3", "slider 400 272 0.6", "show");
+		Assert.Contains("gui: toggle on | slider 0.30 | slider 0.60\n", screen);
+		Assert.Contains("; music volume 0.30, effects volume 0.60\n", screen);
 		Assert.Contains("windows: GUI_Main Menu\n", Run("toggle 455 310", "click GUI_Ok_Options_button", "show"));
 		Dictionary<string, string> save = Saved();
 		Assert.Equal(("0.3", "0.6", "False"), (save["musicLvl"], save["fxLvl"], save["fullScreen"]));
@@ -264,6 +265,7 @@ public class ModeTests : MenuTest
 		Assert.StartsWith("level: Lane_center (paused)\nwindows: GUI_Objective window\n", lane);
 		Assert.Contains("GUI Text_Lane Title: Survival Mode\n", lane);
 		Assert.Contains("GUI Text_Hi Score: 1,500\n", lane);
+		Assert.DoesNotContain("\nprogress:", lane);	// survival hides the bar
 	}
 
 	[Fact]

@@ -278,6 +278,7 @@ public class PowerUpTests : PlayTest
 	{
 		Collect(66, 5, "Circles_Off_parent");
 		Assert.Null(GameObject.Find("Ball_position_L"));
+		Assert.Contains("\nballs: current 6 (center), next 6, return 3\n", Run("show"));
 		Run("wait 10");
 		string after = Run("show");
 		Assert.NotNull(GameObject.Find("Ball_position_L"));
@@ -290,9 +291,8 @@ public class PowerUpTests : PlayTest
 	{
 		Collect(57, 5, "Foul_Arrow_parent");
 		Run("wait 1");
-		Assert.Equal(1.225f - 0.408f, GameObject.Find("Foul Line").transform.position.z, 3);
-		Run("wait 10");
-		Assert.Equal(1.225f, GameObject.Find("Foul Line").transform.position.z, 3);
+		Assert.Contains("\nfoul line: z 0.74\n", Run("show"));	// a row pair up the lane
+		Assert.Contains("\nfoul line: z 1.15\n", Run("wait 10", "show"));
 	}
 
 	[Fact]
