@@ -120,9 +120,10 @@ public static class Host
 			s.Append("lane:\n");
 			foreach (var (g, thing) in things)
 				s.Append($"  {thing.Value.name}{thing.Value.colour}{thing.Value.state} x {g.transform.position.x:F2} z {g.transform.position.z:F2}\n");
-			GameObject foul = GameObject.Find("Foul Line");
-			Renderer zone = UnityEngine.Object.FindObjectsOfType<RedZone>().First().redZone.renderer;
-			s.Append("foul line: z " + (foul.transform.position.z - ((BoxCollider)foul.collider).size.z / 2).ToString("F2")
+			RedZone red = UnityEngine.Object.FindObjectsOfType<RedZone>().First();
+			Transform foul = red.foulPinCount;
+			Renderer zone = red.redZone.renderer;
+			s.Append("foul line: z " + (foul.position.z - ((BoxCollider)foul.collider).size.z / 2).ToString("F2")
 				+ (zone.enabled ? ", red zone " + (zone.material.color == Color.red ? "red" : "yellow") : "") + "\n");
 			ballThrow Ball(string tag) { GameObject b = GameObject.FindWithTag(tag); return b ? b.GetComponent<ballThrow>() : null; }
 			ballThrow curr = Ball("curr_ball"), next = Ball("next_ball"), back = Ball("return_ball");
@@ -131,8 +132,11 @@ public static class Host
 				: new[] { ("left", LaneScenes.CircleX), ("center", 0f), ("right", -LaneScenes.CircleX) }.OrderBy(c => Math.Abs(c.Item2 - curr.transform.position.x)).First().Item1;
 			s.Append("balls: current " + (curr ? curr.flavor + " (" + circle + ")" : "-") + ", next " + (next ? next.flavor.ToString() : "-") + ", return " + (back ? back.flavor.ToString() : "-") + "\n");
 			GameObject bar = GameObject.Find("GUI_Progress_bar");
-			AnimationState share = bar.animation["Progress Bar"];
-			if (Seen(bar)) s.Append("progress: " + (share.time / share.length).ToString("P0") + "\n");
+			if (Seen(bar))
+			{
+				AnimationState share = bar.animation["Progress Bar"];
+				s.Append("progress: " + (share.time / share.length).ToString("P0") + "\n");
+			}
 			s.Append("buffs: " + string.Join(", ", GameObject.FindGameObjectsWithTag("buff_bonus").OrderBy(b => b.GetComponent<Bonus_Object>().freeSlot).Select(Name)) + "\n");
 		}
 		AudioSource music = UnityEngine.Object.FindObjectsOfType<Music_Manager>().Select(m => m.audio).FirstOrDefault();
