@@ -125,9 +125,9 @@ public class Bonus_Object : MonoBehaviour {
 		center.y							= centerY;
 		((BoxCollider)GetComponent (typeof(BoxCollider))).center = center;
 
-		yield return new WaitForSeconds (20);
-		// The clock expires 20 seconds after it lands unless it has been hit.
-		if(clockHit==false) TimeOut();
+		// The clock expires 20 seconds after it lands unless it has been hit. A hit or a restock
+		// cancels the pending TimeOut, so it cannot take the clock once it is back in the pool.
+		if(clockHit==false) Invoke("TimeOut", 20);
 		}
 	
 	

@@ -24,13 +24,11 @@ public class Logo : MonoBehaviour
         // Volumes are applied after the one second delay, once the sliders hold the saved levels.
         musicManager.audio.volume = ((Options_Controls)(optControls.GetComponent(typeof(Options_Controls)))).musicSlider;
         AudioListener.volume = ((Options_Controls)(optControls.GetComponent(typeof(Options_Controls)))).fxSlider;
+        // Music is unaffected by AudioListener.volume, which holds the effects level.
+        musicManager.audio.ignoreListenerVolume = true;
 
         yield return new WaitForSeconds(2.75f);
         Application.LoadLevel("Title Screen");
-
-        // Runs after LoadLevel is called; music is then unaffected by AudioListener.volume, which
-        // holds the effects level.
-        musicManager.audio.ignoreListenerVolume = true;
     }
     
 }

@@ -586,6 +586,8 @@ public class PinSetter : MonoBehaviour
 
 	public void GetMissPin (int ballFlavor, float ballX, float ballZ, float pinX, float pinZ)
 	{
+		// A local, so a miss during FillSub's one-frame wait leaves the object FillSub chose in obj.
+		GameObject obj;
 		bool aei = true;
 		bool actPin = false;
 		Transform[] colorArrayTemp = ((ColorZone)colorZone.GetComponent(typeof(ColorZone))).colorArray;

@@ -103,14 +103,15 @@ public class Pin_Properties : MonoBehaviour
 	{
 		bool yes = true;
 		// Any pin leaving the lane bounds (x outside -1.5..1.5, z outside -4.8..3.13) is marked
-		// bad and treated as hit, so it fades and restocks without adding to pinTotal.
+		// bad and treated as hit, so it fades and restocks without adding to pinTotal. A pin
+		// already hit and falling is left to the fade it is in.
 		if (transform.position.x > 1.5f || !(transform.position.x >= -1.5f))
-		if (badPin == false) {
+		if (badPin == false && falling == false) {
 			badPin = true;
 			hit = true;
 		}
 		if (transform.position.z > 3.13f || !(transform.position.z >= -4.8f))
-		if (badPin == false) {
+		if (badPin == false && falling == false) {
 			badPin = true;
 			hit = true;	
 		}

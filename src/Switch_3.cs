@@ -40,7 +40,8 @@ public class Switch_3 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if (col.tag == "curr_ball")
+		// Only the blinking switch swaps the blocks, so a ball through it again replays nothing.
+		if (col.tag == "curr_ball" && this.flashing)
 		{
 			// Raises this block and plays the other block's clip backward from its end, swapping
 			// which one is up.
@@ -52,9 +53,10 @@ public class Switch_3 : MonoBehaviour
 			this.otherParent.animation.Play();
 			this.renderer.material.SetTexture("_MainTex", this.normal);
 			((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).flashing = true;
-			// Turns the other switch's blinking back on; that loop then runs as a coroutine of
-			// this object.
-			this.StartCoroutine(((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).Start());
+			// Turns the other switch's blinking back on as its one loop: the loop it may still be
+			// waiting out from its last blinking is stopped first.
+			((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).StopAllCoroutines();
+			((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).StartCoroutine(((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).Start());
 		}
 	}
 

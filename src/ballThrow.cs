@@ -337,7 +337,7 @@ public class ballThrow : MonoBehaviour {
 							xPos = (int)mouseX;
 							yPos = (int)mouseY;
 							animChoice = "Score2";
-							animShadChoice = "ScoreShad1";
+							animShadChoice = "ScoreShad2";
 						}
 						
 						else if (pinTotal < 6) {

@@ -144,6 +144,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine); }
+		public void StopAllCoroutines() { foreach (Coroutine r in Engine.routines.Where(r => r.owner == (object)this).ToList()) { r.done = true; Engine.routines.Remove(r); } }
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Timer { owner = this, method = methodName, due = Time.time + time }); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(t => t.owner == (object)this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(t => t.owner == (object)this && t.method == methodName); }

@@ -255,11 +255,14 @@ public class PowerUpTests : PlayTest
 		PlayLane(63);
 		GameObject clock = GameObject.Find("Alarm Clock_parent(Clone)");
 		Bot(() => clock.tag == "active_bonus" && ((BoxCollider)clock.collider).center.y < 0.5f && !Ball.clicked, () => At(Front()), 90);	// it has dropped onto the lane
+		float landed = Time.time;
 		Assert.InRange(Game<PinSetter>("PinSetter").objectSetTotal, 109, 182);
 		Run("throw " + clock.transform.position.x + " " + clock.transform.position.z, "wait 1");
 		Assert.Equal((10, "buff_bonus"), (Speed.spdDiv, clock.tag));	// spdDiv 4 lower for the buff
-		Run("wait 15");	// its buff lasts 15 s
+		Bot(() => Time.time > landed + 16.5f, () => At(Front()));	// its buff lasts 15 s
 		Assert.Equal((14, "alarm_clock"), (Speed.spdDiv, clock.tag));
+		Bot(() => Time.time > landed + 20.1f, () => Time.time > landed + 19 ? Hold : At(Front()));	// 20 s after it landed: a hit clock has no expiry left
+		Assert.True(clock.collider.enabled);
 	}
 
 	[Fact]
