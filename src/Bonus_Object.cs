@@ -134,7 +134,8 @@ public class Bonus_Object : MonoBehaviour {
 	//Apply Bonus to Level
     public IEnumerator ActivateBonus() {
 		bool yes = true;
-		// Stops a pending random expiry so a collected bonus is not restocked mid-buff.
+		// Stops a pending expiry (a random one, or a landed clock's) so a collected bonus is not
+		// restocked mid-buff.
 		CancelInvoke("TimeOut");
 		checkZ 	= false;
 		transform.collider.enabled = false;

@@ -52,11 +52,12 @@ public class Switch_3 : MonoBehaviour
 			this.otherParent.animation["Puzzle_Block_short_u-d"].time = this.otherParent.animation["Puzzle_Block_short_u-d"].length;
 			this.otherParent.animation.Play();
 			this.renderer.material.SetTexture("_MainTex", this.normal);
-			((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).flashing = true;
+			Switch_3 other = (Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3));
+			other.flashing = true;
 			// Turns the other switch's blinking back on as its one loop: the loop it may still be
 			// waiting out from its last blinking is stopped first.
-			((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).StopAllCoroutines();
-			((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).StartCoroutine(((Switch_3)this.otherSwitch.GetComponent(typeof(Switch_3))).Start());
+			other.StopAllCoroutines();
+			other.StartCoroutine(other.Start());
 		}
 	}
 
