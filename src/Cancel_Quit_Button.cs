@@ -10,35 +10,35 @@ using UnityEngine;
 [Serializable]
 public class Cancel_Quit_Button : MonoBehaviour
 {
-	public Texture normal = (Texture)null;
+	public Texture normal;
 
-	public Texture hover = (Texture)null;
+	public Texture hover;
 
-	public Texture click = (Texture)null;
+	public Texture click;
 
-	public Transform xBtn = (Transform)null;
+	public Transform xBtn;
 
-	public Transform chngPBtn = (Transform)null;
+	public Transform chngPBtn;
 
-	public Transform playBtn = (Transform)null;
+	public Transform playBtn;
 
-	public Transform survivalBtn = (Transform)null;
+	public Transform survivalBtn;
 
-	public Transform tournamentBtn = (Transform)null;
+	public Transform tournamentBtn;
 
-	public Transform proBtn = (Transform)null;
+	public Transform proBtn;
 
-	public Transform optBtn = (Transform)null;
+	public Transform optBtn;
 
-	public Transform quitBtn = (Transform)null;
+	public Transform quitBtn;
 
-	public Transform quitWindow = (Transform)null;
+	public Transform quitWindow;
 
-	public Transform conQuitBtn = (Transform)null;
+	public Transform conQuitBtn;
 
-	public Transform gm = (Transform)null;
+	public Transform gm;
 
-	public Transform playList = (Transform)null;
+	public Transform playList;
 
 	public void OnMouseEnter()
 	{

@@ -9,23 +9,23 @@ using UnityEngine;
 [Serializable]
 public class Cancel_Reset_Button : MonoBehaviour
 {
-	public Texture normal = (Texture)null;
+	public Texture normal;
 
-	public Texture hover = (Texture)null;
+	public Texture hover;
 
-	public Texture click = (Texture)null;
+	public Texture click;
 
-	public Transform conRsetBtn = (Transform)null;
+	public Transform conRsetBtn;
 
-	public Transform gm = (Transform)null;
+	public Transform gm;
 
-	public Transform vicWindow = (Transform)null;
+	public Transform vicWindow;
 
-	public Transform fader = (Transform)null;
+	public Transform fader;
 
-	public Transform resetBtn = (Transform)null;
+	public Transform resetBtn;
 
-	public Transform nextBtn = (Transform)null;
+	public Transform nextBtn;
 
 	public void OnMouseEnter()
 	{

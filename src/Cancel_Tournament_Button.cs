@@ -9,15 +9,15 @@ using UnityEngine;
 [Serializable]
 public class Cancel_Tournament_Button : MonoBehaviour
 {
-	public Texture normal = (Texture)null;
+	public Texture normal;
 
-	public Texture hover = (Texture)null;
+	public Texture hover;
 
-	public Texture click = (Texture)null;
+	public Texture click;
 
-	public Transform gm = (Transform)null;
+	public Transform gm;
 
-	public Transform menuBtn = (Transform)null;
+	public Transform menuBtn;
 
 	public void OnMouseEnter()
 	{

@@ -9,23 +9,23 @@ using UnityEngine;
 [Serializable]
 public class Change_Player_Button : MonoBehaviour
 {
-	public Texture normal = (Texture)null;
+	public Texture normal;
 
-	public Texture hover = (Texture)null;
+	public Texture hover;
 
-	public Texture click = (Texture)null;
+	public Texture click;
 
-	public Transform changeWindow = (Transform)null;
+	public Transform changeWindow;
 
 	public int createSlot = 0;
 
-	public Transform createTxt = (Transform)null;
+	public Transform createTxt;
 
 	public Vector3 createPos = default(Vector3);
 
-	public Transform playList = (Transform)null;
+	public Transform playList;
 
-	public Transform gm = (Transform)null;
+	public Transform gm;
 
 	public void OnMouseEnter()
 	{

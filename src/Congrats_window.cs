@@ -9,7 +9,7 @@ using UnityEngine;
 [Serializable]
 public class Congrats_window : MonoBehaviour
 {
-	public Transform congratsWin = (Transform)null;
+	public Transform congratsWin;
 
 	public IEnumerator Start()
 	{

@@ -8,29 +8,29 @@ using UnityEngine;
 [Serializable]
 public class Create_Player : MonoBehaviour
 {
-	public Texture normal = (Texture)null;
+	public Texture normal;
 
-	public Texture hover = (Texture)null;
+	public Texture hover;
 
-	public Texture normalWin = (Texture)null;
+	public Texture normalWin;
 
-	public Texture altWin = (Texture)null;
+	public Texture altWin;
 
-	public Transform newWindow = (Transform)null;
+	public Transform newWindow;
 
-	public Transform okNewBtn = (Transform)null;
+	public Transform okNewBtn;
 
-	public Transform cancelBtn = (Transform)null;
+	public Transform cancelBtn;
 
 	public bool newUp = false;
 
 	public string newPlayer = string.Empty;
 
-	public GUIStyle txtfield = (GUIStyle)null;
+	public GUIStyle txtfield;
 
-	public Transform playList = (Transform)null;
+	public Transform playList;
 
-	public Transform gm = (Transform)null;
+	public Transform gm;
 
 	public void Start()
 	{

@@ -9,17 +9,17 @@ using UnityEngine;
 [Serializable]
 public class Credits_Button : MonoBehaviour
 {
-	public Texture normal = (Texture)null;
+	public Texture normal;
 
-	public Texture hover = (Texture)null;
+	public Texture hover;
 
-	public Texture click = (Texture)null;
+	public Texture click;
 
-	public Transform gm = (Transform)null;
+	public Transform gm;
 
-	public Transform creditsWin = (Transform)null;
+	public Transform creditsWin;
 
-	public Transform optBtn = (Transform)null;
+	public Transform optBtn;
 
 	public void OnMouseEnter()
 	{
