@@ -112,8 +112,4 @@ public class Cancel_Quit_Button : MonoBehaviour
 		// Colliders are restored before the window is hidden.
 		quitWindow.gameObject.SetActive(false);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -75,8 +75,4 @@ public class Cancel_Reset_Button : MonoBehaviour
 		// Puts the fader back at its resting depth of -0.83.
 		fader.position = new Vector3(fader.position.x, fader.position.y, -0.83f);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

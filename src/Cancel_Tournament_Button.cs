@@ -44,8 +44,4 @@ public class Cancel_Tournament_Button : MonoBehaviour
 		transform.parent.gameObject.SetActive(false);
 		((Menu_Button)menuBtn.GetComponent(typeof(Menu_Button))).MainMenu();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -70,8 +70,4 @@ public class Change_Player_Button : MonoBehaviour
 			createTxt.position = position2;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

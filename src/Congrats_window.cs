@@ -16,8 +16,4 @@ public class Congrats_window : MonoBehaviour
 		yield return (object)new WaitForSeconds(1f);
 		congratsWin.gameObject.SetActive(true);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

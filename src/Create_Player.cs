@@ -103,8 +103,4 @@ public class Create_Player : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -46,8 +46,4 @@ public class Credits_Button : MonoBehaviour
 		transform.parent.gameObject.SetActive(false);
 		creditsWin.gameObject.SetActive(true);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -125,8 +125,4 @@ public class Delete_Confirm_Button : UnityEngine.MonoBehaviour
 		((UnityEngine.GUIText)((UnityEngine.Component)this.menuPlayTxt).GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
 		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).GUIOff();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -39,8 +39,4 @@ public class Delete_Player_Button : UnityEngine.MonoBehaviour
 		((UnityEngine.Component)this.delWindow).gameObject.SetActive(true);
 		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).ChangePlayerColOff();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -77,8 +77,4 @@ public class Hard_Gal_Tourney_button : UnityEngine.MonoBehaviour
 			UnityEngine.Application.LoadLevel("Lane_center_Galactic");
 		((UnityEngine.Component)this.transform.parent).gameObject.SetActive(false);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -78,8 +78,4 @@ public class Hard_Tourney_button : UnityEngine.MonoBehaviour
 			UnityEngine.Application.LoadLevel("Lane_right wall_red");
 		((UnityEngine.Component)this.transform.parent).gameObject.SetActive(false);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -1687,8 +1687,4 @@ public class Lane_Rules : MonoBehaviour
 		scoreValues[10] = 83000;
 		scoreValues[11] = 81000;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

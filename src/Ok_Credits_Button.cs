@@ -36,6 +36,4 @@ public class Ok_Credits_Button : MonoBehaviour {
 		transform.parent.gameObject.SetActive(false);
 		((Options_Button)optBtn.GetComponent(typeof(Options_Button))).OptionsWindow();
 	}
-	public virtual void Main() {
-	}
 }

@@ -56,7 +56,4 @@ public class Ok_Options_Button : MonoBehaviour {
 		((Menu_Button)menuBtn.GetComponent(typeof(Menu_Button))).MainMenu();
 		((Player_List)playList.GetComponent(typeof(Player_List))).SaveOptions();
 	}
-	
-	public virtual void Main() {
-	}
 }

@@ -26,7 +26,4 @@ public class Ok_Pause_Button : MonoBehaviour {
 		transform.parent.gameObject.SetActive(false);
 		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Resume ();
 	}
-	
-	public virtual void Main() {
-	}
 }

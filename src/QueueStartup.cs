@@ -136,6 +136,4 @@ public class QueueStartup : MonoBehaviour {
         for (int i = 0; i < spikeNum; i++)
             Object.Instantiate(spike, new Vector3(0, -2, 3), Quaternion.identity);
     }
-
-    virtual public void Main() {}
 }

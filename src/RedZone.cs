@@ -78,6 +78,4 @@ public class RedZone : MonoBehaviour {
 				redZonePinCount = 0;
 		}
     }
-
-    virtual public void Main() {}
 }

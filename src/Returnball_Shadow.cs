@@ -28,6 +28,4 @@ public class Returnball_Shadow : MonoBehaviour {
 			transform.position = posZ;
 		}
 	}
-
-    virtual public void Main() {}
 }

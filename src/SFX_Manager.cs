@@ -12,6 +12,4 @@ public class SFX_Manager : MonoBehaviour {
 	public AudioClip[] pinToppleSFX;
 	public AudioClip[] pinJumpSFX;
 	public AudioClip[] shieldHitSFX;
-
-    virtual public void Main() {}
 }

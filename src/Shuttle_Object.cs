@@ -53,6 +53,4 @@ public class Shuttle_Object : MonoBehaviour {
 			}
 		}
 	}
-
-    virtual public void Main() {}
 }

@@ -84,6 +84,4 @@ public class SpeedZone : MonoBehaviour {
 				pinCount = 0;
 		}
     }
-
-    virtual public void Main() {}
 }

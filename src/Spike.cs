@@ -68,6 +68,4 @@ public class Spike : MonoBehaviour {
 		transform.tag = "queue_spike";
 		((Spike)(GetComponent("Spike"))).enabled = false;
 	}
-
-    virtual public void Main() {}
 }

@@ -53,6 +53,4 @@ public class Switch_1 : MonoBehaviour {
 			}
 		}
 	}
-
-    virtual public void Main() {}
 }

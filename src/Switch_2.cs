@@ -33,10 +33,6 @@ public class Switch_2 : MonoBehaviour
 
 	public Texture lit;
 
-	public Switch_2()
-	{
-	}
-
 	/// <summary>
 	/// Blinks forever: shows the normal texture for 1 s, then the lit texture for 0.1 s.
 	/// </summary>
@@ -113,9 +109,5 @@ public class Switch_2 : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			this.collider.enabled = true;
 		}
-	}
-
-	public static void Main()
-	{
 	}
 }

@@ -17,10 +17,6 @@ public class Switch_3 : MonoBehaviour
 
 	public bool flashing;
 
-	public Switch_3()
-	{
-	}
-
 	public virtual System.Collections.IEnumerator Start()
 	{
 		bool on = true;
@@ -59,9 +55,5 @@ public class Switch_3 : MonoBehaviour
 			other.StopAllCoroutines();
 			other.StartCoroutine(other.Start());
 		}
-	}
-
-	public static void Main()
-	{
 	}
 }

@@ -82,8 +82,4 @@ public class Tournament_Button : MonoBehaviour
 		transform.parent.gameObject.SetActive(false);
 		tournamentWin.gameObject.SetActive(true);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

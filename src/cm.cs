@@ -15,8 +15,4 @@ public class cm : MonoBehaviour
 		Vector3 newPosition;
 		this.transform.position = newPosition = position;
 	}
-
-	public static void Main()
-	{
-	}
 }

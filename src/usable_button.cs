@@ -298,10 +298,6 @@ public class Usable_button : MonoBehaviour
 			OnMouseExit();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
 
 public enum MoveType
