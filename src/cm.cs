@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -10,9 +9,7 @@ public class cm : MonoBehaviour
 		// Adding 0 leaves x unchanged, so the position is written back as it was.
 		float newX = this.transform.position.x + 0f;
 		Vector3 position = this.transform.position;
-		float x;
-		position.x = x = newX;
-		Vector3 newPosition;
-		this.transform.position = newPosition = position;
+		position.x = newX;
+		this.transform.position = position;
 	}
 }
