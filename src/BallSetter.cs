@@ -126,7 +126,6 @@ public class BallSetter : MonoBehaviour
 	/// </summary>
 	public void CurrBall()
 	{
-		bool flag = true;
 		//Freeze ball and set it to curr ball rotation
 		currBall.rigidbody.velocity        = new Vector3(0.0f, 0.0f, 0.0f);
 		currBall.rigidbody.angularVelocity = new Vector3(0.0f, 0.0f, 0.0f);
@@ -150,7 +149,7 @@ public class BallSetter : MonoBehaviour
 
 		currShadow.transform.position = new Vector3(0.03f, 0.002f, 1.375898f);
 		
-		if(shrunken == flag)
+		if(shrunken == true)
 		{
 			ballScale = currBall.transform.localScale;
 			ballScale.x = .5f;
@@ -176,7 +175,7 @@ public class BallSetter : MonoBehaviour
 		currBall.GetComponent<ballThrow>().special = false;
 		currBall.GetComponent<ballThrow>().clicked = false;
 		
-		if(gm.GetComponent<Curr_Level>().started == flag && currBall.GetComponent<ballThrow>().streak == false)
+		if(gm.GetComponent<Curr_Level>().started == true && currBall.GetComponent<ballThrow>().streak == false)
 			gm.GetComponent<Curr_Level>().SideBtnsOn();
 		
 		currBall.GetComponent<ballThrow>().fading = false;
@@ -184,14 +183,13 @@ public class BallSetter : MonoBehaviour
 
 	public void ReturnBall()
 	{
-		bool flag = true;
 		
 		returnBall.rigidbody.velocity        = new Vector3(0.0f, 0.0f, 0.0f);
 		returnBall.rigidbody.angularVelocity = new Vector3(0.0f, 0.0f, 0.0f);
 		
 		returnBall.transform.position    = new Vector3(0.8401201f, 0.3570875f, 1.751089f);
 		returnBall.transform.eulerAngles = new Vector3(45.0f, 0.0f, -30.0f);
-		if (	stopReturn == flag)
+		if (	stopReturn == true)
 			returnBall.rigidbody.isKinematic = true;
 
 
@@ -213,7 +211,6 @@ public class BallSetter : MonoBehaviour
 	/// </summary>
 	public void NextBall()
 	{
-		bool draw = true;
 		
 		nextBall.renderer.material = nextBall.GetComponent<ballThrow>().nextMat;
 		nextBall.GetComponent<ballThrow>().flavor = nextBall.GetComponent<ballThrow>().nextFlavor;
@@ -227,7 +224,7 @@ public class BallSetter : MonoBehaviour
 		nextBall.renderer.enabled      = true;
 		nextShadow.GetComponent<Projector>().enabled = true;
 		
-		if(shrunken == draw)
+		if(shrunken == true)
 			nextBall.animation.Play("nextBall_shrink");
 		else
 			nextBall.animation.Play("nextBall");

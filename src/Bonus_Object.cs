@@ -53,11 +53,10 @@ public class Bonus_Object : MonoBehaviour {
 	
 // Runs if Object is on Background Plane	
     public void Update() {
-		bool yes = true;
 		// Arms the random expiry only once per spawn. It runs only when the object is inside the
 		// background z band, is not a pending clock and is not a dollar pickup. checkZ is cleared
 		// so later frames do not queue more TimeOut calls.
-		if(checkZ==yes && animateClock==false && dollarAmt==0) if(transform.position.z > -0.85f) if(transform.position.z < 1.2f) {
+		if(checkZ==true && animateClock==false && dollarAmt==0) if(transform.position.z > -0.85f) if(transform.position.z < 1.2f) {
 	   		checkZ = false;
 			// The int overload of Random.Range is used, so the delay is whole seconds from minExp
 			// up to maxExp - 1.
@@ -65,7 +64,7 @@ public class Bonus_Object : MonoBehaviour {
 			}
 		// The clock starts its animation once it passes the lane threshold. Clearing animateClock
 		// makes the coroutine start only once.
-		if(animateClock==yes) if(transform.position.z >= -0.75f) {
+		if(animateClock==true) if(transform.position.z >= -0.75f) {
 			checkZ = false;
 			animateClock = false;
 			StartCoroutine(AnimateClock());
@@ -88,10 +87,9 @@ public class Bonus_Object : MonoBehaviour {
    		}
 	
    	public void FlashOff() {
-		bool yes = true;
    		// The clock is toggled through SetActive, while every other bonus only toggles its
    		// renderers.
-   		if(alarmClock==yes) {
+   		if(alarmClock==true) {
 	   		bonusObj.gameObject.SetActive(false);
    			shadowObj.gameObject.SetActive(false);
    			}
@@ -102,8 +100,7 @@ public class Bonus_Object : MonoBehaviour {
 		}
 	
     public void FlashOn() {
-		bool yes = true;
-   		if(alarmClock==yes) {
+   		if(alarmClock==true) {
    			bonusObj.gameObject.SetActive(true);
    			shadowObj.gameObject.SetActive(true);
    			}
@@ -133,14 +130,13 @@ public class Bonus_Object : MonoBehaviour {
 	
 	//Apply Bonus to Level
     public IEnumerator ActivateBonus() {
-		bool yes = true;
 		// Stops a pending expiry (a random one, or a landed clock's) so a collected bonus is not
 		// restocked mid-buff.
 		CancelInvoke("TimeOut");
 		checkZ 	= false;
 		transform.collider.enabled = false;
 		shadowObj.renderer.enabled	= false;
-		if(alarmClock==yes) {
+		if(alarmClock==true) {
 			gm.GetComponent<Curr_Level>().MiscSFX(7);
 			clockHit = true;
 			GameObject speedZone		= GameObject.Find("Speed Zone");
@@ -192,7 +188,7 @@ public class Bonus_Object : MonoBehaviour {
 				yield return new WaitForSeconds(partEmitter.particleEmitter.minEnergy);
 				AddBank();
 				}
-			else if(nukeCell==yes) {
+			else if(nukeCell==true) {
 				gm.GetComponent<Curr_Level>().MiscSFX(21);
 				partEmitter.particleEmitter.emit	= true;
 				yield return new WaitForSeconds(partEmitter.particleEmitter.minEnergy);
@@ -209,7 +205,6 @@ public class Bonus_Object : MonoBehaviour {
 	
 	// Buff Slot Animations / Start case with different Animations for different Bonus
 	public IEnumerator BuffSlot() {
-		bool true4 = true;
 		if(scoreMult>0) {
 			bonusObj.animation.Rewind();
 			bonusObj.animation.Sample();
@@ -217,7 +212,7 @@ public class Bonus_Object : MonoBehaviour {
 			bonusObj.localRotation		= Quaternion.identity;
 			bonusObj.localPosition		= new Vector3(0, 0.05f, 0);
 		}
-		else if(alarmClock==true4) {
+		else if(alarmClock==true) {
 			bonusObj.animation.Stop();
 			bonusObj.localPosition		= new Vector3(0, 0, 0);
 			int rotX					= -90;
@@ -263,7 +258,7 @@ public class Bonus_Object : MonoBehaviour {
 		yield return new WaitForSeconds(animMult * 5);
 		currBall.GetComponent<ballThrow>().bonusMult	= currBall.GetComponent<ballThrow>().bonusMult - scoreMult;
 
-		if(alarmClock==true4) {
+		if(alarmClock==true) {
 			GameObject speedZone		= GameObject.Find("Speed Zone");
 			speedZone.GetComponent<SpeedZone>().spdDiv	= speedZone.GetComponent<SpeedZone>().spdDiv + 4;
 			}
@@ -335,7 +330,6 @@ public class Bonus_Object : MonoBehaviour {
 	
 	// Reset Bonus Object for random spawn
 	public void RestockBonus() {
-		bool yes = true;
 		CancelInvoke("TimeOut");
 		transform.parent			= null;
 		// Parks the object below the lane at the spawn pool position until it is picked again.
@@ -356,7 +350,7 @@ public class Bonus_Object : MonoBehaviour {
 		}
 		bonusObj.renderer.enabled	= true;	
 		shadowObj.renderer.enabled	= true;
-		if(colorZone==yes) {
+		if(colorZone==true) {
 			colorZone				= false;
 			// Releases this object's entry in the color zone so the zone can be reused.
 			colorZoneObj.GetComponent<ColorZone>().colorArray[colorZoneElement]	= null;
@@ -367,7 +361,7 @@ public class Bonus_Object : MonoBehaviour {
 		ReTag();
 		transform.collider.enabled = true;
 		 
-		if(alarmClock==yes) {
+		if(alarmClock==true) {
 			clockHit				= false;
 			float posY				= 1.5f;
 			Vector3 pos				= bonusObj.localPosition;

@@ -223,7 +223,6 @@ public class Lane_Rules : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool b = true;
 		if ((!gameOver))
 		{
 			if (((currLevel == 30) || (currLevel == 60) || (currLevel == 90)))
@@ -268,7 +267,7 @@ public class Lane_Rules : MonoBehaviour
 				// The lane counts as cleared only after setting has begun and no pin tagged
 				// active_pin is left. EndGame sets gameOver at once, so this check does not start
 				// a second coroutine on the next frame.
-				if ((actPin == null && ((PinSetter) pinSetter.GetComponent(typeof(PinSetter))).pinStarted == b))
+				if ((actPin == null && ((PinSetter) pinSetter.GetComponent(typeof(PinSetter))).pinStarted == true))
 				{
 					StartCoroutine(EndGame());
 				}
@@ -824,9 +823,8 @@ public class Lane_Rules : MonoBehaviour
 	/// </summary>
 	public virtual void StreakLanes()
 	{
-		bool t = true;
 		streakLane = true;
-		if ((puzzle == t))
+		if ((puzzle == true))
 		{
 			streakLane = false;
 		}

@@ -48,9 +48,8 @@ public class Ln1_Tips : MonoBehaviour
 
     public void Update()
     {
-        bool e = true;
         // Nothing in this script sets tip1, so the chain only starts if it is set from outside.
-        if (tip1 == e && Input.GetMouseButtonUp(0))
+        if (tip1 == true && Input.GetMouseButtonUp(0))
         {
             tip1 = false;
             tip2 = true;
@@ -61,7 +60,7 @@ public class Ln1_Tips : MonoBehaviour
 
         // practice1 and practice2 are never set here; both must be set from outside before the
         // position tip appears.
-        if (tip2 == e && practice1 == e && practice2 == e)
+        if (tip2 == true && practice1 == true && practice2 == true)
         {
             tip2 = false;
             tip3 = true;
@@ -69,9 +68,9 @@ public class Ln1_Tips : MonoBehaviour
         }
 
         // Takes two clicks: the first press only arms circleTest1, the second moves on to Tip4.
-        if (tip3 == e && Input.GetMouseButtonDown(0)) 
+        if (tip3 == true && Input.GetMouseButtonDown(0)) 
         {
-            if (circleTest1 == e)
+            if (circleTest1 == true)
             {
                 tip3 = false;
                 StartCoroutine(Tip4());
@@ -85,7 +84,7 @@ public class Ln1_Tips : MonoBehaviour
  
         // Polled every frame until no object tagged "active_pin" is left, meaning every puzzle pin
         // has been cleared.
-        if (tip4 == e)
+        if (tip4 == true)
         {
             GameObject g = GameObject.FindWithTag("active_pin");
             if (g == null)
@@ -95,7 +94,7 @@ public class Ln1_Tips : MonoBehaviour
             }
         }
 
-        if (tip5 == e && Input.GetMouseButtonDown(0))
+        if (tip5 == true && Input.GetMouseButtonDown(0))
         {
             tip5 = false;
             StartCoroutine(Startup());

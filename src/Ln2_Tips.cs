@@ -29,38 +29,37 @@ public class Ln2_Tips : MonoBehaviour
     public void Update()
     {
 
-        bool e = true;
         // Checks run from tip5 down to tip1 so a flag set in this frame is not read again until
         // the next click; reversing the order would skip every tip on one click.
-        if (tip5 == e && Input.GetMouseButtonDown(0))
+        if (tip5 == true && Input.GetMouseButtonDown(0))
         {
             tip5 = false;
             ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Tips(string.Empty, new Vector3(0.5f, 0.73f, 0f));
             StartCoroutine(Resume());
         }
 
-        if (tip4 == e && Input.GetMouseButtonDown(0))
+        if (tip4 == true && Input.GetMouseButtonDown(0))
         {
             tip4 = false;
             tip5 = true;
             ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Tips("When the meter is full you can\nunleash a STREAK Ball.", new Vector3(0.5f, 0.73f, 0f));
         }
 
-        if (tip3 == e && Input.GetMouseButtonDown(0))
+        if (tip3 == true && Input.GetMouseButtonDown(0))
         {
             tip3 = false;
             tip4 = true;
             ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Tips("Combos of 6 or more pins will\nraise the meter more quickly.", new Vector3(0.5f, 0.73f, 0f));
         }
 
-        if (tip2 == e && Input.GetMouseButtonDown(0))
+        if (tip2 == true && Input.GetMouseButtonDown(0))
         {
             tip2 = false;
             tip3 = true;
             ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Tips("Knocking down fewer than 3\npins will lower the meter.", new Vector3(0.5f, 0.73f, 0f));
         }
 
-        if (tip1 == e && Input.GetMouseButtonDown(0))
+        if (tip1 == true && Input.GetMouseButtonDown(0))
         {
             tip1 = false;
             tip2 = true;

@@ -47,7 +47,6 @@ public class Menu_Button : MonoBehaviour
     
     public void MainMenu()
     {
-        bool e = true;
 
         ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).DeactivatePopUps();
 
@@ -62,7 +61,7 @@ public class Menu_Button : MonoBehaviour
 
         // Each locked mode gets the locked texture and loses its collider, so it cannot be
         // clicked.
-        if (p.survivalLock == e)
+        if (p.survivalLock == true)
         {
             survivalBtn.renderer.material.SetTexture("_MainTex", ((Survival_Button)survivalBtn.GetComponent(typeof(Survival_Button))).locked);
             survivalBtn.collider.enabled = false;
@@ -73,7 +72,7 @@ public class Menu_Button : MonoBehaviour
             survivalBtn.collider.enabled = true;
         }
 
-        if (p.miniGameLock == e)
+        if (p.miniGameLock == true)
         {
             tournamentBtn.renderer.material.SetTexture("_MainTex", ((Tournament_Button)tournamentBtn.GetComponent(typeof(Tournament_Button))).locked);
             tournamentBtn.collider.enabled = false;

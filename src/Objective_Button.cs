@@ -48,12 +48,11 @@ public class Objective_Button : MonoBehaviour
     }
     public virtual void Objective()
     {
-        bool yes = true;
 
         // The shop button only shows before play has started and when the player still has the
         // shop message flag set. In that case the Ok button moves to the x position used when it
         // is paired with the shop button.
-        if (!((Curr_Level)gm.GetComponent(typeof(Curr_Level))).started && ((Player)((Player_List)playerList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).pShopMessage == yes) 
+        if (!((Curr_Level)gm.GetComponent(typeof(Curr_Level))).started && ((Player)((Player_List)playerList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).pShopMessage == true) 
         {
             pShopObjBtn.renderer.enabled = true;                              // Activate the Object Button
             pShopObjBtn.collider.enabled = true;                             // Activate the Object Button Hitbox

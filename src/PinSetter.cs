@@ -68,7 +68,6 @@ public class PinSetter : MonoBehaviour
 
 	void RandomPinFlavor ()
 	{
-		bool x = true;
 		int range;
 		// Random.Range with ints excludes its upper bound, so this roll is 1 to 99. The last
 		// colour repeats only when the roll is above clumpChance: with 75, rolls 76 to 99 repeat
@@ -83,7 +82,7 @@ public class PinSetter : MonoBehaviour
 		((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).hitMat = pinHitMats[range];
 		// In the galactic level the pin gets the galactic texture for its colour, its shadow is
 		// turned off and its parachute is retextured.
-		if (galactic == x)
+		if (galactic == true)
 		{
 			pin.renderer.material.SetTexture("_MainTex", pinGalacticTex[range]);
 		 	Transform pinShadow = pin.parent.FindChild ("Pin_Shadow");
@@ -279,8 +278,7 @@ public class PinSetter : MonoBehaviour
 	
 	void ClockCheck ()
 	{
-		bool x = true;
-		if (clock == x)
+		if (clock == true)
 		if (objectSetTotal > 0)
 		{
 			// On every 108th object, clockChance moves 1 to 5 objects ahead, e.g. 216 gives 217 to
@@ -323,7 +321,6 @@ public class PinSetter : MonoBehaviour
 
 	void GetQueuePin ()
 	{
-		bool x = true;
 		obj = GameObject.FindWithTag ("queue_pin");
 		// The pin is retagged at once so the next FindWithTag("queue_pin") call returns a
 		// different pin.
@@ -334,12 +331,12 @@ public class PinSetter : MonoBehaviour
 		// Traits are applied in a fixed order. Jump comes first and rules out a shield. Shield2 is
 		// skipped if shield already took. A parachute needs none of the three and only appears
 		// after 39 objects.
-		if (jump == x) JumpSet ();
-		if (shield == x)
+		if (jump == true) JumpSet ();
+		if (shield == true)
 		if (!pp.jump) ShieldSet ();
-		if (shield2 == x)
+		if (shield2 == true)
 		if (!pp.jump) Shield2Set ();
-		if (parachute == x)
+		if (parachute == true)
 		if (objectSetTotal > 39)
 		if (!pp.jump)
 		if (!pp.shield)
@@ -361,9 +358,8 @@ public class PinSetter : MonoBehaviour
 
 	void SetBonus ()
 	{
-		bool x = true;
 		Transform shadow = ((Bonus_Object)obj.GetComponent(typeof(Bonus_Object))).shadowObj;
-		if (galactic == x)
+		if (galactic == true)
 		{
 			// Alarm clocks and circles swap their main texture for the galactic one. Other bonuses
 			// get the galactic cube reflection.
@@ -439,11 +435,10 @@ public class PinSetter : MonoBehaviour
 
 	void GetNukeCell ()
 	{
-		bool x = true;
 		obj = GameObject.FindWithTag ("queue_cell");
 		// A nuke cell is placed only when the player's items[8] is set and a cell is queued.
 		// Otherwise money is rolled instead.
-		if (((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).items[8] == x)
+		if (((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).items[8] == true)
 		if (obj != null)
 		{
 			bonus = ((Bonus_Object)obj.GetComponent(typeof(Bonus_Object))).bonusObj;
@@ -499,9 +494,8 @@ public class PinSetter : MonoBehaviour
 	
 	void GetShrinker ()
 	{
-		bool x = true;
 		obj = GameObject.FindWithTag ("shrinker");
-		if (shrinker == x)
+		if (shrinker == true)
 		if (obj != null)
 		{
 			bonus = ((Bonus_Object)obj.GetComponent(typeof(Bonus_Object))).bonusObj;
@@ -513,9 +507,8 @@ public class PinSetter : MonoBehaviour
 	
 	void GetCircles ()
 	{
-		bool x = true;
 		obj = GameObject.FindWithTag ("circles_off");
-		if (circles == x)
+		if (circles == true)
 		if (obj != null)
 		{
 			bonus = ((Bonus_Object)obj.GetComponent(typeof(Bonus_Object))).bonusObj;
@@ -527,9 +520,8 @@ public class PinSetter : MonoBehaviour
 	
 	void GetFoulArrow ()
 	{
-		bool x = true;
 		obj = GameObject.FindWithTag ("foul_arrow");
-		if (foulArrow == x)
+		if (foulArrow == true)
 		if (obj != null)
 		{
 			bonus = ((Bonus_Object)obj.GetComponent(typeof(Bonus_Object))).bonusObj;
@@ -541,13 +533,12 @@ public class PinSetter : MonoBehaviour
 
 	void GetMeteor ()
 	{
-		bool x = true;
 		// Meteors are held back until more than 26 objects have been placed. Before that a pin
 		// takes the slot.
 		if (objectSetTotal > 26)
 		{
 		obj = GameObject.FindWithTag ("queue_meteor");
-		if (meteor == x)
+		if (meteor == true)
 		if (obj != null)
 		{
 			obj.gameObject.tag = "active_meteor";
@@ -564,12 +555,11 @@ public class PinSetter : MonoBehaviour
 
 	void GetSpike ()
 	{
-		bool x = true;
 		obj = GameObject.FindWithTag ("queue_spike");
-		if (spike == x)
+		if (spike == true)
 		if (obj != null)
 		{
-			if (galactic == x)
+			if (galactic == true)
 			{
 				obj.transform.FindChild ("Spike").renderer.material.SetTexture ("_Cube", galacticReflect);
 				obj.transform.FindChild ("Spike_Shadow").renderer.enabled = false;
@@ -588,7 +578,6 @@ public class PinSetter : MonoBehaviour
 	{
 		// A local, so a miss during FillSub's one-frame wait leaves the object FillSub chose in obj.
 		GameObject obj;
-		bool aei = true;
 		bool actPin = false;
 		Transform[] colorArrayTemp = ((ColorZone)colorZone.GetComponent(typeof(ColorZone))).colorArray;
 		float legX = 0;
@@ -638,13 +627,13 @@ public class PinSetter : MonoBehaviour
 					actPin = true;
 					// A parachute pin at the leg point is recoloured to the ball's colour and
 					// dropped, so no extra pin is made.
-					if (((Pin_Properties)colorArrayTemp[i].GetComponent(typeof(Pin_Properties))).parachute == aei)
+					if (((Pin_Properties)colorArrayTemp[i].GetComponent(typeof(Pin_Properties))).parachute == true)
 					{
 						((Pin_Properties)colorArrayTemp[i].GetComponent(typeof(Pin_Properties))).parachute = false;
 						colorArrayTemp[i].renderer.material = (pinMats[ballFlavor]);
 						((Pin_Properties)colorArrayTemp[i].GetComponent(typeof(Pin_Properties))).flavor = ballFlavor;
 						((Pin_Properties)colorArrayTemp[i].GetComponent(typeof(Pin_Properties))).hitMat = pinHitMats[ballFlavor];
-						if (galactic == aei)
+						if (galactic == true)
 						{
 							colorArrayTemp[i].renderer.material.SetTexture("_MainTex", pinGalacticTex[ballFlavor]);
 							Transform pinShadow = colorArrayTemp[i].parent.transform.FindChild ("Pin_Shadow");
@@ -700,7 +689,7 @@ public class PinSetter : MonoBehaviour
 			((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).flavor = ballFlavor;
 			((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).hitMat = pinHitMats[ballFlavor];
 			((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).extraPin = true;
-			if (galactic == aei)
+			if (galactic == true)
 			{
 				pin.renderer.material.SetTexture("_MainTex", pinGalacticTex[ballFlavor]);
 				Transform pinShadow = pin.parent.transform.FindChild ("Pin_Shadow");

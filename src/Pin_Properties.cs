@@ -67,11 +67,10 @@ public class Pin_Properties : MonoBehaviour
 	
 	public virtual void OnMouseDown ()
 	{
-		bool yes = true;
 		GameObject nextBall = GameObject.FindWithTag ("next_ball");
 		GameObject currBall = GameObject.FindWithTag ("curr_ball");
 		if (currBall != null) {
-			if (((ballThrow)currBall.GetComponent (typeof(ballThrow))).streak == yes)
+			if (((ballThrow)currBall.GetComponent (typeof(ballThrow))).streak == true)
 			if (nextBall.transform.position.y <= 0.1095226f)
 			if (((ballThrow)currBall.GetComponent (typeof(ballThrow))).colorChosen == false) {
 				((ballThrow)currBall.GetComponent (typeof(ballThrow))).colorChosen = true;
@@ -101,7 +100,6 @@ public class Pin_Properties : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool yes = true;
 		// Any pin leaving the lane bounds (x outside -1.5..1.5, z outside -4.8..3.13) is marked
 		// bad and treated as hit, so it fades and restocks without adding to pinTotal. A pin
 		// already hit and falling is left to the fade it is in.
@@ -120,17 +118,17 @@ public class Pin_Properties : MonoBehaviour
 	
 		// Hit is started on every frame while hit is true; Hit clears the flag before its first
 		// yield, so only one run starts per hit.
-		if (hit == yes)
+		if (hit == true)
 			StartCoroutine (Hit ());
 
 		
-		if (jump == yes) {
+		if (jump == true) {
 			if (frozen == false) {
-				if (((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).frozen == yes)
+				if (((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).frozen == true)
 					StartCoroutine (FrozenFadeIn ());
 					
 				else if (((Component)this).animation.IsPlaying ("Pin Bounce") == false) {
-					if (((Curr_Level)gm.GetComponent (typeof(Curr_Level))).started == yes) {
+					if (((Curr_Level)gm.GetComponent (typeof(Curr_Level))).started == true) {
 						if (transform.position.z < -0.786f == false) {
 							// Bouncing only at normal time scale and with a 0.1% chance per frame,
 							// roughly one bounce every 1000 frames.
@@ -153,7 +151,7 @@ public class Pin_Properties : MonoBehaviour
 				}
 			}
 		}
-		if (phase == yes) {
+		if (phase == true) {
 			if (transform.position.z < 0.95f)
 			if (((Component)this).animation.IsPlaying ("Pin Phase") == false) {
 				if (!(UnityEngine.Random.value <= 0.9995f)) {
@@ -187,7 +185,7 @@ public class Pin_Properties : MonoBehaviour
 		}
 		// A parachute pin drops once its z is between dropPos and 0.73; clearing parachute first
 		// keeps ParachuteDrop from running again.
-		if (parachute == yes)
+		if (parachute == true)
 		if (transform.position.z >= dropPos)
 		if (transform.position.z < 0.73f) {
 			parachute = false;
@@ -226,7 +224,6 @@ public class Pin_Properties : MonoBehaviour
 	
 	public virtual void OnCollisionEnter (Collision col)
 	{
-		bool yes = true;
 		// Shielded pins never topple here; a hit only wears the shield down. Falling pins ignore
 		// further collisions.
 		if (falling == false && shield == false) {
@@ -235,12 +232,12 @@ public class Pin_Properties : MonoBehaviour
 				// or directly by the current ball; a kinematic pin only plays the hit sound.
 				if (col.transform.parent != null) {
 					if (col.collider.transform.parent.tag == "active_pin") {
-						hit = yes;
+						hit = true;
 						((Curr_Level)gm.GetComponent (typeof(Curr_Level))).PinToppleSFX ();
 					}
 				} else {
 					if (col.collider.transform.tag == "curr_ball") {
-						hit = yes;
+						hit = true;
 						((Curr_Level)gm.GetComponent (typeof(Curr_Level))).PinToppleSFX ();
 					}
 				}
@@ -250,7 +247,7 @@ public class Pin_Properties : MonoBehaviour
 				((Curr_Level)gm.GetComponent (typeof(Curr_Level))).PinHitSFX ();
 		}
 		
-		else if (shield == yes) {
+		else if (shield == true) {
 			((Curr_Level)gm.GetComponent (typeof(Curr_Level))).ShieldHitSFX ();
 			StartCoroutine (HitShield ());
 		}
@@ -265,21 +262,20 @@ public class Pin_Properties : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Hit ()
 	{
-		bool yes = true;
 			ballThrow ball = (ballThrow)GameObject.FindWithTag ("curr_ball").GetComponent (typeof(ballThrow));
-			if (jump == yes) {
+			if (jump == true) {
 					jump = false;
 					((Component)this).animation.Stop ("Pin Bounce");
 					((Component)this).transform.localScale = new Vector3 (1, 1, 1);
 					((Component)shadow).animation.Stop ("Pin Bounce_shadow");
 			}
-			if (frozen == yes) {
+			if (frozen == true) {
 				frozen = false;
 				((Component)frozenObj).renderer.enabled = false;
 			}
-				if (phase == yes)
+				if (phase == true)
 					phase = false;
-				if (parachute == yes)
+				if (parachute == true)
 					parachute = false;
 				((Component)this).animation.Stop ("Pin Drop");
 				((Component)shadow).animation.Stop ("Pin Drop_shadow");
@@ -298,13 +294,13 @@ public class Pin_Properties : MonoBehaviour
 				if (!(transform.position.y >= 1.75f))
 					((Component)this).rigidbody.constraints = RigidbodyConstraints.None;
 				((Component)transform.parent).transform.parent = null;
-				falling = yes;
+				falling = true;
 				((Component)shadow).renderer.enabled = false;
 				((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).fadeCount = ((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).fadeCount + 1;
 				// Bad pins still add to fadeCount but never to pinTotal.
 				if (badPin == false)
 					((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).pinTotal = ((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).pinTotal + 1;
-				if (extraPin == yes)
+				if (extraPin == true)
 					((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).extraPins = ((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).extraPins + 1;
 				hit = false;
 				((Component)((Component)this).transform).renderer.material = flashMat;
@@ -321,8 +317,7 @@ public class Pin_Properties : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator HitShield ()
 	{
-		bool yes = true;
-		if (shield2 == yes) {
+		if (shield2 == true) {
 			shield2 = false;
 			((Component)shieldObj).renderer.material = hitShieldMat;
 			yield return new WaitForSeconds (0.1f);
@@ -398,7 +393,6 @@ public class Pin_Properties : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator ReStock ()
 	{
-		bool yes = true;
 		((BallSetter)ballSetter.GetComponent (typeof(BallSetter))).conveyorArray.Remove (transform);
 		((Component)this).rigidbody.isKinematic = true;
 		((Component)this).transform.parent.position = new Vector3 (0, -2, 3);
@@ -408,7 +402,7 @@ public class Pin_Properties : MonoBehaviour
 		extraPin = false;
 		falling = false;
 		badPin = false;
-		if (speedZone == yes) {
+		if (speedZone == true) {
 			speedZone = false;
 			((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).pinCount = ((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).pinCount - 1;
 			((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).speedAry.Remove (flavor);
@@ -418,21 +412,21 @@ public class Pin_Properties : MonoBehaviour
 			if (((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).pinCount < 0)
 			((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).pinCount = 0;
 		}
-		if (foul == yes) {
+		if (foul == true) {
 			foul = false;
 			((FoulLine)foulLine.GetComponent (typeof(FoulLine))).foulPinCount = ((FoulLine)foulLine.GetComponent (typeof(FoulLine))).foulPinCount - 1;
 			yield return null;
 			if (((FoulLine)foulLine.GetComponent (typeof(FoulLine))).foulPinCount < 0)
 			((FoulLine)foulLine.GetComponent (typeof(FoulLine))).foulPinCount = 0;
 		}
-		if (redZone == yes) {
+		if (redZone == true) {
 			redZone = false;
 			((RedZone)redZoneObj.GetComponent (typeof(RedZone))).redZonePinCount = ((RedZone)redZoneObj.GetComponent (typeof(RedZone))).redZonePinCount - 1;
 			yield return null;
 			if (((RedZone)redZoneObj.GetComponent (typeof(RedZone))).redZonePinCount < 0)
 	 		((RedZone)redZoneObj.GetComponent (typeof(RedZone))).redZonePinCount = 0;
 		}
-		if (colorZone == yes) {
+		if (colorZone == true) {
 			colorZone = false;
 			((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [colorZoneElement] = null;
 		}
@@ -450,8 +444,8 @@ public class Pin_Properties : MonoBehaviour
 			e.a = a;
 			((Component)parachuteObj).renderer.material.color = e;
 		}
-		((Component)((Component)this).transform).renderer.enabled = yes;
-		((Component)shadow).renderer.enabled = yes;
+		((Component)((Component)this).transform).renderer.enabled = true;
+		((Component)shadow).renderer.enabled = true;
 				
 	}
 	

@@ -14,11 +14,10 @@ public class Power_Collider : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter (Collider col)
 	{
-		bool yes = true;
 		if (col.transform.parent != null)
 		if (col.transform.parent.tag == "active_pin")
-		if (((Pin_Properties)col.GetComponent (typeof(Pin_Properties))).shield == yes) {
-			if (emp == yes) {
+		if (((Pin_Properties)col.GetComponent (typeof(Pin_Properties))).shield == true) {
+			if (emp == true) {
 				StartCoroutine (((Pin_Properties)col.GetComponent (typeof(Pin_Properties))).HitShield2 ());
 			}
 			else {

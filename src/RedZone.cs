@@ -22,7 +22,6 @@ public class RedZone : MonoBehaviour {
 	}
 	
 	 virtual public void Update () {
-		bool isTrue = true;
 		if (redZonePinCount > 0) {
 			if (((FoulLine)(foulPinCount.GetComponent("FoulLine"))).foulPinCount > 0) {
 				if (redZone.renderer.material.color != Color.red)
@@ -39,7 +38,7 @@ public class RedZone : MonoBehaviour {
 				redZone.animation.Play("Red Zone");
 			} 
 		}
-		if (redZonePinCount == 0 && redZnPlay == isTrue) {
+		if (redZonePinCount == 0 && redZnPlay == true) {
 			redZnPlay = false;
 			redZone.animation.Stop("Red Zone");
 			redZone.renderer.enabled = false;
@@ -68,8 +67,7 @@ public class RedZone : MonoBehaviour {
 	}
 
     virtual public IEnumerator OnTriggerExit (Collider col) {
-		bool isTrue = true; 
-		if (col.transform.parent != null && col.transform.parent.tag == "active_pin" && ((Pin_Properties)(col.GetComponent("Pin_Properties"))).redZone == isTrue) { 
+		if (col.transform.parent != null && col.transform.parent.tag == "active_pin" && ((Pin_Properties)(col.GetComponent("Pin_Properties"))).redZone == true) { 
 			redZonePinCount--;
 			((Pin_Properties)(col.GetComponent("Pin_Properties"))).redZone = false;
 			// Waits a frame before clamping, so the count is never left below zero.

@@ -73,8 +73,7 @@ public class SpeedZone : MonoBehaviour {
 	}
 
     virtual public IEnumerator OnTriggerExit (Collider col) {
-		bool isTrue = true;
-		if (col.transform.parent != null && col.transform.parent.tag == "active_pin" && ((Pin_Properties)(col.GetComponent("Pin_Properties"))).speedZone == isTrue) {
+		if (col.transform.parent != null && col.transform.parent.tag == "active_pin" && ((Pin_Properties)(col.GetComponent("Pin_Properties"))).speedZone == true) {
 			pinCount--;
 			((Pin_Properties)(col.GetComponent("Pin_Properties"))).speedZone = false;
 			speedAry.Remove(((Pin_Properties)(col.GetComponent("Pin_Properties"))).flavor);

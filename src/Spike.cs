@@ -44,7 +44,6 @@ public class Spike : MonoBehaviour {
 	 /// color zone slot it held, then disables itself.
 	 /// </summary>
 	 virtual public void Restock () {
-		bool isTrue = true;
 		transform.parent = null;
 		transform.position = new Vector3(0, -2, 3);
 		animation.Stop();
@@ -60,7 +59,7 @@ public class Spike : MonoBehaviour {
 		var shadowScaleY = transform.FindChild("Spike_Shadow").transform.localScale;
 		shadowScaleY.y = shadowY;
 		transform.FindChild("Spike_Shadow").transform.localScale = shadowScaleY;
-		if (colorZone == isTrue) {
+		if (colorZone == true) {
 			colorZone = false;
 			((ColorZone)(colorZoneObj.GetComponent("ColorZone"))).colorArray[colorZoneElement] = null;
 		}

@@ -29,9 +29,8 @@ public class Switch_1 : MonoBehaviour {
 		}
 	}
 	 virtual public void OnTriggerEnter (Collider col) {
-		bool isTrue = true;
 		if (col.tag == "curr_ball") {
-			if (blockLeft == isTrue) {
+			if (blockLeft == true) {
 				blockLeft = false;
 				leftObj.animation["Puzzle_Block_Up"].speed = 1;
 				leftObj.animation.Play();

@@ -48,7 +48,6 @@ public class Switch_2 : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider col)
 	{
-		bool shown = true;
 		if (col.transform.tag == "curr_ball")
 		{
 			// A yaw of exactly 0 plays the shuttle clip forward; any other angle plays it backward
@@ -85,23 +84,23 @@ public class Switch_2 : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			// Only parts whose renderer is still on get their collider back: a destroyed part takes
 			// no more hits off the boss's total.
-			if (this.cockpit.renderer.enabled == shown)
+			if (this.cockpit.renderer.enabled == true)
 			{
 				this.cockpit.collider.enabled = true;
 			}
-			if (this.fuselage.renderer.enabled == shown)
+			if (this.fuselage.renderer.enabled == true)
 			{
 				this.fuselage.collider.enabled = true;
 			}
-			if (this.wingL.renderer.enabled == shown)
+			if (this.wingL.renderer.enabled == true)
 			{
 				this.wingL.collider.enabled = true;
 			}
-			if (this.wingR.renderer.enabled == shown)
+			if (this.wingR.renderer.enabled == true)
 			{
 				this.wingR.collider.enabled = true;
 			}
-			if (this.engine.renderer.enabled == shown)
+			if (this.engine.renderer.enabled == true)
 			{
 				this.engine.collider.enabled = true;
 			}

@@ -18,14 +18,13 @@ public class Switch_3 : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Start()
 	{
-		bool on = true;
 		// The loop ends once flashing is false, so a switch that starts with flashing off never
 		// blinks until another switch restarts it.
-		while (this.flashing == on)
+		while (this.flashing == true)
 		{
 			this.renderer.material.SetTexture("_MainTex", this.normal);
 			yield return new WaitForSeconds(1f);
-			if (this.flashing == on)
+			if (this.flashing == true)
 			{
 				this.renderer.material.SetTexture("_MainTex", this.lit);
 				yield return new WaitForSeconds(0.1f);

@@ -116,16 +116,15 @@ public class ballThrow : MonoBehaviour {
 	//// Update /////////////////////////////////////////////////////////////////////////////////////////////
 	
 	public void Update () { 
-		bool isTrue = true; 
 		
 		// A timeScale of 0 means the game is paused, so clicks are ignored then.
-		if (Input.GetMouseButtonDown(0) && Time.timeScale > 0 && gm.GetComponent<Curr_Level>().started == isTrue) { 
+		if (Input.GetMouseButtonDown(0) && Time.timeScale > 0 && gm.GetComponent<Curr_Level>().started == true) { 
 			
 			if (!streak && !clicked) { 
 				BallThrow(); 
 			}
 		
-			else if (streak == isTrue && !clicked) {
+			else if (streak == true && !clicked) {
 				GameObject nextBall = GameObject.FindWithTag("next_ball");
 		
 				// During a streak a throw is taken only once the next ball has come down to rest
@@ -142,7 +141,6 @@ public class ballThrow : MonoBehaviour {
 	
 	public void BallThrow () {
 	
-		bool isTrue = true;
 	
 		mouseX = Input.mousePosition.x;
 		mouseY = Input.mousePosition.y;
@@ -161,10 +159,10 @@ public class ballThrow : MonoBehaviour {
 			if (gm.GetComponent<Curr_Level>().gameMode == 0 && playList.GetComponent<Player_List>().currPlayer.GetComponent<Player>().levelProgress == 1) {
 				GameObject tipScript = GameObject.Find("Ln1_Tips");
 				
-				if (tipScript.GetComponent<Ln1_Tips>().practice1 == isTrue && tipScript.GetComponent<Ln1_Tips>().practice2 == !isTrue) { 
+				if (tipScript.GetComponent<Ln1_Tips>().practice1 == true && tipScript.GetComponent<Ln1_Tips>().practice2 == false) { 
 					tipScript.GetComponent<Ln1_Tips>().practice2 = true; 
 				}
-				if (tipScript.GetComponent<Ln1_Tips>().practice1 == !isTrue) { 
+				if (tipScript.GetComponent<Ln1_Tips>().practice1 == false) { 
 					tipScript.GetComponent<Ln1_Tips>().practice1 = true; 
 				}
 			}
@@ -209,7 +207,7 @@ public class ballThrow : MonoBehaviour {
 				gm.GetComponent<Stopwatch>().guiNumber = lnRules.GetComponent<Lane_Rules>().objLimit - ballTotal;
 			} 
 			
-			if (special == isTrue && lnRules.GetComponent<Lane_Rules>().bonusType == 6) { // lane type special
+			if (special == true && lnRules.GetComponent<Lane_Rules>().bonusType == 6) { // lane type special
 				if (gm.GetComponent<Stopwatch>().specialStarted == false) { gm.GetComponent<Stopwatch>().specialStarted = true; }
 				specialTotal++;
 				gm.GetComponent<Stopwatch>().guiNumber = specialTotal;
@@ -227,7 +225,6 @@ public class ballThrow : MonoBehaviour {
 	//// BallCollision /////////////////////////////////////////////////////////////////////////////////////////////
 	
 	public IEnumerator OnCollisionEnter (Collision col) {
-		bool isTrue = true;
 
 		GameObject ballSetter = GameObject.FindWithTag("ball_setter");
 
@@ -246,7 +243,7 @@ public class ballThrow : MonoBehaviour {
 					
 					if (col.transform.tag == "meteorite") { gm.GetComponent<Curr_Level>().MiscSFX(24); } 
 					
-					if (streak == isTrue) { StartCoroutine(Streak()); }
+					if (streak == true) { StartCoroutine(Streak()); }
 					
 					if (flavor == 9 || flavor == 14) { // lead ball
 						gm.GetComponent<Curr_Level>().MiscSFX(13);
@@ -390,7 +387,7 @@ public class ballThrow : MonoBehaviour {
 						
 						scr.GetComponent<Score>().UpdateScore();
 						
-						if (lnRules.GetComponent<Lane_Rules>().streakLane == isTrue) {
+						if (lnRules.GetComponent<Lane_Rules>().streakLane == true) {
 							if (pinTotal < 3 && streak == false && charges > 0 && special == false) {
 								charges--;
 								// Losing a charge never takes the meter below the ball setter's
@@ -431,7 +428,7 @@ public class ballThrow : MonoBehaviour {
 								clickPlane.SetActive(false);
 							}
 							
-							else if (charges >= 8 && streak == isTrue) {
+							else if (charges >= 8 && streak == true) {
 								streak = false;
 								charges = ballSetter.GetComponent<BallSetter>().streakMod;
 								colorChosen = false;
@@ -708,7 +705,6 @@ public class ballThrow : MonoBehaviour {
 	//// LeadBall /////////////////////////////////////////////////////////////////////////////////////////////
 	
 	public IEnumerator LeadBall () {
-		bool isTrue = true;
 		
 		GameObject clock = GameObject.Find("Alarm Clock_parent(Clone)");
 		bool clockActive = false;
@@ -751,7 +747,7 @@ public class ballThrow : MonoBehaviour {
 			// The clock's tag was read before the wait. If it changed while the lane was slowed,
 			// spdDiv is moved by 4 on top of the saved value: +4 when the buff ended, -4 when it
 			// began. Otherwise the saved value is restored as it was.
-			if (clock.tag == "buff_bonus" && clockActive == isTrue) {
+			if (clock.tag == "buff_bonus" && clockActive == true) {
 				spdZone.GetComponent<SpeedZone>().spdDiv = resetSpdDiv;
 			}
 			
@@ -759,7 +755,7 @@ public class ballThrow : MonoBehaviour {
 				spdZone.GetComponent<SpeedZone>().spdDiv = resetSpdDiv;
 			}
 			
-			if (clock.tag != "buff_bonus" && clockActive == isTrue) {
+			if (clock.tag != "buff_bonus" && clockActive == true) {
 				spdZone.GetComponent<SpeedZone>().spdDiv = resetSpdDiv + 4;
 			}
 			
@@ -773,11 +769,10 @@ public class ballThrow : MonoBehaviour {
 	//// IceBall /////////////////////////////////////////////////////////////////////////////////////////////
 	
 	public IEnumerator IceBall () {
-		bool isTrue = true;
 		
 		GameObject iceFloor = GameObject.Find("Floor_ice");
 		
-		if (lnRules.GetComponent<Lane_Rules>().galactic == isTrue) { iceFloor.renderer.material.color = new Vector4(1, 0.5f, 1, 1); }
+		if (lnRules.GetComponent<Lane_Rules>().galactic == true) { iceFloor.renderer.material.color = new Vector4(1, 0.5f, 1, 1); }
 		else { iceFloor.renderer.material.color = new Vector4(1, 1, 1, 1); }
 		
 		iceFloor.renderer.enabled = true;
@@ -805,7 +800,7 @@ public class ballThrow : MonoBehaviour {
 			// speedBackup. From 0.05 up to 0.7 this takes 13 steps, about 13 s.
 			while (spdZone.GetComponent<SpeedZone>().lnSpeed < spdZone.GetComponent<SpeedZone>().speedBackup) {
 				
-				if (spdZone.GetComponent<SpeedZone>().frozen == isTrue) { spdZone.GetComponent<SpeedZone>().lnSpeed = spdZone.GetComponent<SpeedZone>().lnSpeed + 0.03f; }
+				if (spdZone.GetComponent<SpeedZone>().frozen == true) { spdZone.GetComponent<SpeedZone>().lnSpeed = spdZone.GetComponent<SpeedZone>().lnSpeed + 0.03f; }
 				else { spdZone.GetComponent<SpeedZone>().lnSpeed = spdZone.GetComponent<SpeedZone>().lnSpeed + 0.05f; }
 				if (spdZone.GetComponent<SpeedZone>().lnSpeed > spdZone.GetComponent<SpeedZone>().speedBackup) { spdZone.GetComponent<SpeedZone>().lnSpeed = spdZone.GetComponent<SpeedZone>().speedBackup; } 
 				

@@ -68,22 +68,21 @@ public class Usable_button : MonoBehaviour
 
 	public virtual void OnMouseEnter()
 	{
-		bool yes = true;
 		// Texture priority runs third cell, second cell, first cell, then upgrade, then the plain
 		// item; OnMouseExit and OnMouseDown keep the same order.
-		if (cellSlot3 == yes)
+		if (cellSlot3 == true)
 		{
 			renderer.material.SetTexture("_MainTex", cell3Hover);
 		}
-		else if (cellSlot2 == yes)
+		else if (cellSlot2 == true)
 		{
 			renderer.material.SetTexture("_MainTex", cell2Hover);
 		}
-		else if (cellSlot1 == yes)
+		else if (cellSlot1 == true)
 		{
 			renderer.material.SetTexture("_MainTex", hoverUp);
 		}
-		else if (upgrade == yes)
+		else if (upgrade == true)
 		{
 			renderer.material.SetTexture("_MainTex", hoverUp);
 		}
@@ -95,22 +94,21 @@ public class Usable_button : MonoBehaviour
 
 	public virtual void OnMouseExit()
 	{
-		bool yes = true;
-		if (cellSlot3 == yes)
+		if (cellSlot3 == true)
 		{
 			renderer.material.SetTexture("_MainTex", normCell3);
 		}
-		else if (cellSlot2 == yes)
+		else if (cellSlot2 == true)
 		{
 			renderer.material.SetTexture("_MainTex", normCell2);
 		}
-		else if (cellSlot1 == yes)
+		else if (cellSlot1 == true)
 		{
 			renderer.material.SetTexture("_MainTex", normalUp);
 		}
 		else
 		{
-			if (upgrade == yes)
+			if (upgrade == true)
 			{
 				renderer.material.SetTexture("_MainTex", normalUp);
 			}
@@ -123,25 +121,24 @@ public class Usable_button : MonoBehaviour
 
 	public virtual IEnumerator OnMouseDown()
 	{
-		bool yes = true;
 		(gm.GetComponent(typeof(Curr_Level)) as Curr_Level).MiscSFX(15);
-		if (cellSlot3 == yes)
+		if (cellSlot3 == true)
 		{
 			renderer.material.SetTexture("_MainTex", cell3Click);
 		}
-		else if (cellSlot2 == yes)
+		else if (cellSlot2 == true)
 		{
 			renderer.material.SetTexture("_MainTex", cell2Click);
 		}
 		else
 		{
-			if (cellSlot1 == yes)
+			if (cellSlot1 == true)
 			{
 				renderer.material.SetTexture("_MainTex", clickUp);
 			}
 			else
 			{
-				if (upgrade == yes)
+				if (upgrade == true)
 				{
 					renderer.material.SetTexture("_MainTex", clickUp);
 				}
@@ -176,7 +173,7 @@ public class Usable_button : MonoBehaviour
 		}
 		else
 		{
-			if (upgrade == yes)
+			if (upgrade == true)
 			{
 				nextBall.renderer.material = ballReplaceMatUp;
 				currBall.renderer.material = ballReplaceMatUp;
@@ -194,7 +191,7 @@ public class Usable_button : MonoBehaviour
 		{
 			// For flavor 13 the ball is only marked special when the third cell is filled,
 			// matching the branch that actually swapped its material.
-			if (cellSlot3 == yes)
+			if (cellSlot3 == true)
 			{
 				((currBall.GetComponent(typeof(ballThrow)) as ballThrow)).special = true;
 				((currBall.GetComponent(typeof(ballThrow)) as ballThrow)).usableItem = transform;
@@ -229,7 +226,6 @@ public class Usable_button : MonoBehaviour
 
 	public virtual IEnumerator ActivateItem()
 	{
-		bool yes = true;
 		GameObject currBall = GameObject.FindWithTag("curr_ball");
 		// Flavor 13 has no cooldown; using it empties the cell slots instead, and the first slot
 		// is kept only for the upgraded item.
@@ -237,7 +233,7 @@ public class Usable_button : MonoBehaviour
 		{
 			collider.enabled = false;
 			inactive = true;
-			if (upgrade == yes)
+			if (upgrade == true)
 			{
 				renderer.material.SetTexture("_MainTex", inactiveTexUp);
 			}
@@ -245,7 +241,7 @@ public class Usable_button : MonoBehaviour
 			{
 				renderer.material.SetTexture("_MainTex", inactiveTex);
 			}
-			if (((playList.GetComponent(typeof(Player_List)) as Player_List).currPlayer.GetComponent(typeof(Player)) as Player).items[11] == yes)
+			if (((playList.GetComponent(typeof(Player_List)) as Player_List).currPlayer.GetComponent(typeof(Player)) as Player).items[11] == true)
 			{
 				if (!upgrade)
 				{
