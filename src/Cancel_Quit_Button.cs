@@ -63,9 +63,7 @@ public class Cancel_Quit_Button : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = UnityEngine.Input.GetKeyDown("escape");
-		bool flag2 = flag;
-		if (flag2)
+		if (UnityEngine.Input.GetKeyDown("escape"))
 		{
 			renderer.material.SetTexture("_MainTex", normal);
 			// The confirm button may still show its hover or click texture, so it is reset here
@@ -77,31 +75,26 @@ public class Cancel_Quit_Button : MonoBehaviour
 
 	public void CancelQuitWindow()
 	{
-		bool flag = true;
 		// Survival and tournament colliders come back only while the current player has them
 		// unlocked; otherwise they stay disabled.
-		bool flag2 = !((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).survivalLock;
-		if (flag2)
+		if (!((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).survivalLock)
 		{
 			survivalBtn.collider.enabled = true;
 		}
-		bool flag3 = !((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).miniGameLock;
-		if (flag3)
+		if (!((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).miniGameLock)
 		{
 			tournamentBtn.collider.enabled = true;
 		}
 		// The pro button is re-enabled only when the player's shop message flag is set and the
 		// game is running at normal speed.
-		bool flag4 = ((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).pShopMessage == flag && Time.timeScale == 1f;
-		if (flag4)
+		if (((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).pShopMessage == true && Time.timeScale == 1f)
 		{
 			proBtn.collider.enabled = true;
 		}
 		((Play_Button)playBtn.GetComponent(typeof(Play_Button))).enabled = true;
 		// A zero time scale means the game is paused, which is the only case where the close
 		// button should be clickable.
-		bool flag5 = Time.timeScale == 0f;
-		if (flag5)
+		if (Time.timeScale == 0f)
 		{
 			xBtn.collider.enabled = true;
 		}

@@ -48,9 +48,7 @@ public class Cancel_Reset_Button : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = Input.GetKeyDown("escape");
-		bool flag2 = flag;
-		if (flag2)
+		if (Input.GetKeyDown("escape"))
 		{
 			conRsetBtn.renderer.material.SetTexture("_MainTex", ((Reset_Confirm_Button)conRsetBtn.GetComponent(typeof(Reset_Confirm_Button))).normal);
 			renderer.material.SetTexture("_MainTex", normal);
@@ -61,9 +59,7 @@ public class Cancel_Reset_Button : MonoBehaviour
 	public void CancelReset()
 	{
 		// With the victory window up the level is over, so resuming would restart time behind it.
-		bool flag = !vicWindow.gameObject.activeInHierarchy;
-		bool flag2 = flag;
-		if (flag2)
+		if (!vicWindow.gameObject.activeInHierarchy)
 		{
 			((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Resume();
 		}

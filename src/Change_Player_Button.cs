@@ -54,9 +54,7 @@ public class Change_Player_Button : MonoBehaviour
 		// A slot holding 0 counts as free; IndexOf gives -1 when none is, and then the label goes
 		// to the other position.
 		createSlot = Array.IndexOf(((Player_List)playList.GetComponent(typeof(Player_List))).playerList, 0);
-		bool flag = createSlot >= 0;
-		bool flag2 = flag;
-		if (flag2)
+		if (createSlot >= 0)
 		{
 			Vector3 position = createTxt.position;
 			// Rows are 0.28 apart starting at 5.63 for slot 1; slot 3 gives 5.63 - 0.56 = 5.07.

@@ -55,9 +55,7 @@ public class Create_Player : MonoBehaviour
 
 	public void NewPlayerWindow()
 	{
-		bool flag = ((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer == null;
-		bool flag2 = flag;
-		if (flag2)
+		if (((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer == null)
 		{
 			// With no current player the alternate window texture is used, and Escape cannot
 			// cancel, so a player must be created.
@@ -74,9 +72,7 @@ public class Create_Player : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool flag = newUp == true;
-		bool flag2 = flag;
-		if (flag2)
+		if (newUp == true)
 		{
 			GUI.SetNextControlName("NewTxtField");
 			// The name is capped at 9 characters.
@@ -88,16 +84,12 @@ public class Create_Player : MonoBehaviour
 			// Focus is forced back every pass so typing always goes into the name field.
 			GUI.FocusControl("NewTxtField");
 			// Return acts only on key release and only with a non-empty name.
-			bool flag3 = Event.current.keyCode == KeyCode.Return && Event.current.type == EventType.KeyUp && newPlayer != string.Empty;
-			bool flag4 = flag3;
-			if (flag4)
+			if (Event.current.keyCode == KeyCode.Return && Event.current.type == EventType.KeyUp && newPlayer != string.Empty)
 			{
 				((Ok_New_Button)okNewBtn.GetComponent(typeof(Ok_New_Button))).OkNew();
 			}
 			// Escape cancels only when a current player exists to fall back to.
-			bool flag5 = Event.current.keyCode == KeyCode.Escape && ((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer != null;
-			bool flag6 = flag5;
-			if (flag6)
+			if (Event.current.keyCode == KeyCode.Escape && ((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer != null)
 			{
 				((Cancel_New_Button)cancelBtn.GetComponent(typeof(Cancel_New_Button))).CancelNew();
 			}
