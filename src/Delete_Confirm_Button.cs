@@ -27,46 +27,46 @@ public class Delete_Confirm_Button : UnityEngine.MonoBehaviour
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.hover);
+		this.renderer.material.SetTexture("_MainTex", this.hover);
 	}
 
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.normal);
+		this.renderer.material.SetTexture("_MainTex", this.normal);
 	}
 
 	public virtual IEnumerator OnMouseDown()
 	{
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).MiscSFX(0);
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.click);
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).MiscSFX(0);
+		this.renderer.material.SetTexture("_MainTex", this.click);
 		// The click texture stays up for the 0.1 s timer before the normal texture returns, so the
 		// press is visible.
-		yield return this.StartCoroutine(((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.normal);
+		yield return this.StartCoroutine(((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
+		this.renderer.material.SetTexture("_MainTex", this.normal);
 		this.StartCoroutine(this.Delete());
 	}
 
 	public  virtual IEnumerator Delete()
 	{
 		// Cached once; the same Player_List is looked up again further down through playList.
-		Player_List playListScript = (Player_List)((UnityEngine.Component)this.playList).GetComponent(typeof(Player_List));
+		Player_List playListScript = (Player_List)this.playList.GetComponent(typeof(Player_List));
 		UnityEngine.Transform hilighted = playListScript.hilight;
 		// Destroy only takes effect at the end of the frame, so the new Player is added next to
 		// the old one for now.
-		UnityEngine.Object.Destroy((UnityEngine.Object)(Player)((UnityEngine.Component)hilighted).GetComponent(typeof(Player)));
-		((UnityEngine.Component)hilighted).gameObject.AddComponent("Player");
+		UnityEngine.Object.Destroy(hilighted.GetComponent(typeof(Player)));
+		hilighted.gameObject.AddComponent("Player");
 		// Waiting one frame lets the old Player be removed, so the GetComponent below returns the
 		// fresh one.
 		yield return null;
-		((Player)((UnityEngine.Component)hilighted).GetComponent(typeof(Player))).FillArrays();
-		((Player_List)((UnityEngine.Component)this.playList).GetComponent(typeof(Player_List))).DeletePlayer();
+		((Player)hilighted.GetComponent(typeof(Player))).FillArrays();
+		((Player_List)this.playList.GetComponent(typeof(Player_List))).DeletePlayer();
 		// A 0 marks the slot as empty; a 1 marks it as taken, which the IndexOf searches below
 		// rely on.
-		playListScript.playerList[((Player_Hilight)((UnityEngine.Component)hilighted).GetComponent(typeof(Player_Hilight))).element] = 0;
-		((UnityEngine.GUIText)((UnityEngine.Component)playListScript.playTxt[((Player_Hilight)((UnityEngine.Component)hilighted).GetComponent(typeof(Player_Hilight))).element]).GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
+		playListScript.playerList[((Player_Hilight)hilighted.GetComponent(typeof(Player_Hilight))).element] = 0;
+		((UnityEngine.GUIText)playListScript.playTxt[((Player_Hilight)hilighted.GetComponent(typeof(Player_Hilight))).element].GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
 		// Both branches do the same thing: the highlight goes to the first slot still marked 1, or
 		// the menu is cleared if none is.
-		if ((UnityEngine.Object)hilighted == (UnityEngine.Object)playListScript.currPlayer)
+		if (hilighted == playListScript.currPlayer)
 		{
 			// IndexOf returns -1 when no slot is marked 1, meaning the last profile was just
 			// deleted.
@@ -90,9 +90,9 @@ public class Delete_Confirm_Button : UnityEngine.MonoBehaviour
 				playListScript.hilight = playListScript.players[playerSearch];
 			}
 		}
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).ChangePlayerColOn();
-		((UnityEngine.Component)this.delWin).gameObject.SetActive(false);
-		((Player_List)((UnityEngine.Component)this.playList).GetComponent(typeof(Player_List))).SavePlayerList();
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).ChangePlayerColOn();
+		this.delWin.gameObject.SetActive(false);
+		((Player_List)this.playList.GetComponent(typeof(Player_List))).SavePlayerList();
 	}
 
 	/// <summary>
@@ -101,7 +101,7 @@ public class Delete_Confirm_Button : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void DeleteLastCleanUp()
 	{
-		Player_List playListScript = (Player_List)((UnityEngine.Component)this.playList).GetComponent(typeof(Player_List));
+		Player_List playListScript = (Player_List)this.playList.GetComponent(typeof(Player_List));
 		playListScript.hilight = null;
 		playListScript.currPlayer = null;
 		float hilightY = 0.06082366f;
@@ -111,18 +111,18 @@ public class Delete_Confirm_Button : UnityEngine.MonoBehaviour
 		// Only y changes; x and z are kept from the current position.
 		hilightPos.y = hilightY;
 		this.hilightBar.position = hilightPos;
-		((UnityEngine.Component)this.changeWin).gameObject.SetActive(false);
+		this.changeWin.gameObject.SetActive(false);
 		createY = 7.556386f;
 		createPos = this.createBtn.position;
 		createPos.y = createY;
 		this.createBtn.position = createPos;
-		((UnityEngine.Component)this.delWin).gameObject.SetActive(false);
-		((Change_Player_Button)((UnityEngine.Component)this.changeBtn).GetComponent(typeof(Change_Player_Button))).createSlot = 0;
-		((UnityEngine.Component)this.cancelNewBtn).renderer.material.SetTexture("_MainTex", ((Cancel_New_Button)((UnityEngine.Component)this.cancelNewBtn).GetComponent(typeof(Cancel_New_Button))).inactive);
-		((UnityEngine.Component)this.playBtn).renderer.material.SetTexture("_MainTex", ((Play_Button)((UnityEngine.Component)this.playBtn).GetComponent(typeof(Play_Button))).sNormal);
-		((UnityEngine.GUIText)((UnityEngine.Component)this.playerScrnTxt).GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
-		((UnityEngine.GUIText)((UnityEngine.Component)this.playerScrnTxtShd).GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
-		((UnityEngine.GUIText)((UnityEngine.Component)this.menuPlayTxt).GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).GUIOff();
+		this.delWin.gameObject.SetActive(false);
+		((Change_Player_Button)this.changeBtn.GetComponent(typeof(Change_Player_Button))).createSlot = 0;
+		this.cancelNewBtn.renderer.material.SetTexture("_MainTex", ((Cancel_New_Button)this.cancelNewBtn.GetComponent(typeof(Cancel_New_Button))).inactive);
+		this.playBtn.renderer.material.SetTexture("_MainTex", ((Play_Button)this.playBtn.GetComponent(typeof(Play_Button))).sNormal);
+		((UnityEngine.GUIText)this.playerScrnTxt.GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
+		((UnityEngine.GUIText)this.playerScrnTxtShd.GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
+		((UnityEngine.GUIText)this.menuPlayTxt.GetComponent(typeof(UnityEngine.GUIText))).text = string.Empty;
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).GUIOff();
 	}
 }

@@ -16,19 +16,19 @@ public class Delete_Player_Button : UnityEngine.MonoBehaviour
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.hover);
+		this.renderer.material.SetTexture("_MainTex", this.hover);
 	}
 
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.normal);
+		this.renderer.material.SetTexture("_MainTex", this.normal);
 	}
 
 	public virtual IEnumerator OnMouseDown()
 	{
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).MiscSFX(1);
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.click);
-		yield return this.StartCoroutine(((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).MiscSFX(1);
+		this.renderer.material.SetTexture("_MainTex", this.click);
+		yield return this.StartCoroutine(((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
 		// Runs only after the 0.1 s click delay, so the click texture is still showing when the
 		// window opens.
 		this.DelConfirmWindow();
@@ -36,7 +36,7 @@ public class Delete_Player_Button : UnityEngine.MonoBehaviour
 
 	public virtual void DelConfirmWindow()
 	{
-		((UnityEngine.Component)this.delWindow).gameObject.SetActive(true);
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).ChangePlayerColOff();
+		this.delWindow.gameObject.SetActive(true);
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).ChangePlayerColOff();
 	}
 }

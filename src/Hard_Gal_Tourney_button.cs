@@ -19,28 +19,28 @@ public class Hard_Gal_Tourney_button : UnityEngine.MonoBehaviour
 	
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.hover);
+		this.renderer.material.SetTexture("_MainTex", this.hover);
 	}
 
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.normal);
+		this.renderer.material.SetTexture("_MainTex", this.normal);
 	}
 
 	public virtual IEnumerator OnMouseDown()
 	{
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).MiscSFX(1);
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).MiscSFX(1);
 		// Read before the yield, so it uses the player who was current when the click happened.
-		Player currPlayer = (Player)((UnityEngine.Component)((Player_List)((UnityEngine.Component)this.playList).GetComponent(typeof(Player_List))).currPlayer).GetComponent(typeof(Player));
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.click);
-		yield return this.StartCoroutine(((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
-		((UnityEngine.Component)this).renderer.material.SetTexture("_MainTex", this.normal);
-		((Tourn_Opt_Win)((UnityEngine.Component)this.optionsWin).GetComponent(typeof(Tourn_Opt_Win))).tournBtn = ((UnityEngine.Component)this).transform;
+		Player currPlayer = (Player)((Player_List)this.playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player));
+		this.renderer.material.SetTexture("_MainTex", this.click);
+		yield return this.StartCoroutine(((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
+		this.renderer.material.SetTexture("_MainTex", this.normal);
+		((Tourn_Opt_Win)this.optionsWin.GetComponent(typeof(Tourn_Opt_Win))).tournBtn = this.transform;
 		// Only a progress value of exactly 71 skips the options window and starts straight away.
 		if (currPlayer.hardGTournProg != 71)
 		{
-			((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).TournColOff();
-			((UnityEngine.Component)this.optionsWin).gameObject.SetActive(true);
+			((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).TournColOff();
+			this.optionsWin.gameObject.SetActive(true);
 		}
 		else
 			this.HardGalTourney();
@@ -53,20 +53,20 @@ public class Hard_Gal_Tourney_button : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void HardGalTourney()
 	{
-		Player currPlayer = (Player)((UnityEngine.Component)((Player_List)((UnityEngine.Component)this.playList).GetComponent(typeof(Player_List))).currPlayer).GetComponent(typeof(Player));
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).laneTotal = 0;
+		Player currPlayer = (Player)((Player_List)this.playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player));
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).laneTotal = 0;
 		// A timeScale of 0 means the game was left paused; it is set back to 1 before loading so
 		// the next lane runs.
 		if (UnityEngine.Time.timeScale == 0)
 		{
 			UnityEngine.Time.timeScale = 1f;
-			((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).FaderOff();
-			((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).LightenText();
+			((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).FaderOff();
+			((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).LightenText();
 		}
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).ClearBonusText();
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).ResetUsableItems();
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).ClearNukeCells();
-		((Curr_Level)((UnityEngine.Component)this.gm).GetComponent(typeof(Curr_Level))).gameMode = 6;
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).ClearBonusText();
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).ResetUsableItems();
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).ClearNukeCells();
+		((Curr_Level)this.gm.GetComponent(typeof(Curr_Level))).gameMode = 6;
 		// The checks do not exclude each other, but their ranges do not overlap, so at most one
 		// LoadLevel runs.
 		if (currPlayer.hardGTournProg > 70 && currPlayer.hardGTournProg < 75)
@@ -75,6 +75,6 @@ public class Hard_Gal_Tourney_button : UnityEngine.MonoBehaviour
 			UnityEngine.Application.LoadLevel("Lane_puzzle8");
 		if (currPlayer.hardGTournProg > 84 && currPlayer.hardGTournProg < 90)
 			UnityEngine.Application.LoadLevel("Lane_center_Galactic");
-		((UnityEngine.Component)this.transform.parent).gameObject.SetActive(false);
+		this.transform.parent.gameObject.SetActive(false);
 	}
 }

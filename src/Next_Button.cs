@@ -32,6 +32,6 @@ public class Next_Button : MonoBehaviour
     {
         //transform = btn obj, transform.parent = txtWin, transform.parent.parent = Player Txt Scr
         ((Curr_Level)(object)gm.GetComponent(typeof(Curr_Level))).LaneTransition();
-        ((Transform)transform.parent).gameObject.SetActive(false);
+        transform.parent.gameObject.SetActive(false);
     }
 }

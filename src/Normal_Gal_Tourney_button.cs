@@ -74,6 +74,6 @@ public class Normal_Gal_Tourney_button : MonoBehaviour
         if (currPlayer.normGTournProg > 24 && currPlayer.normGTournProg < 30) Application.LoadLevel("Lane_center_Galactic");
 
         //transform = btn object, transform.parent = Text window, transform.parent.parent = bonusTxt (text objs)
-        ((Transform)transform.parent).gameObject.SetActive(false);
+        transform.parent.gameObject.SetActive(false);
     }
 }

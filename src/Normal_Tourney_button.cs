@@ -71,6 +71,6 @@ public class Normal_Tourney_button : MonoBehaviour
         if(currPlayer.normTournProg == 30)Application.LoadLevel("Lane_right wall");
 
         //transform = btn object, transform.parent = Text window, transform.parent.parent = bonusTxt (text objs)
-        ((Transform)transform.parent).gameObject.SetActive(false);
+        transform.parent.gameObject.SetActive(false);
     }
 }

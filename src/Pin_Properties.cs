@@ -82,7 +82,7 @@ public class Pin_Properties : MonoBehaviour
 					if (((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t].parent.tag == "active_pin")
 					if (((Pin_Properties)((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t].GetComponent (typeof(Pin_Properties))).flavor == flavor)
 					if (((Pin_Properties)((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t].GetComponent (typeof(Pin_Properties))).shield == false)
-						((Component)((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t]).renderer.material = hitMat;
+						((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t].renderer.material = hitMat;
 				}
 			}
 
@@ -127,15 +127,15 @@ public class Pin_Properties : MonoBehaviour
 				if (((SpeedZone)speedZoneObj.GetComponent (typeof(SpeedZone))).frozen == true)
 					StartCoroutine (FrozenFadeIn ());
 					
-				else if (((Component)this).animation.IsPlaying ("Pin Bounce") == false) {
+				else if (this.animation.IsPlaying ("Pin Bounce") == false) {
 					if (((Curr_Level)gm.GetComponent (typeof(Curr_Level))).started == true) {
 						if (transform.position.z < -0.786f == false) {
 							// Bouncing only at normal time scale and with a 0.1% chance per frame,
 							// roughly one bounce every 1000 frames.
 							if (Time.timeScale == 1 && !(UnityEngine.Random.value <= 0.999f)) {
 								((Curr_Level)gm.GetComponent (typeof(Curr_Level))).PinJumpSFX ();
-								((Component)this).animation.Play ("Pin Bounce");
-								((Component)shadow).animation.Play ("Pin Bounce_shadow");
+								this.animation.Play ("Pin Bounce");
+								shadow.animation.Play ("Pin Bounce_shadow");
 							}
 						}
 					}
@@ -153,10 +153,10 @@ public class Pin_Properties : MonoBehaviour
 		}
 		if (phase == true) {
 			if (transform.position.z < 0.95f)
-			if (((Component)this).animation.IsPlaying ("Pin Phase") == false) {
+			if (this.animation.IsPlaying ("Pin Phase") == false) {
 				if (!(UnityEngine.Random.value <= 0.9995f)) {
-					((Component)this).animation.Play ("Pin Phase");
-					((Component)shadow).animation.Play ("Pin Phase_shadow");
+					this.animation.Play ("Pin Phase");
+					shadow.animation.Play ("Pin Phase_shadow");
 				}
 			}
 			// Past z 0.95 the pin stops phasing for good: alpha back to 1, collider re-enabled,
@@ -164,21 +164,21 @@ public class Pin_Properties : MonoBehaviour
 			if (transform.position.z >= 0.95f)
 			if (transform.position.z < 1.5f) {
 				phase = false;
-				((Component)this).animation.Stop ("Pin Phase");
+				this.animation.Stop ("Pin Phase");
 				
 				float a;
 				a = 1;
-				Color c = ((Component)this).renderer.material.color;
+				Color c = this.renderer.material.color;
 				c.a = a;
-				((Component)this).renderer.material.color = c;
-				((Collider)((Component)this).collider).enabled = true;
+				this.renderer.material.color = c;
+				this.collider.enabled = true;
 				
-				((Component)shadow).animation.Stop ("Pin Phase_shadow");
+				shadow.animation.Stop ("Pin Phase_shadow");
 				float t;
 				t = 0.4313726f;
-				Color r = ((Component)shadow).renderer.material.color;
+				Color r = shadow.renderer.material.color;
 				r.a = t;
-				((Component)shadow).renderer.material.color = r;
+				shadow.renderer.material.color = r;
 			}
 			
 								
@@ -202,10 +202,10 @@ public class Pin_Properties : MonoBehaviour
 	public virtual IEnumerator FrozenFadeIn ()
 	{
 		frozen = true;
-		((Component)frozenObj).renderer.enabled = true;
-		((Component)frozenObj).animation ["frozen_pin_fade"].speed = 1;
+		frozenObj.renderer.enabled = true;
+		frozenObj.animation ["frozen_pin_fade"].speed = 1;
 		yield return new WaitForSeconds (1f);
-		((Component)frozenObj).animation.Play ();
+		frozenObj.animation.Play ();
 	}
 	
 	
@@ -214,11 +214,11 @@ public class Pin_Properties : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator FrozenFadeOut ()
 	{
-		((Component)frozenObj).animation ["frozen_pin_fade"].time = ((Component)frozenObj).animation ["frozen_pin_fade"].length;
-		((Component)frozenObj).animation ["frozen_pin_fade"].speed = -1;
-		((Component)frozenObj).animation.Play ();
+		frozenObj.animation ["frozen_pin_fade"].time = frozenObj.animation ["frozen_pin_fade"].length;
+		frozenObj.animation ["frozen_pin_fade"].speed = -1;
+		frozenObj.animation.Play ();
 		yield return new WaitForSeconds (1f);
-		((Component)frozenObj).renderer.enabled = false;
+		frozenObj.renderer.enabled = false;
 	}
 	
 	
@@ -265,48 +265,48 @@ public class Pin_Properties : MonoBehaviour
 			ballThrow ball = (ballThrow)GameObject.FindWithTag ("curr_ball").GetComponent (typeof(ballThrow));
 			if (jump == true) {
 					jump = false;
-					((Component)this).animation.Stop ("Pin Bounce");
-					((Component)this).transform.localScale = new Vector3 (1, 1, 1);
-					((Component)shadow).animation.Stop ("Pin Bounce_shadow");
+					this.animation.Stop ("Pin Bounce");
+					this.transform.localScale = new Vector3 (1, 1, 1);
+					shadow.animation.Stop ("Pin Bounce_shadow");
 			}
 			if (frozen == true) {
 				frozen = false;
-				((Component)frozenObj).renderer.enabled = false;
+				frozenObj.renderer.enabled = false;
 			}
 				if (phase == true)
 					phase = false;
 				if (parachute == true)
 					parachute = false;
-				((Component)this).animation.Stop ("Pin Drop");
-				((Component)shadow).animation.Stop ("Pin Drop_shadow");
+				this.animation.Stop ("Pin Drop");
+				shadow.animation.Stop ("Pin Drop_shadow");
 				shadow.localScale = new Vector3 (1, 1, 1);
 				{
 					float a;
 					float t;
 					t = 0.4313726f;
 					a = t;
-					Color r = ((Component)shadow).renderer.material.color;
+					Color r = shadow.renderer.material.color;
 					r.a = a;
-					((Component)shadow).renderer.material.color = r;
+					shadow.renderer.material.color = r;
 				}
 				// Constraints are released only below y 1.75, so a pin still high up keeps its
 				// position locks.
 				if (!(transform.position.y >= 1.75f))
-					((Component)this).rigidbody.constraints = RigidbodyConstraints.None;
-				((Component)transform.parent).transform.parent = null;
+					this.rigidbody.constraints = RigidbodyConstraints.None;
+				transform.parent.parent = null;
 				falling = true;
-				((Component)shadow).renderer.enabled = false;
-				((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).fadeCount = ((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).fadeCount + 1;
+				shadow.renderer.enabled = false;
+				((ballThrow)ball.GetComponent (typeof(ballThrow))).fadeCount = ((ballThrow)ball.GetComponent (typeof(ballThrow))).fadeCount + 1;
 				// Bad pins still add to fadeCount but never to pinTotal.
 				if (badPin == false)
-					((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).pinTotal = ((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).pinTotal + 1;
+					((ballThrow)ball.GetComponent (typeof(ballThrow))).pinTotal = ((ballThrow)ball.GetComponent (typeof(ballThrow))).pinTotal + 1;
 				if (extraPin == true)
-					((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).extraPins = ((ballThrow)((Component)ball).GetComponent (typeof(ballThrow))).extraPins + 1;
+					((ballThrow)ball.GetComponent (typeof(ballThrow))).extraPins = ((ballThrow)ball.GetComponent (typeof(ballThrow))).extraPins + 1;
 				hit = false;
-				((Component)((Component)this).transform).renderer.material = flashMat;
+				this.transform.renderer.material = flashMat;
 
 				yield return new WaitForSeconds (0.1f);
-				((Component)((Component)this).transform).renderer.material = hitMat;
+				this.transform.renderer.material = hitMat;
 				StartCoroutine (FadeOut ());
 	}
 	
@@ -319,16 +319,16 @@ public class Pin_Properties : MonoBehaviour
 	{
 		if (shield2 == true) {
 			shield2 = false;
-			((Component)shieldObj).renderer.material = hitShieldMat;
+			shieldObj.renderer.material = hitShieldMat;
 			yield return new WaitForSeconds (0.1f);
-			((Component)shieldObj).renderer.material = shieldMat;
+			shieldObj.renderer.material = shieldMat;
 		}
 		else {
 			shield = false;
-			((Component)shieldObj).renderer.material = hitShieldMat;
+			shieldObj.renderer.material = hitShieldMat;
 			yield return new WaitForSeconds (0.1f);
-			((Component)shieldObj).renderer.enabled = false;
-			((Component)shieldObj).renderer.material = shieldMat;
+			shieldObj.renderer.enabled = false;
+			shieldObj.renderer.material = shieldMat;
 		}
 
 	}
@@ -341,19 +341,19 @@ public class Pin_Properties : MonoBehaviour
 	{
 		shield = false;
 		shield2 = false;
-		((Component)shieldObj).renderer.material = hitShieldMat;
+		shieldObj.renderer.material = hitShieldMat;
 		yield return new WaitForSeconds (0.1f);
-		((Component)shieldObj).renderer.enabled = false;
-		((Component)shieldObj).renderer.material = shieldMat;
+		shieldObj.renderer.enabled = false;
+		shieldObj.renderer.material = shieldMat;
 	}
 	
 	
 	public virtual void ParachuteDrop ()
 	{
-		((Component)this).animation.Play ("Pin Drop");
-		((Component)shadow).animation.Play ("Pin Drop_shadow");
-		((Component)((Component)this).transform.Find ("Parachute")).animation.Play ("parachute_fade");
-		((Component)this).rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
+		this.animation.Play ("Pin Drop");
+		shadow.animation.Play ("Pin Drop_shadow");
+		this.transform.Find ("Parachute").animation.Play ("parachute_fade");
+		this.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
 	}
 	
 	
@@ -372,14 +372,14 @@ public class Pin_Properties : MonoBehaviour
 			i += Time.deltaTime * rate;
 			float a;
 			a = Mathf.Lerp (1, 0, i);
-			Color c = ((Component)((Component)this).transform).renderer.material.color;
+			Color c = this.transform.renderer.material.color;
 			c.a = a;
-			((Component)((Component)this).transform).renderer.material.color = c;
+			this.transform.renderer.material.color = c;
 			float t;
 			t = Mathf.Lerp (1, 0, i);
-			Color x = ((Component)parachuteObj).renderer.material.color;
+			Color x = parachuteObj.renderer.material.color;
 			x.a = t;
-			((Component)parachuteObj).renderer.material.color = x;
+			parachuteObj.renderer.material.color = x;
 			yield return null;
 		}
 		((ballThrow)ball.GetComponent (typeof(ballThrow))).fadeCount = ((ballThrow)ball.GetComponent (typeof(ballThrow))).fadeCount - 1;
@@ -394,11 +394,11 @@ public class Pin_Properties : MonoBehaviour
 	public virtual IEnumerator ReStock ()
 	{
 		((BallSetter)ballSetter.GetComponent (typeof(BallSetter))).conveyorArray.Remove (transform);
-		((Component)this).rigidbody.isKinematic = true;
-		((Component)this).transform.parent.position = new Vector3 (0, -2, 3);
-		((Component)this).transform.localPosition = new Vector3 (0, 0, 0);
-		((Component)this).transform.rotation = Quaternion.identity;
-		((Component)this).rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
+		this.rigidbody.isKinematic = true;
+		this.transform.parent.position = new Vector3 (0, -2, 3);
+		this.transform.localPosition = new Vector3 (0, 0, 0);
+		this.transform.rotation = Quaternion.identity;
+		this.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
 		extraPin = false;
 		falling = false;
 		badPin = false;
@@ -440,12 +440,12 @@ public class Pin_Properties : MonoBehaviour
 			t = 1;
 			a = t;
 			// The parachute alpha is restored to 1 because FadeOut left it at 0.
-			Color e = ((Component)parachuteObj).renderer.material.color;
+			Color e = parachuteObj.renderer.material.color;
 			e.a = a;
-			((Component)parachuteObj).renderer.material.color = e;
+			parachuteObj.renderer.material.color = e;
 		}
-		((Component)((Component)this).transform).renderer.enabled = true;
-		((Component)shadow).renderer.enabled = true;
+		this.transform.renderer.enabled = true;
+		shadow.renderer.enabled = true;
 				
 	}
 	
