@@ -58,7 +58,7 @@ public class Change_Player_Button : MonoBehaviour
 		{
 			Vector3 position = createTxt.position;
 			// Rows are 0.28 apart starting at 5.63 for slot 1; slot 3 gives 5.63 - 0.56 = 5.07.
-			position.y = 5.63f - 0.28f * (float)(createSlot - 1);
+			position.y = 5.63f - 0.28f * (createSlot - 1);
 			createTxt.position = position;
 		}
 		else
