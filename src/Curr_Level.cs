@@ -709,8 +709,8 @@ public class Curr_Level : MonoBehaviour {
 
 	public IEnumerator YieldTimer (float time) {
 		// The deadline uses realtimeSinceStartup, so the wait still ends when timeScale is 0.
-		float realtime = Time.realtimeSinceStartup + time;
-		while (realtime > Time.realtimeSinceStartup) {
+		float deadline = Time.realtimeSinceStartup + time;
+		while (deadline > Time.realtimeSinceStartup) {
 		    yield return null;
 		}
 	}
@@ -753,16 +753,14 @@ public class Curr_Level : MonoBehaviour {
 			if(player.rank > 29 && player.rank < 45) rankTxt.GetComponent<GUIText>().text = "Pro";
 			if(player.rank > 44 && player.rank < 60) rankTxt.GetComponent<GUIText>().text = "All-Star";
 			if(player.rank == 60) rankTxt.GetComponent<GUIText>().text = "Hall of Famer";
-			int objY = 0;
 			Vector3 objYPos = objTxt.position;
-			objYPos.y = objY;
+			objYPos.y = 0;
 			objTxt.position = objYPos;
 		}
 		else {
 			rankTxt.GetComponent<GUIText>().text = string.Empty;
-			float tournY = 0.036f;
 			Vector3 tournPos = objTxt.position;
-			tournPos.y = tournY;
+			tournPos.y = 0.036f;
 			objTxt.position = tournPos;
 		}		
 		if(gameMode == 7) hiScoreTxt.GetComponent<GUIText>().text = player.survivalScore.ToString("n0"); 
@@ -772,16 +770,14 @@ public class Curr_Level : MonoBehaviour {
 		rankBar.animation["GUI_Rank_Progress bar"].time = player.rank * 0.016666668f;
 		// Speed 0 holds the clip at the time set above instead of letting it play on.
 		rankBar.animation["GUI_Rank_Progress bar"].speed = 0;
-		int objX = 0;
 		Vector3 objXPos = objTxt.position;
-		objXPos.x = objX;
+		objXPos.x = 0;
 		objTxt.position = objXPos;
 	}
 	
 	public void ObjectiveTextOff () {
-		int objX = 4;
 		Vector3 objXPos = objTxt.position;
-		objXPos.x = objX;
+		objXPos.x = 4;
 		objTxt.position = objXPos;
 		awardTxt.GetComponent<GUIText>().text = string.Empty;
 	}
@@ -844,10 +840,9 @@ public class Curr_Level : MonoBehaviour {
 		}
 		if(laneRules.bonusType == 1) {
 			resultTxt.GetComponent<GUIText>().text = "You finished in " + actualTime + ".";
-			int realTime;
-			realTime = Mathf.FloorToInt(Time.time - transform.GetComponent<Stopwatch>().laneStartTime);
+			int elapsedSeconds = Mathf.FloorToInt(Time.time - transform.GetComponent<Stopwatch>().laneStartTime);
 			// The time bonus compares whole seconds, floored, so 59.9 s still meets a 59 s limit.
-			if(realTime <= laneRules.bonus) bonusMet = true;
+			if(elapsedSeconds <= laneRules.bonus) bonusMet = true;
 		}
 		if(laneRules.bonusType == 2) {
 			resultTxt.GetComponent<GUIText>().text = "You threw " + ballThrow.ballTotal + " balls.";

@@ -394,36 +394,36 @@ public class Lane_Rules : MonoBehaviour
 	public virtual void SpeedSet()
 	{
 		GameObject spd = GameObject.FindWithTag("speedZone");
-		int speed = default(int);
+		int speedDivisor = 0;
 		if ((currLevel > 0) && (currLevel < 5))
 		{
-			speed = 20;
+			speedDivisor = 20;
 		}
 		if ((currLevel > 4) && (currLevel < 16))
 		{
-			speed = 17;
+			speedDivisor = 17;
 		}
 		if ((currLevel > 15) && (currLevel < 31))
 		{
-			speed = 16;
+			speedDivisor = 16;
 		}
 		if ((currLevel > 30) && (currLevel < 61))
 		{
-			speed = 17;
+			speedDivisor = 17;
 			((PinSetter) pinSetter.GetComponent(typeof(PinSetter))).clumpChance = 65;
 		}
 		if ((currLevel > 60))
 		{
-			speed = 14;
+			speedDivisor = 14;
 			((PinSetter) pinSetter.GetComponent(typeof(PinSetter))).clumpChance = 65;
 		}
 		if ((((Curr_Level) gm.GetComponent(typeof(Curr_Level))).gameMode == 7))
 		{
-			speed = 15;
+			speedDivisor = 15;
 		}
 		if ((spd != null))
 		{
-			((SpeedZone) spd.GetComponent(typeof(SpeedZone))).spdDiv = speed;
+			((SpeedZone) spd.GetComponent(typeof(SpeedZone))).spdDiv = speedDivisor;
 		}
 	}
 
@@ -720,8 +720,8 @@ public class Lane_Rules : MonoBehaviour
 	/// </summary>
 	public virtual void ColorSet()
 	{
-		int hi = default(int);
-		int backup = default(int);
+		int hi = 0;
+		int backup = 0;
 		if ((currLevel == 0))
 		{
 			((BallSetter) ballSetter.GetComponent(typeof(BallSetter))).streakMod = 1;
@@ -839,24 +839,24 @@ public class Lane_Rules : MonoBehaviour
 	}
 
 	/// <summary>
-	/// tempLev maps lanes 31 to 60 and 61 to 90 onto 1 to 30, so one rule covers the same slot in
+	/// laneInTier maps lanes 31 to 60 and 61 to 90 onto 1 to 30, so one rule covers the same slot in
 	/// every tier. For example, lanes 41 and 71 both give 11.
 	/// </summary>
 	public virtual void SetConditions()
 	{
-		int index = default(int);
-		int tempLev = default(int);
+		int index = 0;
+		int laneInTier = 0;
 		if (((currLevel > 30) && (currLevel < 61)))
 		{
-			tempLev = (currLevel - 30);
+			laneInTier = (currLevel - 30);
 		}
 		else if (((currLevel > 60)))
 		{
-			tempLev = (currLevel - 60);
+			laneInTier = (currLevel - 60);
 		}
 		else
 		{
-			tempLev = currLevel;
+			laneInTier = currLevel;
 		}
 		// The timed table is checked first, so a lane in both tables would be treated as timed.
 		// The shown tables share no lane.
@@ -927,17 +927,17 @@ public class Lane_Rules : MonoBehaviour
 				bonusType = 0;
 				bonus = 3;
 			}
-			else if (((tempLev == 11) || (tempLev == 25)))
+			else if (((laneInTier == 11) || (laneInTier == 25)))
 			{
 				bonusType = 4;
 				bonus = 5;
 			}
-			else if (((tempLev == 14) || (tempLev == 28) || (currLevel == 35) || (currLevel == 65)))
+			else if (((laneInTier == 14) || (laneInTier == 28) || (currLevel == 35) || (currLevel == 65)))
 			{
 				bonusType = 5;
 				bonus = 2;
 			}
-			else if (((tempLev == 19) || (currLevel == 31) || (currLevel == 61)))
+			else if (((laneInTier == 19) || (currLevel == 31) || (currLevel == 61)))
 			{
 				bonusType = 6;
 				bonus = 5;
@@ -1297,12 +1297,12 @@ public class Lane_Rules : MonoBehaviour
 	public virtual void ObjectiveText()
 	{
 		int score = ((Player) ((Player_List) playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).savedScore;
-		int time = (objLimit / 60);
-		int sec = (objLimit % 60);
-		string newTime = string.Format("{0:0}:{1:00}", time, sec);
-		int time2 = (bonus / 60);
-		int sec2 = (bonus % 60);
-		string newTime2 = string.Format("{0:0}:{1:00}", time2, sec2);
+		int limitMinutes = (objLimit / 60);
+		int limitSeconds = (objLimit % 60);
+		string limitTime = string.Format("{0:0}:{1:00}", limitMinutes, limitSeconds);
+		int bonusMinutes = (bonus / 60);
+		int bonusSeconds = (bonus % 60);
+		string bonusTime = string.Format("{0:0}:{1:00}", bonusMinutes, bonusSeconds);
 		GameObject mainTxt = GameObject.Find("GUI Text_Objective_main");
 		GameObject limitTxt = GameObject.Find("GUI Text_Objective_limit");
 		GameObject bonusTxt = GameObject.Find("GUI Text_Objective_bonus");
@@ -1330,7 +1330,7 @@ public class Lane_Rules : MonoBehaviour
 		}
 		if ((objLimitType == 1))
 		{
-			((GUIText) limitTxt.GetComponent(typeof(GUIText))).text = ("Finish in " + newTime + " or less.");
+			((GUIText) limitTxt.GetComponent(typeof(GUIText))).text = ("Finish in " + limitTime + " or less.");
 		}
 		else if ((objLimitType == 2))
 		{
@@ -1352,7 +1352,7 @@ public class Lane_Rules : MonoBehaviour
 		}
 		if ((bonusType == 1))
 		{
-			((GUIText) bonusTxt.GetComponent(typeof(GUIText))).text = ("Finish in " + newTime2 + " or less.");
+			((GUIText) bonusTxt.GetComponent(typeof(GUIText))).text = ("Finish in " + bonusTime + " or less.");
 		}
 		if ((bonusType == 2))
 		{
