@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The five game classes written for issue 1, each as the game runs it in a lane.</summary>
+/// <summary>Five game classes, each as the game runs it in a lane.</summary>
 public class ClassTests : PlayTest
 {
 	[Fact]

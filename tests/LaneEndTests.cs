@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14, 18, 19, 21, 22: how a lane ends (victory, defeat), the screens around it, pause,
+/// <summary>How a lane ends (victory, defeat), the screens around it, pause,
 /// the tutorials and the end of a tier, played through the host.</summary>
 public class LaneEndTests : LaneTest
 {

@@ -35,7 +35,7 @@ public abstract class PlayTest : LaneTest
 	protected static AudioClip LastSound { get { return GameObject.Find("SFX Manager").audio.lastOneShot; } }
 }
 
-/// <summary>Jobs 13, 15, 16, 20 and 23: a lane's set-up, its pins, throws and score, counters and sound.</summary>
+/// <summary>A lane's set-up, its pins, throws and score, counters and sound.</summary>
 public class LaneTests : PlayTest
 {
 	[Fact]

@@ -6,7 +6,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1–12 (menus and profiles), played through the host from the first scene.</summary>
+/// <summary>Menus and profiles, played through the host from the first scene.</summary>
 public abstract class MenuTest : HostTest
 {
 	protected const string SaveFile = "C:/Alley/Save.txt";

@@ -5,8 +5,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17 and 24–27 (ball position, special balls, bonuses, hazards and bosses, moving
-/// objects), played on a lane through the host.</summary>
+/// <summary>Ball position, special balls, bonuses, hazards and bosses, moving
+/// objects, played on a lane through the host.</summary>
 public class PowerUpTests : PlayTest
 {
 	const string NoItems = "false,false,false,false,false,false,false,false,false,false,false";
