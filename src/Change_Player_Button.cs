@@ -63,9 +63,9 @@ public class Change_Player_Button : MonoBehaviour
 		}
 		else
 		{
-			Vector3 position2 = createTxt.position;
-			position2.y = 7.556386f;
-			createTxt.position = position2;
+			Vector3 position = createTxt.position;
+			position.y = 7.556386f;
+			createTxt.position = position;
 		}
 	}
 }

@@ -13,7 +13,7 @@ public class Congrats_window : MonoBehaviour
 
 	public IEnumerator Start()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		congratsWin.gameObject.SetActive(true);
 	}
 }

@@ -104,17 +104,13 @@ public class Delete_Confirm_Button : UnityEngine.MonoBehaviour
 		Player_List playListScript = (Player_List)this.playList.GetComponent(typeof(Player_List));
 		playListScript.hilight = null;
 		playListScript.currPlayer = null;
-		float hilightY = 0.06082366f;
 		UnityEngine.Vector3 hilightPos = this.hilightBar.position;
-		float createY;
-		UnityEngine.Vector3 createPos;
 		// Only y changes; x and z are kept from the current position.
-		hilightPos.y = hilightY;
+		hilightPos.y = 0.06082366f;
 		this.hilightBar.position = hilightPos;
 		this.changeWin.gameObject.SetActive(false);
-		createY = 7.556386f;
-		createPos = this.createBtn.position;
-		createPos.y = createY;
+		UnityEngine.Vector3 createPos = this.createBtn.position;
+		createPos.y = 7.556386f;
 		this.createBtn.position = createPos;
 		this.delWin.gameObject.SetActive(false);
 		((Change_Player_Button)this.changeBtn.GetComponent(typeof(Change_Player_Button))).createSlot = 0;

@@ -31,7 +31,7 @@ public class Next_Button : MonoBehaviour
     public virtual void Next()
     {
         //transform = btn obj, transform.parent = txtWin, transform.parent.parent = Player Txt Scr
-        ((Curr_Level)(object)gm.GetComponent(typeof(Curr_Level))).LaneTransition();
+        ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).LaneTransition();
         transform.parent.gameObject.SetActive(false);
     }
 }

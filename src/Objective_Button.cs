@@ -56,17 +56,17 @@ public class Objective_Button : MonoBehaviour
         {
             pShopObjBtn.renderer.enabled = true;                              // Activate the Object Button
             pShopObjBtn.collider.enabled = true;                             // Activate the Object Button Hitbox
-            Vector3 okPos = okObjBtn.transform.localPosition;
+            Vector3 okPos = okObjBtn.localPosition;
             okPos.x = -0.03693576f;            // Move the Ok btn to the center    
-            okObjBtn.transform.localPosition = okPos;
+            okObjBtn.localPosition = okPos;
         }
         else
         {
             pShopObjBtn.renderer.enabled = false;                             // Deactivate the Object Button
             pShopObjBtn.collider.enabled = false;                            // Deactivate the Object Button Hitbox
-            Vector3 okPos = okObjBtn.transform.localPosition;
+            Vector3 okPos = okObjBtn.localPosition;
             okPos.x = 3.425606e-05f;         // restore the old position
-            okObjBtn.transform.localPosition = okPos;
+            okObjBtn.localPosition = okPos;
         }
 
         ((GUIText)((Curr_Level)gm.GetComponent(typeof(Curr_Level))).resultTxt.GetComponent(typeof(GUIText))).text = string.Empty;  // Clear the Result text
@@ -80,9 +80,8 @@ public class Objective_Button : MonoBehaviour
         else objWin.renderer.material.SetTexture("_MainTex", objTWinTex); //Reset texture to normal
 
         // Moving the window to y 4.866 brings it into view; it is kept elsewhere when hidden.
-        float y = 4.866f;                          // Set the y of the win window
         Vector3 v3 = objWin.position;
-        v3.y = y;
+        v3.y = 4.866f;                             // Set the y of the win window
         objWin.position = v3;
         
         ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ObjectiveTextOn();               // Turn Objective text on

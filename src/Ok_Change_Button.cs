@@ -68,9 +68,8 @@ public class Ok_Change_Button : MonoBehaviour
         changeWin.gameObject.SetActive(false);
 
         // Puts the create-profile button back at y 7.556386 after the change window closes.
-        float y = 7.556386f;
         Vector3 v3 = createBtn.position;
-        v3.y = y;
+        v3.y = 7.556386f;
         createBtn.position = v3;
         
         ((Player_List)playList.GetComponent(typeof(Player_List))).SaveCurr();

@@ -70,38 +70,38 @@ public class Ok_New_Button : MonoBehaviour {
 	public virtual void OkNew () {
 		int createSlot;
 		createSlot = ((Change_Player_Button)changeBtn.GetComponent(typeof(Change_Player_Button))).createSlot;
-		string tempPlay;
-		tempPlay = ((Create_Player)createBtn.GetComponent(typeof(Create_Player))).newPlayer;
+		string newName;
+		newName = ((Create_Player)createBtn.GetComponent(typeof(Create_Player))).newPlayer;
 		
-		int[] tempPlayList;
-		tempPlayList = ((Player_List)playList.GetComponent(typeof(Player_List))).playerList;
-		Transform[] temp;
-		temp = ((Player_List)playList.GetComponent(typeof(Player_List))).players;
-		Transform[] tempTxt;
-		tempTxt = ((Player_List)playList.GetComponent(typeof(Player_List))).playTxt;
+		int[] playerList;
+		playerList = ((Player_List)playList.GetComponent(typeof(Player_List))).playerList;
+		Transform[] players;
+		players = ((Player_List)playList.GetComponent(typeof(Player_List))).players;
+		Transform[] playTxt;
+		playTxt = ((Player_List)playList.GetComponent(typeof(Player_List))).playTxt;
 		// set name in slot
-		((GUIText)tempTxt[createSlot].GetComponent(typeof(GUIText))).text = tempPlay;
+		((GUIText)playTxt[createSlot].GetComponent(typeof(GUIText))).text = newName;
 		// Marks the slot as used in the player list, so a later save stores it as taken.
-		tempPlayList[createSlot] = 1;
+		playerList[createSlot] = 1;
 		// set player to defaults
-		((Player)temp[createSlot].GetComponent(typeof(Player))).playerName = tempPlay;
-		((Player)temp[createSlot].GetComponent(typeof(Player))).levelProgress = 1;		
-		((Player)temp[createSlot].GetComponent(typeof(Player))).normTournProg = 6;
-		((Player)temp[createSlot].GetComponent(typeof(Player))).advTournProg = 36;
-		((Player)temp[createSlot].GetComponent(typeof(Player))).hardTournProg = 66;
-		((Player)temp[createSlot].GetComponent(typeof(Player))).normGTournProg = 11;
-		((Player)temp[createSlot].GetComponent(typeof(Player))).advGTournProg = 41;
-		((Player)temp[createSlot].GetComponent(typeof(Player))).hardGTournProg = 71;
+		((Player)players[createSlot].GetComponent(typeof(Player))).playerName = newName;
+		((Player)players[createSlot].GetComponent(typeof(Player))).levelProgress = 1;		
+		((Player)players[createSlot].GetComponent(typeof(Player))).normTournProg = 6;
+		((Player)players[createSlot].GetComponent(typeof(Player))).advTournProg = 36;
+		((Player)players[createSlot].GetComponent(typeof(Player))).hardTournProg = 66;
+		((Player)players[createSlot].GetComponent(typeof(Player))).normGTournProg = 11;
+		((Player)players[createSlot].GetComponent(typeof(Player))).advGTournProg = 41;
+		((Player)players[createSlot].GetComponent(typeof(Player))).hardGTournProg = 71;
 		// Only the previous current player, if any, is cleared so that exactly one player keeps
 		// currPlayer set to 1.
 		if (((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer != null) {
 			((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).currScore = 0;
 			((Player)((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer.GetComponent(typeof(Player))).currPlayer = 0;
 		}
-		((Player)temp[createSlot].GetComponent(typeof(Player))).currPlayer = 1;
+		((Player)players[createSlot].GetComponent(typeof(Player))).currPlayer = 1;
 		
-		((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer = temp[createSlot];
-		((Player_List)playList.GetComponent(typeof(Player_List))).hilight = temp[createSlot];
+		((Player_List)playList.GetComponent(typeof(Player_List))).currPlayer = players[createSlot];
+		((Player_List)playList.GetComponent(typeof(Player_List))).hilight = players[createSlot];
 
 		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).SavedScoreToScreen();
 		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).SetPlayerText();
@@ -115,14 +115,12 @@ public class Ok_New_Button : MonoBehaviour {
 		((Create_Player)createBtn.GetComponent(typeof(Create_Player))).newPlayer = "";
 		((Create_Player)createBtn.GetComponent(typeof(Create_Player))).newUp = false;
 		// Moves the highlight bar onto the new player's slot so it matches the hilight set above.
-		hilightBar.transform.position = temp[createSlot].position;
+		hilightBar.position = players[createSlot].position;
 		changeWin.gameObject.SetActive(false);
 		Vector3 vec;
-		float z;
 		// Puts the create button back at its resting height.
-		z = 7.556386f;
 		vec = createBtn.position;
-		vec.y = z;
+		vec.y = 7.556386f;
 		createBtn.position = vec;
 		
 		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).GUIOff ();

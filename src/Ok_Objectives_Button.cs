@@ -18,21 +18,17 @@ public class Ok_Objectives_Button : MonoBehaviour {
 	}
 	
 	IEnumerator OnMouseDown() {
-		bool condition;
-		condition = true;
 		// The sound only plays once the level has started.
-		if (((Curr_Level)gm.GetComponent(typeof(Curr_Level))).started == condition) ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).MiscSFX(0);
+		if (((Curr_Level)gm.GetComponent(typeof(Curr_Level))).started == true) ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).MiscSFX(0);
 		renderer.material.SetTexture ("_MainTex", click);
 		yield return StartCoroutine(((Curr_Level)gm.GetComponent(typeof(Curr_Level))).YieldTimer(0.1f));
 		renderer.material.SetTexture ("_MainTex", normal);
 		Vector3 vec;
-		float z;
 		// Moves the parent objectives panel to a height of 9, out of the play view, before the
 		// countdown begins.
-		z = 9f;
-		vec = transform.parent.transform.position;
-		vec.y = z;
-		transform.parent.transform.position = vec;
+		vec = transform.parent.position;
+		vec.y = 9f;
+		transform.parent.position = vec;
 		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ObjectiveTextOff();
 		// Countdown runs as its own coroutine, so this handler ends without waiting for it.
 		StartCoroutine(((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Countdown());

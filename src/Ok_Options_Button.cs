@@ -36,12 +36,9 @@ public class Ok_Options_Button : MonoBehaviour {
 	/// the main menu, then saves the options.
 	/// </summary>
 	public virtual void OkOptions() {
-		bool condition;
-
-		condition = true;
 		// The fullscreen flag is copied into the player list as well as the screen, so SaveOptions
 		// stores the state that was applied.
-		if (((Options_Controls)optCtrl.GetComponent(typeof(Options_Controls))).fScrnTogl == condition) {
+		if (((Options_Controls)optCtrl.GetComponent(typeof(Options_Controls))).fScrnTogl == true) {
 			Screen.fullScreen = true;
 			((Player_List)playList.GetComponent(typeof(Player_List))).fullScreen = true;
 		} else {

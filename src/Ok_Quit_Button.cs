@@ -27,11 +27,9 @@ public class Ok_Quit_Button : MonoBehaviour {
 		renderer.material.SetTexture ("_MainTex", normal);
 		transform.parent.gameObject.SetActive(false);
 		Vector3 vec;
-		int tempX;
 		// Moves the bank text to x = -1 when leaving.
-		tempX = -1;
 		vec = bankTxt.position;
-		vec.x = tempX;
+		vec.x = -1;
 		bankTxt.position = vec;
 		// Only an unpaused level (timeScale 1) fades out and goes to the main menu. Otherwise the
 		// objectives screen is shown instead.

@@ -36,18 +36,16 @@ public class Options_Button_Main : MonoBehaviour {
 	public virtual void ProShop () 
 	{
 		// The parent menu is moved to y = 9 rather than deactivated, so this object keeps running.
-		var yOffSet = 9;
-		Vector3 temp = transform.parent.transform.position;
-		// Used below to put the bank text at x = 0 while the shop is open.
-		var zero = 0;
-		temp.y = yOffSet;
-		transform.parent.transform.position = temp;
+		Vector3 parentPos = transform.parent.position;
+		parentPos.y = 9;
+		transform.parent.position = parentPos;
 		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ObjectiveTextOff();
 		((Curr_Level)gm.GetComponent(typeof(Curr_Level))).ProShopWindow();
 		// Enabled after the Curr_Level calls, which run first.
 		proShopWin.gameObject.SetActive(true);
-		var	tempBank2 = bankTxt.position;
-		tempBank2.x = zero;
-		bankTxt.position = tempBank2;
+		// Puts the bank text at x = 0 while the shop is open.
+		var	bankPos = bankTxt.position;
+		bankPos.x = 0;
+		bankTxt.position = bankPos;
 	}
 }

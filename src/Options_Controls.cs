@@ -23,10 +23,8 @@ public class Options_Controls : MonoBehaviour {
 	
 	public virtual void OnGUI () 
 	{
-		// The local is just the value true. The block runs only after the options window has been
-		// opened.
-		var optUp = true;
-		if (((Options_Button)optBtn.GetComponent(typeof(Options_Button))).optUp == optUp)			// Only draws an iImage in the Options menu when the bool 'optUp' is true.
+		// The block runs only after the options window has been opened.
+		if (((Options_Button)optBtn.GetComponent(typeof(Options_Button))).optUp == true)			// Only draws an iImage in the Options menu when the bool 'optUp' is true.
 		{	
 			fScrnTogl = GUI.Toggle(new Rect(451, 304, 16, 18), fScrnTogl, string.Empty, toggle);
 			
@@ -42,10 +40,9 @@ public class Options_Controls : MonoBehaviour {
 	
 	public virtual void Update () 
 	{
-		var optUp = true;
 		// These assignments run every frame while the window is up, so the sliders override any
 		// volume set elsewhere.
-		if (((Options_Button)optBtn.GetComponent(typeof(Options_Button))).optUp == optUp)			// Links the Music and Sound sliders to the menu music and UNITY AudioListener.
+		if (((Options_Button)optBtn.GetComponent(typeof(Options_Button))).optUp == true)			// Links the Music and Sound sliders to the menu music and UNITY AudioListener.
 		{
 			musicManager.audio.volume = musicSlider;
 			// The effects slider sets the global AudioListener volume. That volume also scales the

@@ -414,8 +414,6 @@ public class Player_List : MonoBehaviour
     {
 
         //load fullScreen setting
-        var fScreen = true;
-
         if(ES2.Exists( saveFile + t + "fullScreen" ))
         { 
             fullScreen = ES2.Load<bool>( saveFile + t + "fullScreen" ); 
@@ -423,8 +421,7 @@ public class Player_List : MonoBehaviour
             // frame than the full-screen flag.
             yield return null;
 
-            // fScreen is always true, so this only tests whether the loaded flag is true.
-            if (fullScreen == fScreen)
+            if (fullScreen == true)
             {
                 optCtrl.GetComponent<Options_Controls> ().fScrnTogl = true;
                 Screen.fullScreen = true;

@@ -41,9 +41,9 @@ public class Pro_Shop_Button : MonoBehaviour {
 		transform.parent.gameObject.SetActive(false);
 		gm.GetComponent<Curr_Level>().ProShopWindow();
 		proShopWin.gameObject.SetActive(true);
-		var tmp_lPos = bankTxt.position;
+		var bankPos = bankTxt.position;
 		// Moves the bank text to x = 0 in world space while keeping its y and z.
-		tmp_lPos.x = 0f;
-		bankTxt.position = tmp_lPos;
+		bankPos.x = 0f;
+		bankTxt.position = bankPos;
 	}
 }

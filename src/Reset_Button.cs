@@ -49,11 +49,11 @@ public class Reset_Button : MonoBehaviour {
 		resetBtn.collider.enabled = false;
 		nextBtn.collider.enabled = false;
 		//set resetWindow
-		var tmp_lPos = fader.position;
+		var faderPos = fader.position;
 		// Sets the fader's z to -0.73 so that it sits at that depth, in front of the level, while
 		// the reset window is open.
-		tmp_lPos.z = -0.73f;
-		fader.position = tmp_lPos;
+		faderPos.z = -0.73f;
+		fader.position = faderPos;
 	
 		//reactivate resetwindow
 		resetWindow.gameObject.SetActive(true);

@@ -22,7 +22,6 @@ public class Reset_Confirm_Button : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator OnMouseDown () {
-		var tmp_bool = true;
 		gm.GetComponent<Curr_Level>().MiscSFX(0);
 		renderer.material.SetTexture("_MainTex", click);
 		yield return StartCoroutine(gm.GetComponent<Curr_Level>().YieldTimer(0.1f));
@@ -35,7 +34,7 @@ public class Reset_Confirm_Button : MonoBehaviour {
 		transform.parent.gameObject.SetActive(false);
 		// From the victory window, the scene named in vicResetScene is loaded, and the rank is
 		// reset in game mode 0. Otherwise the current scene reloads.
-		if(victoryWin.gameObject.activeInHierarchy == tmp_bool){
+		if(victoryWin.gameObject.activeInHierarchy == true){
 			Application.LoadLevel(gm.GetComponent<Curr_Level>().vicResetScene);
 			victoryWin.gameObject.SetActive(false);
 			if(gm.GetComponent<Curr_Level>().gameMode == 0)	gm.GetComponent<Curr_Level>().ResetRank();
