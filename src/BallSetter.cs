@@ -90,12 +90,10 @@ public class BallSetter : MonoBehaviour
 		nextBall.transform.eulerAngles = new Vector3(358.0024f, 177.6802f, 150.1705f);
 		nextBall.transform.position    = new Vector3(0.0f, 0.1095226f, 1.415898f);
 
-		int a;
 		// The shadow colour is copied, changed and assigned back whole, because Color is a value
 		// type; alpha 1 makes it fully opaque.
 		Color e = currShadow.renderer.material.color;
-		a      = 1;
-		e.a    = a;
+		e.a    = 1;
 		currShadow.renderer.material.color         = e;
 		
 		currShadow.renderer.enabled                = true;
@@ -237,25 +235,25 @@ public class BallSetter : MonoBehaviour
 	/// </summary>
 	public void RandomBallFlavor()
 	{
-		int flavorArray = 0;
+		int pinIndex = 0;
 		
-		if(conveyorArray.Count > 0)//Fix for 0 pins error
+		if(conveyorArray.Count > 0)
 		{
 			// With fewer than 18 pins the whole list is used; otherwise only the first depth
 			// entries are used, so depth must be no greater than the list count.
 			if(conveyorArray.Count < 18)
 			{
-				flavorArray = Random.Range(0,conveyorArray.Count);
+				pinIndex = Random.Range(0,conveyorArray.Count);
 					
 				// If the pick repeats lastRand, the first pin with a different flavor is taken
 				// instead. If every pin has the same flavor, the repeat stays.
-				if(conveyorArray[flavorArray].GetComponent<Pin_Properties>().flavor == lastRand)
+				if(conveyorArray[pinIndex].GetComponent<Pin_Properties>().flavor == lastRand)
 	 			{
 	 				for(int x = 0; x < conveyorArray.Count; x++)
 	 				{
 						if(conveyorArray[x].GetComponent<Pin_Properties>().flavor != lastRand)
 						{
-							flavorArray = x;
+							pinIndex = x;
 							break;
 				
 						}
@@ -264,15 +262,15 @@ public class BallSetter : MonoBehaviour
 			}
 			else
 			{
-				flavorArray = Random.Range(0,depth);
+				pinIndex = Random.Range(0,depth);
 			
-				if(conveyorArray[flavorArray].GetComponent<Pin_Properties>().flavor == lastRand)
+				if(conveyorArray[pinIndex].GetComponent<Pin_Properties>().flavor == lastRand)
 	 			{
 	 				for(int x = 0; x < depth; x++)
 	 				{
 						if(conveyorArray[x].GetComponent<Pin_Properties>().flavor != lastRand)
 						{
-							flavorArray = x;
+							pinIndex = x;
 							break;
 				
 						}
@@ -280,8 +278,8 @@ public class BallSetter : MonoBehaviour
 				}
 			}
 		
-			lastRand = conveyorArray[flavorArray].GetComponent<Pin_Properties>().flavor;
-			choice   = conveyorArray[flavorArray].GetComponent<Pin_Properties>().flavor;
+			lastRand = conveyorArray[pinIndex].GetComponent<Pin_Properties>().flavor;
+			choice   = conveyorArray[pinIndex].GetComponent<Pin_Properties>().flavor;
 			SetFlavor();
 		}
 	}

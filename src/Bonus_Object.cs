@@ -116,10 +116,9 @@ public class Bonus_Object : MonoBehaviour {
 		yield return new WaitForSeconds (0.5f);
 		shadowObj.renderer.enabled = true;
 				
-		float centerY 						= 0.11f;
 		// Lowers the collider center to match the landed clock. RestockBonus puts it back to 1.
 		Vector3 center						= ((BoxCollider)GetComponent (typeof(BoxCollider))).center;
-		center.y							= centerY;
+		center.y							= 0.11f;
 		((BoxCollider)GetComponent (typeof(BoxCollider))).center = center;
 
 		// The clock expires 20 seconds after it lands unless it has been hit. A hit or a restock
@@ -215,17 +214,14 @@ public class Bonus_Object : MonoBehaviour {
 		else if(alarmClock==true) {
 			bonusObj.animation.Stop();
 			bonusObj.localPosition		= new Vector3(0, 0, 0);
-			int rotX					= -90;
 			Vector3 eulerX				= bonusObj.localEulerAngles;
-			eulerX.x					= rotX;
+			eulerX.x					= -90;
 			bonusObj.localEulerAngles	= eulerX;
-			int rotY					= 25;
 			Vector3 eulerY				= bonusObj.localEulerAngles;
-			eulerY.y					= rotY;
+			eulerY.y					= 25;
 			bonusObj.localEulerAngles	= eulerY;
-			int rotZ					= 0;
 			Vector3 eulerZ				= bonusObj.localEulerAngles;
-			eulerZ.z					= rotZ;
+			eulerZ.z					= 0;
 			bonusObj.localEulerAngles	= eulerZ;
 			}
 		else if(bonusObj.name =="Shrinker" || bonusObj.name=="Circles_Off" || bonusObj.name=="Foul Arrow")
@@ -241,7 +237,7 @@ public class Bonus_Object : MonoBehaviour {
 		slotArray[freeSlot]				= 1;
 		slotPos							= slot.GetComponent<Buff_Slots>().slotPosArray[freeSlot];
 		transform.position				= slotPos;
-		transform.transform.tag		= "buff_bonus";
+		transform.tag		= "buff_bonus";
 		bonusObj.renderer.material.SetTexture("_Cube", cubeTex);
 		bonusObj.renderer.enabled	= true;		
 		StartCoroutine(BuffEmitter());
@@ -337,15 +333,13 @@ public class Bonus_Object : MonoBehaviour {
 		checkZ						= true;
 				
 		if(bonusObj.name=="Shrinker" || bonusObj.name=="Circles_Off") {
-			int rotX				= -25;
 			Vector3 euler			= bonusObj.localEulerAngles;
-			euler.x					= rotX;
+			euler.x					= -25;
 			bonusObj.localEulerAngles	= euler;
 		}
 		if(bonusObj.name=="Foul Arrow") {
-			int rotX				= -90;
 			Vector3 euler			= bonusObj.localEulerAngles;
-			euler.x					= rotX;
+			euler.x					= -90;
 			bonusObj.localEulerAngles	= euler;
 		}
 		bonusObj.renderer.enabled	= true;	
@@ -363,35 +357,33 @@ public class Bonus_Object : MonoBehaviour {
 		 
 		if(alarmClock==true) {
 			clockHit				= false;
-			float posY				= 1.5f;
 			Vector3 pos				= bonusObj.localPosition;
-			pos.y					= posY;
+			pos.y					= 1.5f;
 			bonusObj.localPosition	= pos;
 			bonusObj.localRotation		= Quaternion.identity;
-			int centerY				= 1;
 			Vector3 center			= ((BoxCollider)GetComponent(typeof(BoxCollider))).center;
-			center.y				= centerY;
+			center.y				= 1;
 			((BoxCollider)GetComponent(typeof(BoxCollider))).center	= center;
 			}
 
 		// Repack the Buffs Still in the Buff Slots
 		if(dollarAmt < 1 || !nukeCell || !alarmClock) {
-	   		GameObject[] balls;
-	   		balls 		= GameObject.FindGameObjectsWithTag("buff_bonus");
+	   		GameObject[] buffs;
+	   		buffs 		= GameObject.FindGameObjectsWithTag("buff_bonus");
 	    	// Clears the slot flags before the repack. The bound on slotArray.Length keeps the <=
 	    	// comparison from running past the array.
-	    	for(int t=0; t<=balls.Length && t<slotArray.Length; t++) {
+	    	for(int t=0; t<=buffs.Length && t<slotArray.Length; t++) {
 	       		slotArray[t] = 0;
 	       		}
        		
-	    	for(int i=0; i<balls.Length; i++) {
+	    	for(int i=0; i<buffs.Length; i++) {
 		    	// Repacks active buffs into the lowest slots in the order they are found, closing
 		    	// gaps left by buffs that expired. This assumes there are no more active buffs
 		    	// than slots.
-		    	balls[i].GetComponent<Bonus_Object>().freeSlot	= System.Array.IndexOf(slotArray, 0);
+		    	buffs[i].GetComponent<Bonus_Object>().freeSlot	= System.Array.IndexOf(slotArray, 0);
 	    		slotArray[i]		= 1;
-		    	balls[i].GetComponent<Bonus_Object>().slotPos	= slot.GetComponent<Buff_Slots>().slotPosArray[balls[i].GetComponent<Bonus_Object>().freeSlot];
-		    	balls[i].transform.position				= balls[i].GetComponent<Bonus_Object>().slotPos;
+		    	buffs[i].GetComponent<Bonus_Object>().slotPos	= slot.GetComponent<Buff_Slots>().slotPosArray[buffs[i].GetComponent<Bonus_Object>().freeSlot];
+		    	buffs[i].transform.position				= buffs[i].GetComponent<Bonus_Object>().slotPos;
 		    	}
 			}
 		}
@@ -400,17 +392,17 @@ public class Bonus_Object : MonoBehaviour {
     public void ReTag() {
 		// Tags are mapped from exact clone names. Renaming a prefab leaves its tag as
 		// "buff_bonus".
-		if(transform.name=="Alarm Clock_parent(Clone)") transform.transform.tag = "alarm_clock";
-		if(transform.name=="2x_bonus(Clone)") transform.transform.tag = "queue_2x";
-		if(transform.name=="3x_bonus(Clone)") transform.transform.tag = "queue_3x";
-		if(transform.name=="4x_bonus(Clone)") transform.transform.tag = "queue_4x";
-		if(transform.name=="Dollar_bonus(Clone)") transform.transform.tag = "queue_dollar";
-		if(transform.name=="Coin_bonus(Clone)") transform.transform.tag = "queue_coin";
-		if(transform.name=="Gem_bonus(Clone)") transform.transform.tag = "queue_gem";
-		if(transform.name=="Nuke Cell(Clone)") transform.transform.tag = "queue_cell";
-		if(transform.name=="Ball_Shrinker(Clone)") transform.transform.tag = "shrinker";
-		if(transform.name=="Circles_Off_parent(Clone)") transform.transform.tag = "circles_off";
-		if(transform.name=="Foul_Arrow_parent(Clone)") transform.transform.tag = "foul_arrow";
+		if(transform.name=="Alarm Clock_parent(Clone)") transform.tag = "alarm_clock";
+		if(transform.name=="2x_bonus(Clone)") transform.tag = "queue_2x";
+		if(transform.name=="3x_bonus(Clone)") transform.tag = "queue_3x";
+		if(transform.name=="4x_bonus(Clone)") transform.tag = "queue_4x";
+		if(transform.name=="Dollar_bonus(Clone)") transform.tag = "queue_dollar";
+		if(transform.name=="Coin_bonus(Clone)") transform.tag = "queue_coin";
+		if(transform.name=="Gem_bonus(Clone)") transform.tag = "queue_gem";
+		if(transform.name=="Nuke Cell(Clone)") transform.tag = "queue_cell";
+		if(transform.name=="Ball_Shrinker(Clone)") transform.tag = "shrinker";
+		if(transform.name=="Circles_Off_parent(Clone)") transform.tag = "circles_off";
+		if(transform.name=="Foul_Arrow_parent(Clone)") transform.tag = "foul_arrow";
 		}
 
 }

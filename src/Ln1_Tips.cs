@@ -86,8 +86,8 @@ public class Ln1_Tips : MonoBehaviour
         // has been cleared.
         if (tip4 == true)
         {
-            GameObject g = GameObject.FindWithTag("active_pin");
-            if (g == null)
+            GameObject activePin = GameObject.FindWithTag("active_pin");
+            if (activePin == null)
             {
                 tip4 = false;
                 Tip5();
@@ -142,8 +142,8 @@ public class Ln1_Tips : MonoBehaviour
         puzzle.gameObject.SetActive(false);
         clickPlane.collider.enabled = false;
         // Assumes an object tagged "speedZone" exists; without one this line throws.
-        GameObject g = GameObject.FindWithTag("speedZone");
-        ((SpeedZone)g.GetComponent(typeof(SpeedZone))).speedSet = false;
+        GameObject speedZone = GameObject.FindWithTag("speedZone");
+        ((SpeedZone)speedZone.GetComponent(typeof(SpeedZone))).speedSet = false;
 
         ((Curr_Level)gm.GetComponent(typeof(Curr_Level))).Tips("To avoid defeat, don't let\nthe pins reach the foul line.", new Vector3(0.5f, 0.23f, 0f));
         foulLine.renderer.material.color = Color.red;

@@ -72,7 +72,7 @@ public class Meteor : MonoBehaviour
 	{
 		if (col.transform.parent != null) {
 			// Shielded pins are never marked hit.
-			if (col.transform.parent.tag == "active_pin" && !col.collider.GetComponent<Pin_Properties> ().shield) {
+			if (col.transform.parent.tag == "active_pin" && !col.GetComponent<Pin_Properties> ().shield) {
 				col.GetComponent<Pin_Properties> ().hit = true;
 			}
 		}

@@ -27,12 +27,12 @@ public class PinSetter : MonoBehaviour
 	public	float	shield2Percent;						//Percent chance a pin gets Shield2 status
 	public	bool	parachute;							//Check to see if Parachute is allowed
 	public	float	parachutePercent;					//Percent change a pin gets Parachute status
-	private	Transform	bonus;							//Temp Transform for storing a bonus's starting rotation
+	private	Transform	bonus;							//The bonus mesh that gets textured and animated
 	public	bool	clock;								//Check to see if Alarm Clock Bonus is allowed
 	public	int		clockChance;						//Object count from which a random range of 1-100 will generate an Alarm Clock from
 	public	bool	shrinker;							//Check to see if Shrinker bonus is allowed
-	public	bool	meteor;								//Check to see if Meteor hazzard is allowed
-	public	bool	spike;								//Check to see if Spike hazzard is allowed
+	public	bool	meteor;								//Check to see if Meteor hazard is allowed
+	public	bool	spike;								//Check to see if Spike hazard is allowed
 	public	bool	circles;							//Check to see if Circles bonus is allowed
 	public	bool	foulArrow;							//Check to see if Foul Arrow debuff is allowed
 	public	GameObject	playList;						//Player_List script source
@@ -68,23 +68,23 @@ public class PinSetter : MonoBehaviour
 
 	void RandomPinFlavor ()
 	{
-		int range;
+		int colorIndex;
 		// Random.Range with ints excludes its upper bound, so this roll is 1 to 99. The last
 		// colour repeats only when the roll is above clumpChance: with 75, rolls 76 to 99 repeat
 		// it, about 24 in 99. Otherwise the index runs from lo to hi - 1, so hi itself is never
 		// drawn, and each hi++ below adds the next material index to the pool.
-		if (Random.Range(1, 100) > clumpChance) range = lastColor; 
-		else range = Random.Range(lo, hi);
-		lastColor = range;
+		if (Random.Range(1, 100) > clumpChance) colorIndex = lastColor; 
+		else colorIndex = Random.Range(lo, hi);
+		lastColor = colorIndex;
 		Transform pin = obj.transform.FindChild("Bowling Pin");
-		pin.renderer.material = (pinMats[range]);
-		((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).flavor = range;
-		((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).hitMat = pinHitMats[range];
+		pin.renderer.material = (pinMats[colorIndex]);
+		((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).flavor = colorIndex;
+		((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).hitMat = pinHitMats[colorIndex];
 		// In the galactic level the pin gets the galactic texture for its colour, its shadow is
 		// turned off and its parachute is retextured.
 		if (galactic == true)
 		{
-			pin.renderer.material.SetTexture("_MainTex", pinGalacticTex[range]);
+			pin.renderer.material.SetTexture("_MainTex", pinGalacticTex[colorIndex]);
 		 	Transform pinShadow = pin.parent.FindChild ("Pin_Shadow");
 			pinShadow.gameObject.SetActive(false);
 			pin.FindChild ("Parachute").renderer.material.SetTexture("_MainTex", parachuteGalactic);
@@ -146,9 +146,9 @@ public class PinSetter : MonoBehaviour
 			if (debuff > 20 && debuff < 31) circles = true;
 			// Only meteor (1 to 10) or spike (11 to 20) can come on. Rolls 21 to 29 leave no
 			// hazard for this lane.
-			int hazzard = Random.Range (1, 30);
-			if (hazzard > 0 && hazzard < 11) meteor = true;
-			if (hazzard > 10 && hazzard < 21) spike = true;
+			int hazard = Random.Range (1, 30);
+			if (hazard > 0 && hazard < 11) meteor = true;
+			if (hazard > 10 && hazard < 21) spike = true;
 
 			((Curr_Level)gm.GetComponent(typeof(Curr_Level))).SurvivalScore();
 			if (conveyorReps == 1 && !itemsFull)
@@ -254,9 +254,8 @@ public class PinSetter : MonoBehaviour
 	
 	IEnumerator FillSub ()
 	{
-		bool a = true;
 		while (GameObject.FindWithTag ("queue_pin") == null)	yield return null;
-		if (setting == a)
+		if (setting == true)
 		{
 			// ClockCheck leaves the chosen object in obj, and the lines below position and arm it.
 			ClockCheck();
@@ -347,7 +346,7 @@ public class PinSetter : MonoBehaviour
 		// Rotation and local position are reset because queued pins are reused. A parachute pin
 		// keeps the height ParachuteSet gave it.
 		if (pp.transform.rotation != Quaternion.identity) pp.transform.rotation = Quaternion.identity;
-		if (!((Pin_Properties)pp.GetComponent(typeof(Pin_Properties))).parachute)
+		if (!pp.parachute)
 		if (pp.transform.localPosition != new Vector3 (0, 0, 0)) pp.transform.localPosition = new Vector3 (0, 0, 0);
 		obj.transform.parent = back.transform;
 		// Outside survival mode, only pins count toward pinSetTotal. Every placed object counts
@@ -702,9 +701,8 @@ public class PinSetter : MonoBehaviour
 			pin.renderer.enabled = false;
 			obj.transform.position = new Vector3(legX, 0, legZ);
 			obj.transform.parent = back.transform;
-			float hp = 2.45f;
 			Vector3 pinPos = pin.transform.localPosition;
-			pinPos.y = hp;
+			pinPos.y = 2.45f;
 			pin.transform.localPosition = pinPos;
 			((BallSetter)ballSetter.GetComponent(typeof(BallSetter))).conveyorArray.Insert(0, pin);
 			obj.animation.Play ();
@@ -762,9 +760,8 @@ public class PinSetter : MonoBehaviour
 			pinPos.y = 1.75f;
 			pin.transform.localPosition = pinPos;
 			pin.renderer.enabled = false;
-			int a = 0;
 			Color c = obj.transform.FindChild ("Pin_Shadow").renderer.material.color;
-			c.a = a;
+			c.a = 0;
 			obj.transform.FindChild ("Pin_Shadow").renderer.material.color = c;
 			pin.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 			((Pin_Properties)pin.GetComponent(typeof(Pin_Properties))).dropPos = Random.Range (-.786f, .55f);

@@ -76,8 +76,7 @@ public class Pin_Properties : MonoBehaviour
 				((ballThrow)currBall.GetComponent (typeof(ballThrow))).colorChosen = true;
 				((ballThrow)currBall.GetComponent (typeof(ballThrow))).flavor = flavor;
 				{
-					int t;
-					for (t = 0; t < 91; t++)
+					for (int t = 0; t < 91; t++)
 					if (((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t] != null)
 					if (((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t].parent.tag == "active_pin")
 					if (((Pin_Properties)((ColorZone)colorZoneObj.GetComponent (typeof(ColorZone))).colorArray [t].GetComponent (typeof(Pin_Properties))).flavor == flavor)
@@ -166,18 +165,14 @@ public class Pin_Properties : MonoBehaviour
 				phase = false;
 				this.animation.Stop ("Pin Phase");
 				
-				float a;
-				a = 1;
 				Color c = this.renderer.material.color;
-				c.a = a;
+				c.a = 1;
 				this.renderer.material.color = c;
 				this.collider.enabled = true;
 				
 				shadow.animation.Stop ("Pin Phase_shadow");
-				float t;
-				t = 0.4313726f;
 				Color r = shadow.renderer.material.color;
-				r.a = t;
+				r.a = 0.4313726f;
 				shadow.renderer.material.color = r;
 			}
 			
@@ -281,12 +276,8 @@ public class Pin_Properties : MonoBehaviour
 				shadow.animation.Stop ("Pin Drop_shadow");
 				shadow.localScale = new Vector3 (1, 1, 1);
 				{
-					float a;
-					float t;
-					t = 0.4313726f;
-					a = t;
 					Color r = shadow.renderer.material.color;
-					r.a = a;
+					r.a = 0.4313726f;
 					shadow.renderer.material.color = r;
 				}
 				// Constraints are released only below y 1.75, so a pin still high up keeps its
@@ -296,12 +287,12 @@ public class Pin_Properties : MonoBehaviour
 				transform.parent.parent = null;
 				falling = true;
 				shadow.renderer.enabled = false;
-				((ballThrow)ball.GetComponent (typeof(ballThrow))).fadeCount = ((ballThrow)ball.GetComponent (typeof(ballThrow))).fadeCount + 1;
+				ball.fadeCount = ball.fadeCount + 1;
 				// Bad pins still add to fadeCount but never to pinTotal.
 				if (badPin == false)
-					((ballThrow)ball.GetComponent (typeof(ballThrow))).pinTotal = ((ballThrow)ball.GetComponent (typeof(ballThrow))).pinTotal + 1;
+					ball.pinTotal = ball.pinTotal + 1;
 				if (extraPin == true)
-					((ballThrow)ball.GetComponent (typeof(ballThrow))).extraPins = ((ballThrow)ball.GetComponent (typeof(ballThrow))).extraPins + 1;
+					ball.extraPins = ball.extraPins + 1;
 				hit = false;
 				this.transform.renderer.material = flashMat;
 
@@ -366,19 +357,15 @@ public class Pin_Properties : MonoBehaviour
 	{
 		GameObject ball = GameObject.FindWithTag ("curr_ball");
 		float i = 0;
-		float rate;
-		rate = 2.75f;
+		float rate = 2.75f;
 		while (i < 1) {
 			i += Time.deltaTime * rate;
-			float a;
-			a = Mathf.Lerp (1, 0, i);
+			float a = Mathf.Lerp (1, 0, i);
 			Color c = this.transform.renderer.material.color;
 			c.a = a;
 			this.transform.renderer.material.color = c;
-			float t;
-			t = Mathf.Lerp (1, 0, i);
 			Color x = parachuteObj.renderer.material.color;
-			x.a = t;
+			x.a = a;
 			parachuteObj.renderer.material.color = x;
 			yield return null;
 		}
@@ -435,13 +422,9 @@ public class Pin_Properties : MonoBehaviour
 		transform.parent.tag = "queue_pin";
 		
 		{
-			int a;
-			int t;
-			t = 1;
-			a = t;
 			// The parachute alpha is restored to 1 because FadeOut left it at 0.
 			Color e = parachuteObj.renderer.material.color;
-			e.a = a;
+			e.a = 1;
 			parachuteObj.renderer.material.color = e;
 		}
 		this.transform.renderer.enabled = true;

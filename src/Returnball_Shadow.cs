@@ -18,13 +18,11 @@ public class Returnball_Shadow : MonoBehaviour {
 			var posX = transform.position;
 			posX.x = targetObject.transform.position.x + 0.03f;
 			transform.position = posX;
-			var newY = targetObject.transform.position.y + 0.55f;
 			var posY = transform.position;
-			posY.y = newY;
+			posY.y = targetObject.transform.position.y + 0.55f;
 			transform.position = posY;
-			var newZ = targetObject.transform.position.z - 0.04f;
 			var posZ = transform.position;
-			posZ.z = newZ;
+			posZ.z = targetObject.transform.position.z - 0.04f;
 			transform.position = posZ;
 		}
 	}

@@ -47,18 +47,15 @@ public class Spike : MonoBehaviour {
 		transform.parent = null;
 		transform.position = new Vector3(0, -2, 3);
 		animation.Stop();
-		var spikeY = -0.4f;
-		var spikePos = transform.FindChild("Spike").transform.localPosition;
-		spikePos.y = spikeY;
-		transform.FindChild("Spike").transform.localPosition = spikePos;
-		var shadowX = 0;
-		var shadowScaleX = transform.FindChild("Spike_Shadow").transform.localScale;
-		shadowScaleX.x = shadowX;
-		transform.FindChild("Spike_Shadow").transform.localScale = shadowScaleX;
-		var shadowY = 0;
-		var shadowScaleY = transform.FindChild("Spike_Shadow").transform.localScale;
-		shadowScaleY.y = shadowY;
-		transform.FindChild("Spike_Shadow").transform.localScale = shadowScaleY;
+		var spikePos = transform.FindChild("Spike").localPosition;
+		spikePos.y = -0.4f;
+		transform.FindChild("Spike").localPosition = spikePos;
+		var shadowScaleX = transform.FindChild("Spike_Shadow").localScale;
+		shadowScaleX.x = 0;
+		transform.FindChild("Spike_Shadow").localScale = shadowScaleX;
+		var shadowScaleY = transform.FindChild("Spike_Shadow").localScale;
+		shadowScaleY.y = 0;
+		transform.FindChild("Spike_Shadow").localScale = shadowScaleY;
 		if (colorZone == true) {
 			colorZone = false;
 			((ColorZone)(colorZoneObj.GetComponent("ColorZone"))).colorArray[colorZoneElement] = null;

@@ -22,9 +22,7 @@ public class Stopwatch : MonoBehaviour {
 	public int seconds;
 	
 	public virtual void OnGUI () {
-		var tmp_bool = true;
-		
-		if(timeStarted == tmp_bool){
+		if(timeStarted == true){
 			//cycle minutes/seconds
 			remainingTime = (int)((countDownStart + 1) - (Time.time - laneStartTime));
 			minutes = (remainingTime / 60);
@@ -44,27 +42,27 @@ public class Stopwatch : MonoBehaviour {
 		
 		// All of these labels share one rectangle, so only one counter flag should be set at a
 		// time.
-		if(ballStarted == tmp_bool){
+		if(ballStarted == true){
 			//Display
 			GUI.Label(new Rect(41, 250, 100, 30), ("Balls remaining: " + guiNumber), timeStyle);
 		}
 		
-		if(strikeStarted == tmp_bool) {
+		if(strikeStarted == true) {
 			//Display
 			GUI.Label(new Rect(41, 250, 100, 30), ("Strikes: " + guiNumber), timeStyle);
 		}
 		
-		if(missStarted == tmp_bool) {
+		if(missStarted == true) {
 			//Display
 			GUI.Label(new Rect(41, 250, 100, 30), ("Misses: " + guiNumber), timeStyle);
 		}
 		
-		if(warningStarted == tmp_bool) {
+		if(warningStarted == true) {
 			//Display
 			GUI.Label(new Rect(41, 250, 100, 30), ("Foul Line Warnings: " + guiNumber), timeStyle);
 		}
 		
-		if(specialStarted == tmp_bool) {
+		if(specialStarted == true) {
 			//Display
 			GUI.Label(new Rect(41, 250, 100, 30), ("Special Balls used: " + guiNumber), timeStyle);
 		}

@@ -52,7 +52,7 @@ public class Switch_2 : MonoBehaviour
 		{
 			// A yaw of exactly 0 plays the shuttle clip forward; any other angle plays it backward
 			// from its end, so each hit sends the ship to the other side.
-			if (this.bossParent.transform.eulerAngles.y == 0f)
+			if (this.bossParent.eulerAngles.y == 0f)
 			{
 				this.bossParent.animation["Shuttle_front-back"].speed = 1f;
 				this.shadowParent.animation["Shuttle_front-back_shadow"].speed = 1f;

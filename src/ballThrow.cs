@@ -588,11 +588,11 @@ public class ballThrow : MonoBehaviour {
 				}
 				
 				else {
-					float pos;
-					if (transform.position.x > 0) { pos = -.4f; }
-					else { pos = .4f; }
+					float pan;
+					if (transform.position.x > 0) { pan = -.4f; }
+					else { pan = .4f; }
 					
-					gm.GetComponent<Curr_Level>().GutterSFX(pos);
+					gm.GetComponent<Curr_Level>().GutterSFX(pan);
 				}
 				
 				
