@@ -28,11 +28,11 @@ public class Player_List : MonoBehaviour
     /// <summary>
     /// This is the ES2 tag parameter joined between the file path and each key name.
     /// </summary>
-    string t = "?tag=";
+    string tagParam = "?tag=";
     /// <summary>
     /// This is appended only when saving, and asks ES2 to encrypt the stored value.
     /// </summary>
-    string e = "&encrypt=true";
+    string encryptParam = "&encrypt=true";
 
     public IEnumerator Start ()
     {
@@ -115,129 +115,129 @@ public class Player_List : MonoBehaviour
         {
             // Saves append the encrypt parameter to the tag, while Exists, Load and Delete use
             // only the tag. Every key must keep the same name part in all of them.
-            playerList = ES2.LoadArray<int>( saveFile + t + "playerList" ); 
+            playerList = ES2.LoadArray<int>( saveFile + tagParam + "playerList" ); 
         }
 
         // Each field is overwritten only when its key exists. A missing key leaves the value the
         // Player component already holds, so new slots keep their defaults.
         for(var a=0; a<=7; a++)
         {
-            if ( ES2.Exists( saveFile + t + "player" + a + "_playerName") ) 
+            if ( ES2.Exists( saveFile + tagParam + "player" + a + "_playerName") ) 
             {
                 players[a].GetComponent<Player> ().playerName = 
-                            ES2.Load<string> ( saveFile + t + "player" + a + "_playerName"); 
+                            ES2.Load<string> ( saveFile + tagParam + "player" + a + "_playerName"); 
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_currPlayer"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_currPlayer"))
             { players[a].GetComponent<Player> ().currPlayer =
-                            ES2.Load<int> (saveFile + t + "player" + a + "_currPlayer");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_currPlayer");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_savedScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_savedScore"))
             {players[a].GetComponent<Player> ().savedScore = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_savedScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_savedScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_rank"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_rank"))
             {players[a].GetComponent<Player> ().rank = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_rank");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_rank");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_savedBank"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_savedBank"))
             {players[a].GetComponent<Player> ().savedBank = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_savedBank");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_savedBank");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_items"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_items"))
             {players[a].GetComponent<Player> ().items = 
-                            ES2.LoadArray<bool> (saveFile + t + "player" + a + "_items");
+                            ES2.LoadArray<bool> (saveFile + tagParam + "player" + a + "_items");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_tournLocks"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_tournLocks"))
             {players[a].GetComponent<Player> ().tournLocks = 
-                            ES2.LoadArray<bool> (saveFile + t + "player" + a + "_tournLocks");
+                            ES2.LoadArray<bool> (saveFile + tagParam + "player" + a + "_tournLocks");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_pShopMessage"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_pShopMessage"))
             {players[a].GetComponent<Player> ().pShopMessage = 
-                            ES2.Load<bool> (saveFile + t + "player" + a + "_pShopMessage");
+                            ES2.Load<bool> (saveFile + tagParam + "player" + a + "_pShopMessage");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_survivalLock"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_survivalLock"))
             {players[a].GetComponent<Player> ().survivalLock = 
-                            ES2.Load<bool> (saveFile + t + "player" + a + "_survivalLock");
+                            ES2.Load<bool> (saveFile + tagParam + "player" + a + "_survivalLock");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_survivalScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_survivalScore"))
             {players[a].GetComponent<Player> ().survivalScore =
-                            ES2.Load<int> (saveFile + t + "player" + a + "_survivalScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_survivalScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_miniGameLock"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_miniGameLock"))
             {players[a].GetComponent<Player> ().miniGameLock =
-                            ES2.Load<bool> (saveFile + t + "player" + a + "_miniGameLock");
+                            ES2.Load<bool> (saveFile + tagParam + "player" + a + "_miniGameLock");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_normTournProg"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_normTournProg"))
             {players[a].GetComponent<Player> ().normTournProg = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_normTournProg");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_normTournProg");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_advTournProg"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_advTournProg"))
             {players[a].GetComponent<Player> ().advTournProg = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_advTournProg");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_advTournProg");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_hardTournProg"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_hardTournProg"))
             {players[a].GetComponent<Player> ().hardTournProg = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_hardTournProg");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_hardTournProg");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_normGTournProg"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_normGTournProg"))
             {players[a].GetComponent<Player> ().normGTournProg = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_normGTournProg");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_normGTournProg");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_advGTournProg"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_advGTournProg"))
             {players[a].GetComponent<Player> ().advGTournProg = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_advGTournProg");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_advGTournProg");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_hardGTournProg"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_hardGTournProg"))
             {players[a].GetComponent<Player> ().hardGTournProg = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_hardGTournProg");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_hardGTournProg");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_normTournScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_normTournScore"))
             {players[a].GetComponent<Player> ().normTournScore = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_normTournScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_normTournScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_advTournScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_advTournScore"))
             {players[a].GetComponent<Player> ().advTournScore = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_advTournScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_advTournScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_hardTournScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_hardTournScore"))
             {players[a].GetComponent<Player> ().hardTournScore = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_hardTournScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_hardTournScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_normGTournScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_normGTournScore"))
             {players[a].GetComponent<Player> ().normGTournScore = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_normGTournScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_normGTournScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_advGTournScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_advGTournScore"))
             {players[a].GetComponent<Player> ().advGTournScore = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_advGTournScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_advGTournScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_hardGTournScore"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_hardGTournScore"))
             {players[a].GetComponent<Player> ().hardGTournScore = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_hardGTournScore");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_hardGTournScore");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_normTrophy"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_normTrophy"))
             {players[a].GetComponent<Player> ().normTrophy = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_normTrophy");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_normTrophy");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_advTrophy"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_advTrophy"))
             {players[a].GetComponent<Player> ().advTrophy = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_advTrophy");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_advTrophy");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_hardTrophy"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_hardTrophy"))
             {players[a].GetComponent<Player> ().hardTrophy = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_hardTrophy");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_hardTrophy");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_normGTrophy"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_normGTrophy"))
             {players[a].GetComponent<Player> ().normGTrophy = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_normGTrophy");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_normGTrophy");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_advGTrophy"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_advGTrophy"))
             {players[a].GetComponent<Player> ().advGTrophy = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_advGTrophy");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_advGTrophy");
             }
-            if (ES2.Exists (saveFile + t + "player" + a + "_hardGTrophy"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_hardGTrophy"))
             {players[a].GetComponent<Player> ().hardGTrophy = 
-                            ES2.Load<int> (saveFile + t + "player" + a + "_hardGTrophy");
+                            ES2.Load<int> (saveFile + tagParam + "player" + a + "_hardGTrophy");
             }
         }
     }
@@ -246,9 +246,9 @@ public class Player_List : MonoBehaviour
         for(var a=0; a<=7; a++)
         {
             // A slot with no stored progress keeps its current levelProgress.
-            if (ES2.Exists (saveFile + t + "player" + a + "_levelProgress"))
+            if (ES2.Exists (saveFile + tagParam + "player" + a + "_levelProgress"))
             { players[a].GetComponent<Player> ().levelProgress = 
-                ES2.Load<int> (saveFile + t + "player" + a + "_levelProgress"); 
+                ES2.Load<int> (saveFile + tagParam + "player" + a + "_levelProgress"); 
             }
         }
     }
@@ -256,7 +256,7 @@ public class Player_List : MonoBehaviour
     /// The whole list is written as one array under a single key.
     /// </summary>
     public void SavePlayerList ()
-    {ES2.Save( playerList, saveFile + t + "playerList" + e );}
+    {ES2.Save( playerList, saveFile + tagParam + "playerList" + encryptParam );}
 
     public void SaveName ()
     {
@@ -265,7 +265,7 @@ public class Player_List : MonoBehaviour
         // character itself: a '3' there gives keys such as "player3_playerName", matching index 3
         // in LoadAll.
         var save = hilight.name[11];  
-        ES2.Save( hilight.GetComponent<Player> ().playerName, saveFile + t + "player" + save + "_playerName" + e ); 
+        ES2.Save( hilight.GetComponent<Player> ().playerName, saveFile + tagParam + "player" + save + "_playerName" + encryptParam ); 
     }
     public void SaveCurr ()
     {
@@ -274,7 +274,7 @@ public class Player_List : MonoBehaviour
         for (var a=0; a<=7; a++)
         {
         ES2.Save( players[a].GetComponent<Player> ().currPlayer,
-                saveFile + t + "player" + a + "_currPlayer" + e);
+                saveFile + tagParam + "player" + a + "_currPlayer" + encryptParam);
         }
     }
     public void SaveLevelProgress ()
@@ -283,67 +283,67 @@ public class Player_List : MonoBehaviour
         // key built here must equal the one LoadLevelProgress builds from its loop index, or the
         // value saves under a slot that is never loaded.
         var save = currPlayer.name[11];  
-        ES2.Save( currPlayer.GetComponent<Player> ().levelProgress, saveFile + t + "player"
-                 + save + "_levelProgress" + e ); 
+        ES2.Save( currPlayer.GetComponent<Player> ().levelProgress, saveFile + tagParam + "player"
+                 + save + "_levelProgress" + encryptParam ); 
     }
     public void SaveScore ()
     {
         var save = currPlayer.name[11];  
-        ES2.Save( currPlayer.GetComponent<Player> ().savedScore, saveFile + t + "player"
-                 + save + "_savedScore" + e ); 
+        ES2.Save( currPlayer.GetComponent<Player> ().savedScore, saveFile + tagParam + "player"
+                 + save + "_savedScore" + encryptParam ); 
     }
     public void SaveRank ()
     {
         var save = currPlayer.name[11];
-        ES2.Save( currPlayer.GetComponent<Player> ().rank, saveFile + t + "player" + save + "_rank" + e );
+        ES2.Save( currPlayer.GetComponent<Player> ().rank, saveFile + tagParam + "player" + save + "_rank" + encryptParam );
     }
     public void SaveOptions ()
     {
         // Options are saved under keys with no slot part, so all players share them.
-        ES2.Save( fullScreen, saveFile + t + "fullScreen" + e );
-        ES2.Save( musicLvl, saveFile + t + "musicLvl" + e );
-        ES2.Save( fxLvl, saveFile + t + "fxLvl" + e );
+        ES2.Save( fullScreen, saveFile + tagParam + "fullScreen" + encryptParam );
+        ES2.Save( musicLvl, saveFile + tagParam + "musicLvl" + encryptParam );
+        ES2.Save( fxLvl, saveFile + tagParam + "fxLvl" + encryptParam );
     }
     public void SaveBank ()
     {
         var save = currPlayer.name[11]; 
-        ES2.Save (currPlayer.GetComponent<Player> ().savedBank, saveFile + t + "player" + 
-                    save + "_savedBank" + e ); 
+        ES2.Save (currPlayer.GetComponent<Player> ().savedBank, saveFile + tagParam + "player" + 
+                    save + "_savedBank" + encryptParam ); 
     }
     public void SaveItems ()
     {
         var save = currPlayer.name[11];
-        ES2.Save (currPlayer.GetComponent<Player> ().items, saveFile + t + "player" +
-                    save + "_items" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().items, saveFile + tagParam + "player" +
+                    save + "_items" + encryptParam);
     }
     public void SavePShopMessage ()
     {
         var save = currPlayer.name[11];
-        ES2.Save (currPlayer.GetComponent<Player> ().pShopMessage, saveFile + t + "player" +
-                    save + "_pShopMessage" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().pShopMessage, saveFile + tagParam + "player" +
+                    save + "_pShopMessage" + encryptParam );
     }
     public void SaveSurvivalUnlock ()
     {
         var save = currPlayer.name[11];
-        ES2.Save (currPlayer.GetComponent<Player> ().survivalLock, saveFile + t + "player" + save +
-                    "_survivalLock" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().survivalLock, saveFile + tagParam + "player" + save +
+                    "_survivalLock" + encryptParam );
     }
     public void SaveMiniGameUnlock ()
     {
         var save = currPlayer.name[11];
-        ES2.Save (currPlayer.GetComponent<Player> ().miniGameLock, saveFile + t + "player" + save +
-                    "_miniGameLock" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().miniGameLock, saveFile + tagParam + "player" + save +
+                    "_miniGameLock" + encryptParam );
     }
     public void SaveTournLocks ()
     {
         var save = currPlayer.name[11];
-        ES2.Save (currPlayer.GetComponent<Player> ().tournLocks, saveFile + t + "player" +
-                    save + "_tournLocks" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().tournLocks, saveFile + tagParam + "player" +
+                    save + "_tournLocks" + encryptParam);
     }
     public void SaveSurvivalScore ()
     {
         var save = currPlayer.name[11];
-        ES2.Save (currPlayer.GetComponent<Player> ().survivalScore, saveFile + t + "player" + save + "_survivalScore" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().survivalScore, saveFile + tagParam + "player" + save + "_survivalScore" + encryptParam );
     }
     public void SaveTournaments ()
     {
@@ -351,72 +351,72 @@ public class Player_List : MonoBehaviour
         // DeletePlayer use the same key names.
         var save = currPlayer.name[11];
         //save normal tournament progress
-        ES2.Save (currPlayer.GetComponent<Player> ().normTournProg, saveFile + t + "player" + save +
-                    "_normTournProg" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().normTournProg, saveFile + tagParam + "player" + save +
+                    "_normTournProg" + encryptParam );
         //save advanced tournament progress
-        ES2.Save (currPlayer.GetComponent<Player> ().advTournProg, saveFile + t + "player" + save +
-                    "_advTournProg" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().advTournProg, saveFile + tagParam + "player" + save +
+                    "_advTournProg" + encryptParam );
         //save hard tournament progress
-         ES2.Save (currPlayer.GetComponent<Player> ().hardTournProg, saveFile + t + "player" + save +
-                    "_hardTournProg" + e );
+         ES2.Save (currPlayer.GetComponent<Player> ().hardTournProg, saveFile + tagParam + "player" + save +
+                    "_hardTournProg" + encryptParam );
 
        //save normal tournament progress
-        ES2.Save (currPlayer.GetComponent<Player> ().normGTournProg, saveFile + t + "player" + save +
-                    "_normGTournProg" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().normGTournProg, saveFile + tagParam + "player" + save +
+                    "_normGTournProg" + encryptParam );
         //save advanced tournament progress
-        ES2.Save (currPlayer.GetComponent<Player> ().advGTournProg, saveFile + t + "player" + save +
-                    "_advGTournProg" + e );
+        ES2.Save (currPlayer.GetComponent<Player> ().advGTournProg, saveFile + tagParam + "player" + save +
+                    "_advGTournProg" + encryptParam );
         //save hard tournament progress
-         ES2.Save (currPlayer.GetComponent<Player> ().hardGTournProg, saveFile + t + "player" + save +
-                    "_hardGTournProg" + e );
+         ES2.Save (currPlayer.GetComponent<Player> ().hardGTournProg, saveFile + tagParam + "player" + save +
+                    "_hardGTournProg" + encryptParam );
 
         //save normTournScore
-        ES2.Save (currPlayer.GetComponent<Player> ().normTournScore, saveFile + t + "player" + save +
-                    "_normTournScore" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().normTournScore, saveFile + tagParam + "player" + save +
+                    "_normTournScore" + encryptParam);
         //save advTournScore
-        ES2.Save (currPlayer.GetComponent<Player> ().advTournScore, saveFile + t + "player" + save +
-                    "_advTournScore" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().advTournScore, saveFile + tagParam + "player" + save +
+                    "_advTournScore" + encryptParam);
         //save hardTournScore
-        ES2.Save (currPlayer.GetComponent<Player> ().hardTournScore, saveFile + t + "player" + save +
-                    "_hardTournScore" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().hardTournScore, saveFile + tagParam + "player" + save +
+                    "_hardTournScore" + encryptParam);
 
         //save normGTournScore
-        ES2.Save (currPlayer.GetComponent<Player> ().normGTournScore, saveFile + t + "player" + save +
-                    "_normGTournScore" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().normGTournScore, saveFile + tagParam + "player" + save +
+                    "_normGTournScore" + encryptParam);
         //save advGTournScore
-        ES2.Save (currPlayer.GetComponent<Player> ().advGTournScore, saveFile + t + "player" + save +
-                    "_advGTournScore" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().advGTournScore, saveFile + tagParam + "player" + save +
+                    "_advGTournScore" + encryptParam);
         //save hardGTournScore
-        ES2.Save (currPlayer.GetComponent<Player> ().hardGTournScore, saveFile + t + "player" + save +
-                    "_hardGTournScore" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().hardGTournScore, saveFile + tagParam + "player" + save +
+                    "_hardGTournScore" + encryptParam);
 
         //save normTrophy
-        ES2.Save (currPlayer.GetComponent<Player> ().normTrophy, saveFile + t + "player" + save +
-                    "_normTrophy" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().normTrophy, saveFile + tagParam + "player" + save +
+                    "_normTrophy" + encryptParam);
         //save advTrophy
-        ES2.Save (currPlayer.GetComponent<Player> ().advTrophy, saveFile + t + "player" + save +
-                    "_advTrophy" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().advTrophy, saveFile + tagParam + "player" + save +
+                    "_advTrophy" + encryptParam);
         //save hardTrophy
-        ES2.Save (currPlayer.GetComponent<Player> ().hardTrophy, saveFile + t + "player" + save +
-                    "_hardTrophy" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().hardTrophy, saveFile + tagParam + "player" + save +
+                    "_hardTrophy" + encryptParam);
 
         //save normGTrophy
-        ES2.Save (currPlayer.GetComponent<Player> ().normGTrophy, saveFile + t + "player" + save +
-                    "_normGTrophy" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().normGTrophy, saveFile + tagParam + "player" + save +
+                    "_normGTrophy" + encryptParam);
         //save advGTrophy
-        ES2.Save (currPlayer.GetComponent<Player> ().advGTrophy, saveFile + t + "player" + save +
-                    "_advGTrophy" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().advGTrophy, saveFile + tagParam + "player" + save +
+                    "_advGTrophy" + encryptParam);
         //save hardGTrophy
-        ES2.Save (currPlayer.GetComponent<Player> ().hardGTrophy, saveFile + t + "player" + save +
-                    "_hardGTrophy" + e);
+        ES2.Save (currPlayer.GetComponent<Player> ().hardGTrophy, saveFile + tagParam + "player" + save +
+                    "_hardGTrophy" + encryptParam);
     }
     public IEnumerator LoadOptions ()
     {
 
         //load fullScreen setting
-        if(ES2.Exists( saveFile + t + "fullScreen" ))
+        if(ES2.Exists( saveFile + tagParam + "fullScreen" ))
         { 
-            fullScreen = ES2.Load<bool>( saveFile + t + "fullScreen" ); 
+            fullScreen = ES2.Load<bool>( saveFile + tagParam + "fullScreen" ); 
             // Yielding here spreads the load over frames. The volume levels are read on a later
             // frame than the full-screen flag.
             yield return null;
@@ -441,17 +441,17 @@ public class Player_List : MonoBehaviour
         }
 
         //load musicLvl setting
-        if(ES2.Exists( saveFile + t + "musicLvl" ))
+        if(ES2.Exists( saveFile + tagParam + "musicLvl" ))
         { 
             // The volume sliders are updated only when a value is stored. Otherwise they keep
             // their current values.
-            musicLvl = ES2.Load<float>( saveFile + t + "musicLvl" ); 
+            musicLvl = ES2.Load<float>( saveFile + tagParam + "musicLvl" ); 
             optCtrl.GetComponent<Options_Controls> ().musicSlider = musicLvl;
         }
         //load fxLvl setting
-        if(ES2.Exists( saveFile + t + "fxLvl" ))
+        if(ES2.Exists( saveFile + tagParam + "fxLvl" ))
         { 
-            fxLvl = ES2.Load<float>( saveFile + t + "fxLvl" ); 
+            fxLvl = ES2.Load<float>( saveFile + tagParam + "fxLvl" ); 
             optCtrl.GetComponent<Options_Controls> ().fxSlider = fxLvl;
         }
     }
@@ -463,90 +463,90 @@ public class Player_List : MonoBehaviour
 
         // Each key is checked before deleting, so removing a partly saved slot works.
         // levelProgress is removed here too, even though LoadAll does not read it.
-        if ( ES2.Exists( saveFile + t + "player" + del + "_playerName" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_playerName" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_playerName" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_playerName" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_currPlayer" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_currPlayer" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_currPlayer" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_currPlayer" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_levelProgress" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_levelProgress" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_levelProgress" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_levelProgress" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_savedScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_savedScore" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_savedScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_savedScore" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_rank" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_rank" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_rank" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_rank" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_savedBank" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_savedBank" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_savedBank" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_savedBank" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_items" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_items" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_items" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_items" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_tournLocks" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_tournLocks" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_tournLocks" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_tournLocks" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_pShopMessage" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_pShopMessage" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_pShopMessage" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_pShopMessage" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_survivalLock" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_survivalLock" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_survivalLock" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_survivalLock" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_survivalScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_survivalScore" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_survivalScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_survivalScore" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_miniGameLock" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_miniGameLock" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_miniGameLock" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_miniGameLock" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_normTournProg" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_normTournProg" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_normTournProg" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_normTournProg" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_advTournProg" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_advTournProg" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_advTournProg" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_advTournProg" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_hardTournProg" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_hardTournProg" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_hardTournProg" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_hardTournProg" ); }
         
-       if ( ES2.Exists( saveFile + t + "player" + del + "_normGTournProg" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_normGTournProg" ); }
+       if ( ES2.Exists( saveFile + tagParam + "player" + del + "_normGTournProg" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_normGTournProg" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_advGTournProg" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_advGTournProg" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_advGTournProg" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_advGTournProg" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_hardGTournProg" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_hardGTournProg" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_hardGTournProg" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_hardGTournProg" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_normTournScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_normTournScore" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_normTournScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_normTournScore" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_advTournScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_advTournScore" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_advTournScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_advTournScore" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_hardTournScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_hardTournScore" ); }      
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_hardTournScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_hardTournScore" ); }      
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_normGTournScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_normGTournScore" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_normGTournScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_normGTournScore" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_advGTournScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_advGTournScore" ); }
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_advGTournScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_advGTournScore" ); }
 
-        if ( ES2.Exists( saveFile + t + "player" + del + "_hardGTournScore" ) ) 
-        { ES2.Delete( saveFile + t + "player" + del + "_hardGTournScore" ); }      
+        if ( ES2.Exists( saveFile + tagParam + "player" + del + "_hardGTournScore" ) ) 
+        { ES2.Delete( saveFile + tagParam + "player" + del + "_hardGTournScore" ); }      
 
-        if (ES2.Exists (saveFile + t + "player" + del + "_normTrophy"))
-            { ES2.Delete( saveFile + t + "player" + del + "_normTrophy" ); }
-        if (ES2.Exists (saveFile + t + "player" + del + "_advTrophy"))
-            { ES2.Delete( saveFile + t + "player" + del + "_advTrophy" ); }
-        if (ES2.Exists (saveFile + t + "player" + del + "_hardTrophy"))
-            { ES2.Delete( saveFile + t + "player" + del + "_hardTrophy" ); }
+        if (ES2.Exists (saveFile + tagParam + "player" + del + "_normTrophy"))
+            { ES2.Delete( saveFile + tagParam + "player" + del + "_normTrophy" ); }
+        if (ES2.Exists (saveFile + tagParam + "player" + del + "_advTrophy"))
+            { ES2.Delete( saveFile + tagParam + "player" + del + "_advTrophy" ); }
+        if (ES2.Exists (saveFile + tagParam + "player" + del + "_hardTrophy"))
+            { ES2.Delete( saveFile + tagParam + "player" + del + "_hardTrophy" ); }
         
-        if (ES2.Exists (saveFile + t + "player" + del + "_normGTrophy"))
-            { ES2.Delete( saveFile + t + "player" + del + "_normGTrophy" ); }
-        if (ES2.Exists (saveFile + t + "player" + del + "_advGTrophy"))
-            { ES2.Delete( saveFile + t + "player" + del + "_advGTrophy" ); }
-        if (ES2.Exists (saveFile + t + "player" + del + "_hardGTrophy"))
-            { ES2.Delete( saveFile + t + "player" + del + "_hardGTrophy" );}
+        if (ES2.Exists (saveFile + tagParam + "player" + del + "_normGTrophy"))
+            { ES2.Delete( saveFile + tagParam + "player" + del + "_normGTrophy" ); }
+        if (ES2.Exists (saveFile + tagParam + "player" + del + "_advGTrophy"))
+            { ES2.Delete( saveFile + tagParam + "player" + del + "_advGTrophy" ); }
+        if (ES2.Exists (saveFile + tagParam + "player" + del + "_hardGTrophy"))
+            { ES2.Delete( saveFile + tagParam + "player" + del + "_hardGTrophy" );}
     }
 }
